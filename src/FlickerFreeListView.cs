@@ -15,6 +15,15 @@ namespace SolvaTo
         {
             this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
         }
+
+        /// <summary>
+        /// Removes the columns. The rows of a virtual list come from VirtualListSize, which the
+        /// callers set to 0 beside this call, and Mono's ListView refuses to clear a virtual list.
+        /// </summary>
+        public new void Clear()
+        {
+            this.Columns.Clear();
+        }
     }
     #endregion
 }

@@ -75,12 +75,11 @@ namespace SolvaTo
 
                                 for (int j = 0; j < ChannelLoggingDataf[i].Count; j++)
                                 {
-                                    // With TimeFormat 1 the time axis holds absolute date values,
-                                    // which are turned into hours since the job start; otherwise
-                                    // the stored elapsed value is written as is.
+                                    // ElapsedTimeDataf holds hours since the job start in either
+                                    // time format, so both branches write those hours.
                                     if (Settings.Default.TimeFormat == 1)
                                     {
-                                        DateTime A = (DateTime)DataConverter.Convert(ElapsedTimeDataf[j], typeof(DateTime));
+                                        DateTime A = startTime.AddHours(ElapsedTimeDataf[j]);
                                         myStreamWriter.WriteLine(String.Format("{0,10:0.00000}", (A - startTime).TotalHours) + String.Format("{0,12:0.000}", ChannelLoggingDataf[i][j]) + String.Format("{0,12:0.000}", ChannelLoggingDataf[i + 1][j]));
                                     }
                                     else
@@ -117,7 +116,7 @@ namespace SolvaTo
                                 {
                                     if (Settings.Default.TimeFormat == 1)
                                     {
-                                        DateTime A = (DateTime)DataConverter.Convert(ElapsedTimeDataf[j], typeof(DateTime));
+                                        DateTime A = startTime.AddHours(ElapsedTimeDataf[j]);
 
                                         if (config.DataFileSensorConfig[i].sensorType == (int)SensorTypes.temperature)
                                             myStreamWriter.WriteLine(String.Format("{0,10:0.00000}", (A - startTime).TotalHours) + String.Format("{0,12:0.000}", 0) + String.Format("{0,12:0.000}", ChannelLoggingDataf[i][j]));

@@ -4,11 +4,8 @@ using System.Windows.Forms;
 
 using System.Collections.Generic;
 
-using FileStreamLite;
 using System.Text;
 
-using shareFunction;
-using RouterProtocol;
 using System.Linq;
 using NationalInstruments;
 using NationalInstruments.UI;

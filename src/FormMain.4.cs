@@ -340,6 +340,8 @@ namespace SolvaTo
         {
             // Set for every frame, including frames that are later ignored.
             startDateTime = DateTime.Now;
+            // Any frame shows the sensors are heard; a radio channel change waits for this.
+            collectCurrentPack_flag = 7;
             try
             {
                 if (this.InitializationFinished && this.configurationOK && this.sensorResponseStatus1.GetLength(0) == config.CurrentSensorConfig.Length)
@@ -558,7 +560,7 @@ namespace SolvaTo
         /// Case-insensitive unit lookup: 1 for pressure units, 2 for temperature, 3 for everything
         /// else, including flow units.
         /// </summary>
-        private uint GetSensorType(string unitName)
+        internal static uint GetSensorType(string unitName)
         {
             string[] pressureUnitList = new string[] { "psi", "kPa", "MPa", "bar", "kPaa", "kPag", "psia", "psig", "barg", "bara" };
             string[] temperatureUnitList = new string[] { "degC", "degF" };

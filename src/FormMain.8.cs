@@ -594,10 +594,9 @@ namespace SolvaTo
                         tempInt = 0;
                         try
                         {
-                            // The two digits nine characters from the end are taken as the 1-based
-                            // channel number; if parsing fails tempInt stays 0, so the first
-                            // configured sensor is used.
-                            tempInt = ((int.Parse(tn.Nodes[i].Text.Substring(tn.Nodes[i].Text.Length - 9, 2))) - 1);
+                            // The two digits after "(#" are the 1-based channel number; if parsing
+                            // fails tempInt stays 0, so the first configured sensor is used.
+                            tempInt = ((int.Parse(tn.Nodes[i].Text.Substring(tn.Nodes[i].Text.LastIndexOf("(#") + 2, 2))) - 1);
                         }
                         catch (Exception ex)
                         {

@@ -9,14 +9,11 @@ namespace SolvaTo
     using System.Xml.Linq;
     using System.Linq;
 
-    using NationalInstruments.Analysis.Dsp.Filters;
-    using ZalsaTixVELLABEX33MainLib;
     using CrystalDecisions.CrystalReports.Engine;
     using CrystalDecisions.Windows.Forms;
     using CrystalDecisions.Shared;
     using NationalInstruments.UI.WindowsForms;
     using NationalInstruments.UI;
-    using NationalInstruments.Analysis.SpectralMeasurements;
 
 
     public partial class FormMain : Form

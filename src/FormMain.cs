@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
@@ -8,7 +9,6 @@ using System.Data.SqlClient;
 
 using usb = FTD2XX_NET;
 using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.ReportSource;
 using CrystalDecisions.Shared;
 using Microsoft.Win32;
 
@@ -17,7 +17,298 @@ namespace SolvaTo
 {
     public partial class FormMain : Form
     {
+        #region Fields
+
+        // The configuration block of a gateway with firmware 32 or later, second rates included.
+        private const int ROUTER_CONFIG_SET_LENGTH = 206;
+
+        private Configuration config;
+        private DataFile FileRW;
+        private DataTranceiver datatranceiver;
+        private DataConverter dataConversion = new DataConverter();
+        private string SystemDir;
+        private Thread T1;
+        private bool RouterConnectOK;
+
+        // 0 for the Gen3 router, 1 for the gateway, as ReceiveConfiguration finds it.
+        public int toolType;
+        private int maxChannelCount = (int)Configuration.SystemCapacity;
+        private uint[] SensorList = new uint[Configuration.SystemCapacity];
+        private uint[] RouterConfigData = new uint[10];
+        private byte[] RouterConfigSet = new byte[ROUTER_CONFIG_SET_LENGTH];
+        private byte ChannelChangeFlag;
+        private bool AdminSettingsAdjustable;
+
+        // Set by the receive thread when a reply arrives, polled by the waiting sender.
+        private volatile bool ReadWriteConfigurationOK;
+        private volatile bool ReadWriteSensorListOK;
+        private volatile bool ReadWriteRTCOK;
+        private string RTCtext;
+
+        private volatile bool InitializationFinished;
+        private volatile bool configurationOK;
+        private bool isInitialDataGridViewSensorSettings;
+        private bool sensorChanged;
+        private bool checksensortype;
+        private bool stopUpdating;
+        private int configrowcnt;
+        private DataGridViewRow rw;
+        private int rowIndexFromMouseDown;
+
+        // Live readings and the state of each sensor, indexed by channel.
+        private float[] measurements1 = new float[0];
+        private float[] RealTimeDataFrames = new float[0];
+        private uint[] batteryLevel1 = new uint[0];
+        private uint[] signalStrenth1 = new uint[0];
+        private uint[] sensorTypeReturned1 = new uint[0];
+        private int[] innertemperature1 = new int[0];
+        private int[] numberofemptypackages = new int[0];
+        private bool[,] sensorResponseStatus1 = new bool[0, 2];
+        private bool[,] sensorResponseStatus2 = new bool[0, 2];
+        private bool[] HighAlarmActive = new bool[0];
+        private bool[] LowAlarmActive = new bool[0];
+        private bool RealtimeDataReady;
+        private string receivedatastatus;
+        private uint previousPacketSensorSN;
+        private DateTime startDateTime;
+
+        // Logging.
+        private ChannelGroup[] group = new ChannelGroup[0];
+        internal List<float> ElapsedTimeData = new List<float>();
+        internal List<float>[] ChannelLoggingData = new List<float>[0];
+        private List<float>[] NewLoggingData = new List<float>[0];
+        private string FileName;
+        private string loggingFileName = "";
+        private bool LoggingStarted;
+        private bool LoggingPaused;
+        private int StartTime;
+        internal DateTime StartTimeDateTime;
+        private FormStatusDisplay formDisplayStatus;
+        private int newCount = 1;
+        private int pixCount;
+
+        // The data file opened on the File and Report tabs.
+        public static DateTime StartTimeDateTimeF;
+        public static bool saveConfigFileRequired;
+        private ChannelGroup[] groupf = new ChannelGroup[0];
+        internal List<double> ElapsedTimeDataf = new List<double>();
+        internal List<float>[] ChannelLoggingDataf = new List<float>[0];
+        private double[] eTime = new double[0];
+        private float[][] ChData = new float[0][];
+        private int ChannelNumber;
+        private string currentFileName = "";
+
+        // Report.
+        private string[] reportconfig = new string[26];
+        private List<ChannelGroup.ChannelConfigurations> TempChannelConfig = new List<ChannelGroup.ChannelConfigurations>();
+        private double[] TempElapsedTimeData;
+        private float[][] TempChannelLoggingData;
+        private string TempGroupName;
+        private List<float>[] DataChannels;
+        private DateTime DataStartDateTime;
+        private bool isTreeViewChanged;
+
+        // Radio channel change.
+        private volatile bool isProcessRunning;
+        private volatile int collectCurrentPack_flag;
+        private int numberOfProcessedPackets;
+        private int if0_num;
+        private int if1_num;
+        private DateTime curDateTime;
+        private DateTime prevDateTime = DateTime.MinValue;
+        private int desiredADCsps;
+
+        #endregion
+
+        #region Constructor
+
+        public FormMain()
+        {
+            InitializeComponent();
+
+            config = new Configuration();
+            FileRW = new DataFile();
+            SystemDir = FileRW.GetSysDirectory();
+
+            datatranceiver = new DataTranceiver();
+            datatranceiver.DataFrameReceived += new DataTranceiver.DataFrameReceivedHandler(ReceiveDataFrame);
+            datatranceiver.ConfigurationRead += new DataTranceiver.ConfigurationReadHandler(ReceiveConfiguration);
+            datatranceiver.SensorListRead += new DataTranceiver.SensorListReadHandler(ReceiveSensorList);
+            datatranceiver.SensorListWritten += new DataTranceiver.SensorListWrittenHandler(VerifySensorList);
+            datatranceiver.RTCRead += new DataTranceiver.ReadRTCHandler(ReceiveReadRTC);
+            datatranceiver.RTCWrite += new DataTranceiver.WriteRTCHandler(ReceiveWriteRTC);
+            datatranceiver.USBError += new DataTranceiver.USBErrorHandler(USBError);
+            datatranceiver.ConfigurationWritten += new DataTranceiver.ConfigurationWrittenHandler(VerifyConfiguration);
+
+            // The replies update the status bar through the form's window, so it must exist
+            // before the first command goes out.
+            CreateHandle();
+
+            string usbSN;
+            RouterConnectOK = datatranceiver.ConnectRouter(out usbSN);
+
+            T1 = new Thread(new ThreadStart(RepeatUntilClose));
+            T1.IsBackground = true;
+            T1.Start();
+
+            Initialize(RouterConnectOK);
+            LoadReportConfig();
+        }
+
+        #endregion
+
         #region Methods
+
+        /// <summary>
+        /// The receive thread: reads and dispatches the device's frames while a device is connected.
+        /// </summary>
+        private void RepeatUntilClose()
+        {
+            if (RouterConnectOK)
+            {
+                datatranceiver.ReceiveData();
+            }
+        }
+
+        /// <summary>
+        /// Reads the sensor list and configuration from the device and takes the saved
+        /// pps33sys.xml entry for it when the two agree, then fills every tab. Without a device the
+        /// tabs are reset and the status bar says so.
+        /// </summary>
+        private void Initialize(bool routerConnected)
+        {
+            InitializationFinished = false;
+            configurationOK = false;
+            if (!routerConnected)
+            {
+                InitializeReset();
+                toolStripStatusLabelGeneral.Text = "not connected";
+                return;
+            }
+
+            uint configIdRouter, configIdFile;
+            uint[] sensorListRouter, sensorListFile, routerConfigRouter, routerConfigFile;
+            Configuration.SensorConfiguration[] sensorConfigRouter, sensorConfigFile;
+            Configuration.SystemSettings sysConfigRouter, sysConfigFile;
+            Configuration.EquationConfiguration[] equationConfigFile;
+
+            bool readRouterOK = ReadAllConfigurationsFromRouter(out configIdRouter, out sensorListRouter, out routerConfigRouter, out sensorConfigRouter, out sysConfigRouter);
+            bool readFileOK = false;
+            if (readRouterOK)
+            {
+                readFileOK = ReadAllConfigurationsFromConfigFile(sysConfigRouter.GatewaySN.ToString(), sensorConfigRouter.Length, out configIdFile, out sensorListFile,
+                                                                 out routerConfigFile, out sensorConfigFile, out sysConfigFile, out equationConfigFile);
+                // The device's own settings come first. The gateway keeps all of them itself, and
+                // its file entry holds only the recording rate and the sensors, so only the sensor
+                // lists are compared for it.
+                SetupCurrentConfigurations(1);
+                readFileOK = readFileOK && ValidateConfigurations(sensorListFile, sensorListRouter, toolType == 1 ? routerConfigRouter : routerConfigFile, routerConfigRouter);
+                if (readFileOK)
+                {
+                    config.CurrentSensorConfig = sensorConfigFile;
+                    config.CurrentEquationConfig = equationConfigFile;
+                    if (toolType == 0)
+                        config.CurrentSysSettings = sysConfigFile;
+                    else
+                        config.CurrentSysSettings.RecordingRate = sysConfigFile.RecordingRate;
+                    SetupCurrentConfigurations(2);
+                }
+                else
+                {
+                    config.CurrentEquationConfig = new Configuration.EquationConfiguration[0];
+                }
+                config.CurrentSysSettings.TotalChannels = (uint)(config.CurrentSensorConfig.Length + config.CurrentEquationConfig.Length);
+                config.CurrentSysSettings.TotalGroups = GetTotalGroupNumber();
+
+                UpdateSampleRateOptions(config.CurrentSysSettings.DeviceID, config.CurrentSysSettings.LoraMode);
+                // The gateway holds its sensors' types, k-factors and names itself, so its grid is
+                // filled in full even without a matching file.
+                InitializeConfigurationTab(readRouterOK, readFileOK || toolType == 1);
+                SetupChannelGroups();
+                InitializeDataTab(true);
+                InitializeSensorStatusDataGridView();
+                configurationOK = true;
+            }
+            else
+            {
+                InitializeReset();
+            }
+            InitializationFinished = true;
+        }
+
+        /// <summary>
+        /// Ticks the second sampling rate box when the device has a second rate set.
+        /// </summary>
+        private void EnableSampleSecondaryRate(bool enable)
+        {
+            checkBoxSampleSecondaryRate.Checked = enable;
+        }
+
+        /// <summary>
+        /// Unlocks or locks the gateway's serial port settings.
+        /// </summary>
+        private void EnableSerialPortSettings(bool enable)
+        {
+            textBoxModbusSlaveAddress.Enabled = enable;
+            comboBoxCommunication.Enabled = enable;
+            comboBoxDataFormat.Enabled = enable;
+            comboBoxParityMode.Enabled = enable;
+            comboBoxParityEnabled.Enabled = enable;
+            comboBoxStopBits.Enabled = enable;
+            comboBoxBaudRate.Enabled = enable;
+        }
+
+        /// <summary>
+        /// Folds the equation grid down to its header row, or opens it again.
+        /// </summary>
+        private void minimizeEquationSettings(bool minimize)
+        {
+            dataGridViewEquationSettings.Visible = !minimize;
+        }
+
+        /// <summary>
+        /// Puts the router on the given channel and mode, where the sensors still listen, before
+        /// the new channel is sent to them.
+        /// </summary>
+        private void SendCommandToAll_Modbus(byte command, byte channel, byte mode)
+        {
+            ChangeRouterRadioAll(channel, mode);
+        }
+
+        private void SendCommandToAll_XBRF(byte command, byte channel, byte mode)
+        {
+            ChangeRouterRadioAll(channel, mode);
+        }
+
+        /// <summary>
+        /// Sends the target channel to the whole system, router and sensors.
+        /// </summary>
+        private void WriteAllConfigurationsToAll_Modbus_XBEE(byte targetchannel)
+        {
+            ChangeSystemRadioAll(targetchannel, config.CurrentSysSettings.LoraMode);
+        }
+
+        private void WriteAllConfigurationsToAll_Modbus_XBRF(byte targetchannel)
+        {
+            ChangeSystemRadioAll(targetchannel, 0);
+        }
+
+        /// <summary>
+        /// Sends the gateway's clock again on the new channel, so the sensors take up their
+        /// sampling times.
+        /// </summary>
+        private void SetupTime_ModbusCommand()
+        {
+            Invoke(new Func<bool>(WriteRTC));
+        }
+
+        /// <summary>
+        /// The Gen3 router has no clock: its sampling rate is sent again instead.
+        /// </summary>
+        private void SetupTime_XBRF()
+        {
+            SetSamplingRate((byte)config.CurrentSysSettings.SamplingRate);
+        }
 
         private void SetupDataTabPage()
         {
