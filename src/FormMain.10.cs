@@ -406,11 +406,11 @@ namespace SolvaTo
                                 // The current channel is saved as the "previous" selection before
                                 // it is overwritten, so recovery can target it later.
                                 comboBoxPreviousRadioChannel.SelectedIndex = config.CurrentSysSettings.XBEEPreambleID;
-                                // XBEEPreambleID is set to the target here, so originalchannel,
-                                // read on the next lines, gets the new index and not the old one.
+                                // originalchannel is read before XBEEPreambleID is set to the
+                                // target.
+                                originalchannel = (byte)config.CurrentSysSettings.XBEEPreambleID;
                                 config.CurrentSysSettings.XBEEPreambleID = (UInt16)comboBoxRadioChannel.SelectedIndex;
                                 config.CurrentSysSettings.LoraRadioChannel = (byte)comboBoxRadioChannel.SelectedIndex;
-                                originalchannel = (byte)config.CurrentSysSettings.XBEEPreambleID;
                                 targetchannel = (byte)comboBoxRadioChannel.SelectedIndex;
                                 if (config.CurrentSysSettings.DeviceID == 40)
                                 {
@@ -445,9 +445,9 @@ namespace SolvaTo
                             // read only after the dialog closes.
                             Thread T2 = new Thread(new ThreadStart(delegate()
                             {
-                                // The using block disposes this same FormMain when the worker
-                                // ends, so no new form is created here.
-                                using (FormMain theForm2 = this)   // create another form
+                                // theForm2 is this same form; when the work below ends the
+                                // progress dialog is closed.
+                                FormMain theForm2 = this;
                                 {
                                     theForm2.isProcessRunning = true;
 
@@ -588,6 +588,8 @@ namespace SolvaTo
                                         }
                                     }
                                 }
+                                theForm2.isProcessRunning = false;
+                                theProgressDialog.CloseWhenDone();
                             }));
                             T2.Start();
 
@@ -707,7 +709,7 @@ namespace SolvaTo
                                     // dialog text.
                                     Thread T2 = new Thread(new ThreadStart(delegate()
                                     {
-                                        using (FormMain theForm2 = this)   // create another form
+                                        FormMain theForm2 = this;
                                         {
                                             theForm2.isProcessRunning = true;
 
@@ -822,6 +824,8 @@ namespace SolvaTo
                                                 }
                                             }
                                         }
+                                        theForm2.isProcessRunning = false;
+                                        theProgressDialog.CloseWhenDone();
                                     }));
                                     T2.Start();
 
@@ -1108,7 +1112,7 @@ namespace SolvaTo
                     rowIndexFromMouseDown = dataGridViewSensorSettings.SelectedRows[0].Index;
 
                     // Starts a drag of the one selected row on left click; the DragDrop handler
-                    // elsewhere uses rowIndexFromMouseDown.
+                    // below uses rowIndexFromMouseDown.
                     dataGridViewSensorSettings.DoDragDrop(rw, DragDropEffects.Move);
                 }
             }
@@ -1119,6 +1123,26 @@ namespace SolvaTo
             if (dataGridViewSensorSettings.SelectedRows.Count == 1)
             {
                 e.Effect = DragDropEffects.Move;
+            }
+        }
+
+        private void dataGridViewSensorSettings_DragDrop(object sender, DragEventArgs e)
+        {
+            // The row taken at rowIndexFromMouseDown moves to the row it is dropped on, and the
+            // rows are numbered again as Insert and Remove do.
+            Point clientPoint = dataGridViewSensorSettings.PointToClient(new Point(e.X, e.Y));
+            int rowIndexToDrop = dataGridViewSensorSettings.HitTest(clientPoint.X, clientPoint.Y).RowIndex;
+            if (e.Effect == DragDropEffects.Move && rowIndexToDrop >= 0 && rowIndexToDrop != rowIndexFromMouseDown)
+            {
+                dataGridViewSensorSettings.Rows.RemoveAt(rowIndexFromMouseDown);
+                dataGridViewSensorSettings.Rows.Insert(rowIndexToDrop, rw);
+                for (int i = 0; i < dataGridViewSensorSettings.Rows.Count; i++)
+                {
+                    dataGridViewSensorSettings.Rows[i].Cells[0].Value = (i + 1).ToString();
+                }
+                dataGridViewSensorSettings.Rows[rowIndexToDrop].Selected = true;
+                EnableApplyRefresh();
+                sensorChanged = true;
             }
         }
     }

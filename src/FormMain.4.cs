@@ -190,9 +190,9 @@ namespace SolvaTo
                 configData[9] = (UInt32)(dataReceived[16]);
                 RouterConfigData = configData;
                 ReadWriteConfigurationOK = true;
-                // Invoke marshals the label update onto the UI thread and blocks this handler
-                // until it is done.
-                tabControlMain.Invoke(new System.Action(() =>
+                // BeginInvoke queues the label update for the UI thread without blocking this
+                // handler, which may run while the UI thread waits for the next reply.
+                tabControlMain.BeginInvoke(new System.Action(() =>
                 {
                     toolStripStatusLabelGeneral.Text = "Connected! Tool Type: PPS33LR Gateway, Serial No: " + configData[0].ToString();
                     toolStripStatusLabelGeneral.BackColor = SystemColors.Control;
@@ -216,7 +216,7 @@ namespace SolvaTo
                 configData[9] = (UInt32)(dataReceived[16]);
                 RouterConfigData = configData;
                 ReadWriteConfigurationOK = true;
-                tabControlMain.Invoke(new System.Action(() =>
+                tabControlMain.BeginInvoke(new System.Action(() =>
                 {
                     toolStripStatusLabelGeneral.Text = "Connected! Tool Type: BRIDEVEX Wireless Router, Serial No:" + configData[7].ToString();
                     toolStripStatusLabelGeneral.BackColor = SystemColors.Control;

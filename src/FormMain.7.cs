@@ -177,14 +177,14 @@ namespace SolvaTo
 
         private void buttonWriteSensorList_Click(object sender, EventArgs e)
         {
-            // 0xff marks a slot with no sensor. Every slot is reset first, so rows removed since
+            // 0xFFFF marks a slot with no sensor. Every slot is reset first, so rows removed since
             // the last write do not keep old serial numbers.
             for (int i = 0; i < maxChannelCount; i++)
-                SensorList[i] = 0xff;
+                SensorList[i] = 0xFFFF;
 
             for (int i = 0; i < dataGridViewSensorSettings.RowCount; i++)
             {
-                // An empty serial cell leaves its slot at 0xff. Text that is not a valid UInt32
+                // An empty serial cell leaves its slot at 0xFFFF. Text that is not a valid UInt32
                 // throws out of this handler.
                 if (dataGridViewSensorSettings.Rows[i].Cells[1].Value != null)
                     SensorList[i] = UInt32.Parse(dataGridViewSensorSettings.Rows[i].Cells[1].Value.ToString());

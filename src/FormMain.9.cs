@@ -257,14 +257,14 @@ namespace SolvaTo
         {
             string comboc;
             // The fallback value is taken from the first sampling-rate box. If that box is blank
-            // or 0, the fallback is 2. Otherwise the second box keeps its own text.
+            // or 0, the fallback is 2.
             if (comboBoxSamplingRate.Text == "0" || comboBoxSamplingRate.Text == "")
             {
                 comboc = "2";
             }
             else
             {
-                comboc = comboBoxSamplingRate2.Text;
+                comboc = comboBoxSamplingRate.Text;
             }
             try
             {

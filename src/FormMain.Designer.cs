@@ -385,8 +385,8 @@ namespace SolvaTo
             this.tableLayoutPanelConfigAll.Controls.Add(this.panelSensorSettings, 0, 0);
             this.tableLayoutPanelConfigAll.Controls.Add(this.flowLayoutPanelSettings, 1, 0);
             this.tableLayoutPanelConfigAll.ColumnCount = 2;
-            this.tableLayoutPanelConfigAll.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanelConfigAll.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 480F));
+            this.tableLayoutPanelConfigAll.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 62F));
+            this.tableLayoutPanelConfigAll.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 38F));
             this.tableLayoutPanelConfigAll.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanelConfigAll.Location = new System.Drawing.Point(3, 3);
             this.tableLayoutPanelConfigAll.Name = "tableLayoutPanelConfigAll";
@@ -418,7 +418,7 @@ namespace SolvaTo
             this.panelSensorSettings.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelSensorSettings.Location = new System.Drawing.Point(3, 3);
             this.panelSensorSettings.Name = "panelSensorSettings";
-            this.panelSensorSettings.Size = new System.Drawing.Size(764, 661);
+            this.panelSensorSettings.Size = new System.Drawing.Size(769, 661);
             this.panelSensorSettings.TabIndex = 0;
             // 
             // flowLayoutPanelSettings
@@ -430,9 +430,9 @@ namespace SolvaTo
             this.flowLayoutPanelSettings.AutoScroll = true;
             this.flowLayoutPanelSettings.Dock = System.Windows.Forms.DockStyle.Fill;
             this.flowLayoutPanelSettings.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
-            this.flowLayoutPanelSettings.Location = new System.Drawing.Point(770, 3);
+            this.flowLayoutPanelSettings.Location = new System.Drawing.Point(775, 3);
             this.flowLayoutPanelSettings.Name = "flowLayoutPanelSettings";
-            this.flowLayoutPanelSettings.Size = new System.Drawing.Size(474, 661);
+            this.flowLayoutPanelSettings.Size = new System.Drawing.Size(469, 661);
             this.flowLayoutPanelSettings.TabIndex = 1;
             this.flowLayoutPanelSettings.WrapContents = false;
             // 
@@ -457,7 +457,7 @@ namespace SolvaTo
             this.dataGridViewSensorSettings.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridViewSensorSettings.Location = new System.Drawing.Point(0, 36);
             this.dataGridViewSensorSettings.Name = "dataGridViewSensorSettings";
-            this.dataGridViewSensorSettings.Size = new System.Drawing.Size(764, 455);
+            this.dataGridViewSensorSettings.Size = new System.Drawing.Size(769, 455);
             this.dataGridViewSensorSettings.TabIndex = 1;
             this.dataGridViewSensorSettings.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dataGridViewSensorSettings_CellFormatting);
             this.dataGridViewSensorSettings.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewSensorSettings_CellValueChanged);
@@ -473,7 +473,7 @@ namespace SolvaTo
             this.flowLayoutPanelSensorRows.Dock = System.Windows.Forms.DockStyle.Top;
             this.flowLayoutPanelSensorRows.Location = new System.Drawing.Point(0, 0);
             this.flowLayoutPanelSensorRows.Name = "flowLayoutPanelSensorRows";
-            this.flowLayoutPanelSensorRows.Size = new System.Drawing.Size(764, 36);
+            this.flowLayoutPanelSensorRows.Size = new System.Drawing.Size(769, 36);
             this.flowLayoutPanelSensorRows.TabIndex = 0;
             // 
             // labelEquationSettings
@@ -481,7 +481,7 @@ namespace SolvaTo
             this.labelEquationSettings.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.labelEquationSettings.Location = new System.Drawing.Point(0, 491);
             this.labelEquationSettings.Name = "labelEquationSettings";
-            this.labelEquationSettings.Size = new System.Drawing.Size(764, 20);
+            this.labelEquationSettings.Size = new System.Drawing.Size(769, 20);
             this.labelEquationSettings.TabIndex = 2;
             this.labelEquationSettings.Text = "Derived channels (equations):";
             this.labelEquationSettings.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -504,7 +504,7 @@ namespace SolvaTo
             this.dataGridViewEquationSettings.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.dataGridViewEquationSettings.Location = new System.Drawing.Point(0, 511);
             this.dataGridViewEquationSettings.Name = "dataGridViewEquationSettings";
-            this.dataGridViewEquationSettings.Size = new System.Drawing.Size(764, 150);
+            this.dataGridViewEquationSettings.Size = new System.Drawing.Size(769, 150);
             this.dataGridViewEquationSettings.TabIndex = 3;
             this.dataGridViewEquationSettings.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.EventHandler_SettingsChanged);
             // 
@@ -706,7 +706,7 @@ namespace SolvaTo
             this.groupBoxSystemSettings.Controls.Add(this.textBoxUserdefinedID);
             this.groupBoxSystemSettings.Location = new System.Drawing.Point(3, 3);
             this.groupBoxSystemSettings.Name = "groupBoxSystemSettings";
-            this.groupBoxSystemSettings.Size = new System.Drawing.Size(450, 377);
+            this.groupBoxSystemSettings.Size = new System.Drawing.Size(436, 377);
             this.groupBoxSystemSettings.TabIndex = 0;
             this.groupBoxSystemSettings.Text = "System Settings";
             // 
@@ -977,7 +977,7 @@ namespace SolvaTo
             // 
             this.textBoxUserdefinedID.Location = new System.Drawing.Point(185, 344);
             this.textBoxUserdefinedID.Name = "textBoxUserdefinedID";
-            this.textBoxUserdefinedID.Size = new System.Drawing.Size(250, 20);
+            this.textBoxUserdefinedID.Size = new System.Drawing.Size(230, 20);
             this.textBoxUserdefinedID.TabIndex = 28;
             this.textBoxUserdefinedID.MaxLength = 18;
             this.textBoxUserdefinedID.TextChanged += new System.EventHandler(this.EventHandler_SettingsChanged);
@@ -997,7 +997,7 @@ namespace SolvaTo
             this.groupBoxRadio.Controls.Add(this.progressBar);
             this.groupBoxRadio.Location = new System.Drawing.Point(3, 386);
             this.groupBoxRadio.Name = "groupBoxRadio";
-            this.groupBoxRadio.Size = new System.Drawing.Size(450, 215);
+            this.groupBoxRadio.Size = new System.Drawing.Size(436, 215);
             this.groupBoxRadio.TabIndex = 1;
             this.groupBoxRadio.Text = "Radio Channel";
             // 
@@ -1122,7 +1122,7 @@ namespace SolvaTo
             // 
             this.progressBar.Location = new System.Drawing.Point(8, 182);
             this.progressBar.Name = "progressBar";
-            this.progressBar.Size = new System.Drawing.Size(434, 20);
+            this.progressBar.Size = new System.Drawing.Size(420, 20);
             this.progressBar.TabIndex = 10;
             // 
             // groupBoxModbus
@@ -1144,7 +1144,7 @@ namespace SolvaTo
             this.groupBoxModbus.Controls.Add(this.comboBoxStopBits);
             this.groupBoxModbus.Location = new System.Drawing.Point(3, 607);
             this.groupBoxModbus.Name = "groupBoxModbus";
-            this.groupBoxModbus.Size = new System.Drawing.Size(450, 242);
+            this.groupBoxModbus.Size = new System.Drawing.Size(436, 242);
             this.groupBoxModbus.TabIndex = 2;
             this.groupBoxModbus.Text = "Modbus / Serial Port";
             // 
@@ -1316,7 +1316,7 @@ namespace SolvaTo
             this.groupBoxRTC.Controls.Add(this.buttonSyncRTC);
             this.groupBoxRTC.Location = new System.Drawing.Point(3, 855);
             this.groupBoxRTC.Name = "groupBoxRTC";
-            this.groupBoxRTC.Size = new System.Drawing.Size(450, 107);
+            this.groupBoxRTC.Size = new System.Drawing.Size(436, 107);
             this.groupBoxRTC.TabIndex = 3;
             this.groupBoxRTC.Text = "Real-Time Clock";
             // 
@@ -1623,7 +1623,7 @@ namespace SolvaTo
             // buttonNormalLayout
             // 
             this.buttonNormalLayout.Name = "buttonNormalLayout";
-            this.buttonNormalLayout.Size = new System.Drawing.Size(110, 30);
+            this.buttonNormalLayout.Size = new System.Drawing.Size(100, 30);
             this.buttonNormalLayout.TabIndex = 6;
             this.buttonNormalLayout.Text = "Normal";
             this.buttonNormalLayout.UseVisualStyleBackColor = true;
@@ -1635,7 +1635,7 @@ namespace SolvaTo
             // buttonDataTableOnly
             // 
             this.buttonDataTableOnly.Name = "buttonDataTableOnly";
-            this.buttonDataTableOnly.Size = new System.Drawing.Size(110, 30);
+            this.buttonDataTableOnly.Size = new System.Drawing.Size(100, 30);
             this.buttonDataTableOnly.TabIndex = 7;
             this.buttonDataTableOnly.Text = "No Table";
             this.buttonDataTableOnly.UseVisualStyleBackColor = true;
@@ -1647,7 +1647,7 @@ namespace SolvaTo
             // buttonWiderTable
             // 
             this.buttonWiderTable.Name = "buttonWiderTable";
-            this.buttonWiderTable.Size = new System.Drawing.Size(110, 30);
+            this.buttonWiderTable.Size = new System.Drawing.Size(100, 30);
             this.buttonWiderTable.TabIndex = 8;
             this.buttonWiderTable.Text = "Wide Table";
             this.buttonWiderTable.UseVisualStyleBackColor = true;
@@ -1680,7 +1680,7 @@ namespace SolvaTo
             // buttonRealtime
             // 
             this.buttonRealtime.Name = "buttonRealtime";
-            this.buttonRealtime.Size = new System.Drawing.Size(110, 30);
+            this.buttonRealtime.Size = new System.Drawing.Size(100, 30);
             this.buttonRealtime.TabIndex = 11;
             this.buttonRealtime.Text = "Realtime";
             this.buttonRealtime.UseVisualStyleBackColor = true;
@@ -1895,7 +1895,7 @@ namespace SolvaTo
             // buttonNormalLayoutf
             // 
             this.buttonNormalLayoutf.Name = "buttonNormalLayoutf";
-            this.buttonNormalLayoutf.Size = new System.Drawing.Size(110, 30);
+            this.buttonNormalLayoutf.Size = new System.Drawing.Size(100, 30);
             this.buttonNormalLayoutf.TabIndex = 3;
             this.buttonNormalLayoutf.Text = "Normal";
             this.buttonNormalLayoutf.UseVisualStyleBackColor = true;
@@ -1907,7 +1907,7 @@ namespace SolvaTo
             // buttonNonDataTablef
             // 
             this.buttonNonDataTablef.Name = "buttonNonDataTablef";
-            this.buttonNonDataTablef.Size = new System.Drawing.Size(110, 30);
+            this.buttonNonDataTablef.Size = new System.Drawing.Size(100, 30);
             this.buttonNonDataTablef.TabIndex = 4;
             this.buttonNonDataTablef.Text = "No Table";
             this.buttonNonDataTablef.UseVisualStyleBackColor = true;
@@ -1919,7 +1919,7 @@ namespace SolvaTo
             // buttonWiderTablef
             // 
             this.buttonWiderTablef.Name = "buttonWiderTablef";
-            this.buttonWiderTablef.Size = new System.Drawing.Size(110, 30);
+            this.buttonWiderTablef.Size = new System.Drawing.Size(100, 30);
             this.buttonWiderTablef.TabIndex = 5;
             this.buttonWiderTablef.Text = "Wide Table";
             this.buttonWiderTablef.UseVisualStyleBackColor = true;
@@ -1977,9 +1977,9 @@ namespace SolvaTo
             this.tableLayoutPanelReport.Controls.Add(this.panelReportGraph, 1, 0);
             this.tableLayoutPanelReport.Controls.Add(this.panelReportSettings, 2, 0);
             this.tableLayoutPanelReport.ColumnCount = 3;
-            this.tableLayoutPanelReport.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 250F));
-            this.tableLayoutPanelReport.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanelReport.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 420F));
+            this.tableLayoutPanelReport.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.tableLayoutPanelReport.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 46F));
+            this.tableLayoutPanelReport.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 34F));
             this.tableLayoutPanelReport.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanelReport.Location = new System.Drawing.Point(3, 3);
             this.tableLayoutPanelReport.Name = "tableLayoutPanelReport";
@@ -2007,7 +2007,7 @@ namespace SolvaTo
             this.panelReportGraph.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelReportGraph.Location = new System.Drawing.Point(253, 3);
             this.panelReportGraph.Name = "panelReportGraph";
-            this.panelReportGraph.Size = new System.Drawing.Size(574, 701);
+            this.panelReportGraph.Size = new System.Drawing.Size(569, 701);
             this.panelReportGraph.TabIndex = 1;
             // 
             // panelReportSettings
@@ -2054,9 +2054,9 @@ namespace SolvaTo
             this.panelReportSettings.Controls.Add(this.buttonPrintPreview);
             this.panelReportSettings.AutoScroll = true;
             this.panelReportSettings.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.panelReportSettings.Location = new System.Drawing.Point(833, 3);
+            this.panelReportSettings.Location = new System.Drawing.Point(828, 3);
             this.panelReportSettings.Name = "panelReportSettings";
-            this.panelReportSettings.Size = new System.Drawing.Size(414, 701);
+            this.panelReportSettings.Size = new System.Drawing.Size(419, 701);
             this.panelReportSettings.TabIndex = 2;
             // 
             // treeViewChannelDataList
@@ -2098,7 +2098,7 @@ namespace SolvaTo
             this.scatterReportGraph.Dock = System.Windows.Forms.DockStyle.Fill;
             this.scatterReportGraph.Location = new System.Drawing.Point(0, 0);
             this.scatterReportGraph.Name = "scatterReportGraph";
-            this.scatterReportGraph.Size = new System.Drawing.Size(444, 581);
+            this.scatterReportGraph.Size = new System.Drawing.Size(439, 581);
             this.scatterReportGraph.TabIndex = 0;
             this.scatterReportGraph.XAxes.Add(this.xAxis1);
             this.scatterReportGraph.YAxes.Add(this.yAxisPressure);
@@ -2125,7 +2125,7 @@ namespace SolvaTo
             // legendReportGraph
             // 
             this.legendReportGraph.Dock = System.Windows.Forms.DockStyle.Right;
-            this.legendReportGraph.Location = new System.Drawing.Point(444, 0);
+            this.legendReportGraph.Location = new System.Drawing.Point(439, 0);
             this.legendReportGraph.Name = "legendReportGraph";
             this.legendReportGraph.Size = new System.Drawing.Size(130, 581);
             this.legendReportGraph.TabIndex = 1;
@@ -2137,7 +2137,7 @@ namespace SolvaTo
             this.panelReportMarkers.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panelReportMarkers.Location = new System.Drawing.Point(0, 581);
             this.panelReportMarkers.Name = "panelReportMarkers";
-            this.panelReportMarkers.Size = new System.Drawing.Size(574, 120);
+            this.panelReportMarkers.Size = new System.Drawing.Size(569, 120);
             this.panelReportMarkers.TabIndex = 2;
             // 
             // dataGridViewReportMarkedPoints
@@ -2149,7 +2149,7 @@ namespace SolvaTo
             this.dataGridViewReportMarkedPoints.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridViewReportMarkedPoints.Location = new System.Drawing.Point(180, 0);
             this.dataGridViewReportMarkedPoints.Name = "dataGridViewReportMarkedPoints";
-            this.dataGridViewReportMarkedPoints.Size = new System.Drawing.Size(394, 120);
+            this.dataGridViewReportMarkedPoints.Size = new System.Drawing.Size(389, 120);
             this.dataGridViewReportMarkedPoints.TabIndex = 0;
             // 
             // flowLayoutPanelReportMarkers
@@ -2194,16 +2194,16 @@ namespace SolvaTo
             // 
             this.textBoxClientCaption.Location = new System.Drawing.Point(6, 6);
             this.textBoxClientCaption.Name = "textBoxClientCaption";
-            this.textBoxClientCaption.Size = new System.Drawing.Size(130, 20);
+            this.textBoxClientCaption.Size = new System.Drawing.Size(120, 20);
             this.textBoxClientCaption.TabIndex = 0;
             this.textBoxClientCaption.Enabled = false;
             this.textBoxClientCaption.Text = "Client";
             // 
             // textBoxClient
             // 
-            this.textBoxClient.Location = new System.Drawing.Point(142, 6);
+            this.textBoxClient.Location = new System.Drawing.Point(132, 6);
             this.textBoxClient.Name = "textBoxClient";
-            this.textBoxClient.Size = new System.Drawing.Size(250, 20);
+            this.textBoxClient.Size = new System.Drawing.Size(230, 20);
             this.textBoxClient.TabIndex = 1;
             this.textBoxClient.TextChanged += new System.EventHandler(this.textBoxClient_TextChanged);
             // 
@@ -2211,16 +2211,16 @@ namespace SolvaTo
             // 
             this.textBoxWellNameCaption.Location = new System.Drawing.Point(6, 32);
             this.textBoxWellNameCaption.Name = "textBoxWellNameCaption";
-            this.textBoxWellNameCaption.Size = new System.Drawing.Size(130, 20);
+            this.textBoxWellNameCaption.Size = new System.Drawing.Size(120, 20);
             this.textBoxWellNameCaption.TabIndex = 2;
             this.textBoxWellNameCaption.Enabled = false;
             this.textBoxWellNameCaption.Text = "Well Name";
             // 
             // textBoxWellName
             // 
-            this.textBoxWellName.Location = new System.Drawing.Point(142, 32);
+            this.textBoxWellName.Location = new System.Drawing.Point(132, 32);
             this.textBoxWellName.Name = "textBoxWellName";
-            this.textBoxWellName.Size = new System.Drawing.Size(250, 20);
+            this.textBoxWellName.Size = new System.Drawing.Size(230, 20);
             this.textBoxWellName.TabIndex = 3;
             this.textBoxWellName.TextChanged += new System.EventHandler(this.textBoxWellName_TextChanged);
             // 
@@ -2228,16 +2228,16 @@ namespace SolvaTo
             // 
             this.textBoxLocationCaption.Location = new System.Drawing.Point(6, 58);
             this.textBoxLocationCaption.Name = "textBoxLocationCaption";
-            this.textBoxLocationCaption.Size = new System.Drawing.Size(130, 20);
+            this.textBoxLocationCaption.Size = new System.Drawing.Size(120, 20);
             this.textBoxLocationCaption.TabIndex = 4;
             this.textBoxLocationCaption.Enabled = false;
             this.textBoxLocationCaption.Text = "Location";
             // 
             // textBoxLocation
             // 
-            this.textBoxLocation.Location = new System.Drawing.Point(142, 58);
+            this.textBoxLocation.Location = new System.Drawing.Point(132, 58);
             this.textBoxLocation.Name = "textBoxLocation";
-            this.textBoxLocation.Size = new System.Drawing.Size(250, 20);
+            this.textBoxLocation.Size = new System.Drawing.Size(230, 20);
             this.textBoxLocation.TabIndex = 5;
             this.textBoxLocation.TextChanged += new System.EventHandler(this.textBoxLocation_TextChanged);
             // 
@@ -2245,16 +2245,16 @@ namespace SolvaTo
             // 
             this.textBoxFieldCaption.Location = new System.Drawing.Point(6, 84);
             this.textBoxFieldCaption.Name = "textBoxFieldCaption";
-            this.textBoxFieldCaption.Size = new System.Drawing.Size(130, 20);
+            this.textBoxFieldCaption.Size = new System.Drawing.Size(120, 20);
             this.textBoxFieldCaption.TabIndex = 6;
             this.textBoxFieldCaption.Enabled = false;
             this.textBoxFieldCaption.Text = "Field";
             // 
             // textBoxField
             // 
-            this.textBoxField.Location = new System.Drawing.Point(142, 84);
+            this.textBoxField.Location = new System.Drawing.Point(132, 84);
             this.textBoxField.Name = "textBoxField";
-            this.textBoxField.Size = new System.Drawing.Size(250, 20);
+            this.textBoxField.Size = new System.Drawing.Size(230, 20);
             this.textBoxField.TabIndex = 7;
             this.textBoxField.TextChanged += new System.EventHandler(this.textBoxField_TextChanged);
             // 
@@ -2262,16 +2262,16 @@ namespace SolvaTo
             // 
             this.textBoxFormationCaption.Location = new System.Drawing.Point(6, 110);
             this.textBoxFormationCaption.Name = "textBoxFormationCaption";
-            this.textBoxFormationCaption.Size = new System.Drawing.Size(130, 20);
+            this.textBoxFormationCaption.Size = new System.Drawing.Size(120, 20);
             this.textBoxFormationCaption.TabIndex = 8;
             this.textBoxFormationCaption.Enabled = false;
             this.textBoxFormationCaption.Text = "Formation";
             // 
             // textBoxFormation
             // 
-            this.textBoxFormation.Location = new System.Drawing.Point(142, 110);
+            this.textBoxFormation.Location = new System.Drawing.Point(132, 110);
             this.textBoxFormation.Name = "textBoxFormation";
-            this.textBoxFormation.Size = new System.Drawing.Size(250, 20);
+            this.textBoxFormation.Size = new System.Drawing.Size(230, 20);
             this.textBoxFormation.TabIndex = 9;
             this.textBoxFormation.TextChanged += new System.EventHandler(this.textBoxFormation_TextChanged);
             // 
@@ -2279,16 +2279,16 @@ namespace SolvaTo
             // 
             this.textBoxTestIntervalCaption.Location = new System.Drawing.Point(6, 136);
             this.textBoxTestIntervalCaption.Name = "textBoxTestIntervalCaption";
-            this.textBoxTestIntervalCaption.Size = new System.Drawing.Size(130, 20);
+            this.textBoxTestIntervalCaption.Size = new System.Drawing.Size(120, 20);
             this.textBoxTestIntervalCaption.TabIndex = 10;
             this.textBoxTestIntervalCaption.Enabled = false;
             this.textBoxTestIntervalCaption.Text = "Test Interval";
             // 
             // textBoxTestInterval
             // 
-            this.textBoxTestInterval.Location = new System.Drawing.Point(142, 136);
+            this.textBoxTestInterval.Location = new System.Drawing.Point(132, 136);
             this.textBoxTestInterval.Name = "textBoxTestInterval";
-            this.textBoxTestInterval.Size = new System.Drawing.Size(250, 20);
+            this.textBoxTestInterval.Size = new System.Drawing.Size(230, 20);
             this.textBoxTestInterval.TabIndex = 11;
             this.textBoxTestInterval.TextChanged += new System.EventHandler(this.textBoxTestInterval_TextChanged);
             // 
@@ -2296,16 +2296,16 @@ namespace SolvaTo
             // 
             this.textBoxTestDateCaption.Location = new System.Drawing.Point(6, 162);
             this.textBoxTestDateCaption.Name = "textBoxTestDateCaption";
-            this.textBoxTestDateCaption.Size = new System.Drawing.Size(130, 20);
+            this.textBoxTestDateCaption.Size = new System.Drawing.Size(120, 20);
             this.textBoxTestDateCaption.TabIndex = 12;
             this.textBoxTestDateCaption.Enabled = false;
             this.textBoxTestDateCaption.Text = "Test Date";
             // 
             // textBoxTestDate
             // 
-            this.textBoxTestDate.Location = new System.Drawing.Point(142, 162);
+            this.textBoxTestDate.Location = new System.Drawing.Point(132, 162);
             this.textBoxTestDate.Name = "textBoxTestDate";
-            this.textBoxTestDate.Size = new System.Drawing.Size(250, 20);
+            this.textBoxTestDate.Size = new System.Drawing.Size(230, 20);
             this.textBoxTestDate.TabIndex = 13;
             this.textBoxTestDate.TextChanged += new System.EventHandler(this.textBoxTestDate_TextChanged);
             // 
@@ -2313,16 +2313,16 @@ namespace SolvaTo
             // 
             this.textBoxTestNumberCaption.Location = new System.Drawing.Point(6, 188);
             this.textBoxTestNumberCaption.Name = "textBoxTestNumberCaption";
-            this.textBoxTestNumberCaption.Size = new System.Drawing.Size(130, 20);
+            this.textBoxTestNumberCaption.Size = new System.Drawing.Size(120, 20);
             this.textBoxTestNumberCaption.TabIndex = 14;
             this.textBoxTestNumberCaption.Enabled = false;
             this.textBoxTestNumberCaption.Text = "Test Number";
             // 
             // textBoxTestNumber
             // 
-            this.textBoxTestNumber.Location = new System.Drawing.Point(142, 188);
+            this.textBoxTestNumber.Location = new System.Drawing.Point(132, 188);
             this.textBoxTestNumber.Name = "textBoxTestNumber";
-            this.textBoxTestNumber.Size = new System.Drawing.Size(250, 20);
+            this.textBoxTestNumber.Size = new System.Drawing.Size(230, 20);
             this.textBoxTestNumber.TabIndex = 15;
             this.textBoxTestNumber.TextChanged += new System.EventHandler(this.textBoxTestNumber_TextChanged);
             // 
@@ -2330,16 +2330,16 @@ namespace SolvaTo
             // 
             this.textBoxServiceCompanyCaption.Location = new System.Drawing.Point(6, 214);
             this.textBoxServiceCompanyCaption.Name = "textBoxServiceCompanyCaption";
-            this.textBoxServiceCompanyCaption.Size = new System.Drawing.Size(130, 20);
+            this.textBoxServiceCompanyCaption.Size = new System.Drawing.Size(120, 20);
             this.textBoxServiceCompanyCaption.TabIndex = 16;
             this.textBoxServiceCompanyCaption.Enabled = false;
             this.textBoxServiceCompanyCaption.Text = "Service Company";
             // 
             // richTbServiceCompany
             // 
-            this.richTbServiceCompany.Location = new System.Drawing.Point(142, 214);
+            this.richTbServiceCompany.Location = new System.Drawing.Point(132, 214);
             this.richTbServiceCompany.Name = "richTbServiceCompany";
-            this.richTbServiceCompany.Size = new System.Drawing.Size(250, 60);
+            this.richTbServiceCompany.Size = new System.Drawing.Size(230, 60);
             this.richTbServiceCompany.TabIndex = 17;
             this.richTbServiceCompany.Text = "";
             this.richTbServiceCompany.TextChanged += new System.EventHandler(this.richTbServiceCompany_TextChanged);
@@ -2348,55 +2348,55 @@ namespace SolvaTo
             // 
             this.textBoxReportSummaryLabel10.Location = new System.Drawing.Point(6, 280);
             this.textBoxReportSummaryLabel10.Name = "textBoxReportSummaryLabel10";
-            this.textBoxReportSummaryLabel10.Size = new System.Drawing.Size(130, 20);
+            this.textBoxReportSummaryLabel10.Size = new System.Drawing.Size(120, 20);
             this.textBoxReportSummaryLabel10.TabIndex = 18;
             this.textBoxReportSummaryLabel10.Enabled = false;
             this.textBoxReportSummaryLabel10.Text = "Summary 1";
             // 
             // textBoxReportSummary10
             // 
-            this.textBoxReportSummary10.Location = new System.Drawing.Point(142, 280);
+            this.textBoxReportSummary10.Location = new System.Drawing.Point(132, 280);
             this.textBoxReportSummary10.Name = "textBoxReportSummary10";
-            this.textBoxReportSummary10.Size = new System.Drawing.Size(250, 20);
+            this.textBoxReportSummary10.Size = new System.Drawing.Size(230, 20);
             this.textBoxReportSummary10.TabIndex = 19;
             // 
             // textBoxReportSummaryLabel11
             // 
             this.textBoxReportSummaryLabel11.Location = new System.Drawing.Point(6, 306);
             this.textBoxReportSummaryLabel11.Name = "textBoxReportSummaryLabel11";
-            this.textBoxReportSummaryLabel11.Size = new System.Drawing.Size(130, 20);
+            this.textBoxReportSummaryLabel11.Size = new System.Drawing.Size(120, 20);
             this.textBoxReportSummaryLabel11.TabIndex = 20;
             this.textBoxReportSummaryLabel11.Enabled = false;
             this.textBoxReportSummaryLabel11.Text = "Summary 2";
             // 
             // textBoxReportSummary11
             // 
-            this.textBoxReportSummary11.Location = new System.Drawing.Point(142, 306);
+            this.textBoxReportSummary11.Location = new System.Drawing.Point(132, 306);
             this.textBoxReportSummary11.Name = "textBoxReportSummary11";
-            this.textBoxReportSummary11.Size = new System.Drawing.Size(250, 20);
+            this.textBoxReportSummary11.Size = new System.Drawing.Size(230, 20);
             this.textBoxReportSummary11.TabIndex = 21;
             // 
             // textBoxReportSummaryLabel12
             // 
             this.textBoxReportSummaryLabel12.Location = new System.Drawing.Point(6, 332);
             this.textBoxReportSummaryLabel12.Name = "textBoxReportSummaryLabel12";
-            this.textBoxReportSummaryLabel12.Size = new System.Drawing.Size(130, 20);
+            this.textBoxReportSummaryLabel12.Size = new System.Drawing.Size(120, 20);
             this.textBoxReportSummaryLabel12.TabIndex = 22;
             this.textBoxReportSummaryLabel12.Enabled = false;
             this.textBoxReportSummaryLabel12.Text = "Summary 3";
             // 
             // textBoxReportSummary12
             // 
-            this.textBoxReportSummary12.Location = new System.Drawing.Point(142, 332);
+            this.textBoxReportSummary12.Location = new System.Drawing.Point(132, 332);
             this.textBoxReportSummary12.Name = "textBoxReportSummary12";
-            this.textBoxReportSummary12.Size = new System.Drawing.Size(250, 20);
+            this.textBoxReportSummary12.Size = new System.Drawing.Size(230, 20);
             this.textBoxReportSummary12.TabIndex = 23;
             // 
             // buttonCustomizeCaptions
             // 
             this.buttonCustomizeCaptions.Location = new System.Drawing.Point(6, 358);
             this.buttonCustomizeCaptions.Name = "buttonCustomizeCaptions";
-            this.buttonCustomizeCaptions.Size = new System.Drawing.Size(130, 25);
+            this.buttonCustomizeCaptions.Size = new System.Drawing.Size(120, 25);
             this.buttonCustomizeCaptions.TabIndex = 24;
             this.buttonCustomizeCaptions.Text = "Customize Captions";
             this.buttonCustomizeCaptions.UseVisualStyleBackColor = true;
@@ -2404,7 +2404,7 @@ namespace SolvaTo
             // 
             // buttonSaveCap
             // 
-            this.buttonSaveCap.Location = new System.Drawing.Point(142, 358);
+            this.buttonSaveCap.Location = new System.Drawing.Point(132, 358);
             this.buttonSaveCap.Name = "buttonSaveCap";
             this.buttonSaveCap.Size = new System.Drawing.Size(120, 25);
             this.buttonSaveCap.TabIndex = 25;
@@ -2423,9 +2423,9 @@ namespace SolvaTo
             // 
             // textBoxGraphTitle
             // 
-            this.textBoxGraphTitle.Location = new System.Drawing.Point(142, 392);
+            this.textBoxGraphTitle.Location = new System.Drawing.Point(132, 392);
             this.textBoxGraphTitle.Name = "textBoxGraphTitle";
-            this.textBoxGraphTitle.Size = new System.Drawing.Size(250, 20);
+            this.textBoxGraphTitle.Size = new System.Drawing.Size(230, 20);
             this.textBoxGraphTitle.TabIndex = 27;
             // 
             // checkBoxCoverPage
@@ -2442,7 +2442,7 @@ namespace SolvaTo
             // checkBoxCoverPageAlternate
             // 
             this.checkBoxCoverPageAlternate.AutoSize = true;
-            this.checkBoxCoverPageAlternate.Location = new System.Drawing.Point(142, 422);
+            this.checkBoxCoverPageAlternate.Location = new System.Drawing.Point(132, 422);
             this.checkBoxCoverPageAlternate.Name = "checkBoxCoverPageAlternate";
             this.checkBoxCoverPageAlternate.TabIndex = 29;
             this.checkBoxCoverPageAlternate.Text = "Alternate cover page";
@@ -2464,7 +2464,7 @@ namespace SolvaTo
             this.checkBoxDataTable.AutoSize = true;
             this.checkBoxDataTable.Checked = true;
             this.checkBoxDataTable.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.checkBoxDataTable.Location = new System.Drawing.Point(142, 446);
+            this.checkBoxDataTable.Location = new System.Drawing.Point(132, 446);
             this.checkBoxDataTable.Name = "checkBoxDataTable";
             this.checkBoxDataTable.TabIndex = 31;
             this.checkBoxDataTable.Text = "Data table, pages:";
@@ -2472,7 +2472,7 @@ namespace SolvaTo
             // 
             // numUpDnPages
             // 
-            this.numUpDnPages.Location = new System.Drawing.Point(272, 445);
+            this.numUpDnPages.Location = new System.Drawing.Point(262, 445);
             this.numUpDnPages.Name = "numUpDnPages";
             this.numUpDnPages.Size = new System.Drawing.Size(45, 20);
             this.numUpDnPages.TabIndex = 32;
@@ -2503,9 +2503,9 @@ namespace SolvaTo
             // 
             // textBoxComments
             // 
-            this.textBoxComments.Location = new System.Drawing.Point(142, 470);
+            this.textBoxComments.Location = new System.Drawing.Point(132, 470);
             this.textBoxComments.Name = "textBoxComments";
-            this.textBoxComments.Size = new System.Drawing.Size(250, 60);
+            this.textBoxComments.Size = new System.Drawing.Size(230, 60);
             this.textBoxComments.TabIndex = 34;
             this.textBoxComments.Multiline = true;
             this.textBoxComments.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
@@ -2520,15 +2520,15 @@ namespace SolvaTo
             // 
             // textBoxLogoImage
             // 
-            this.textBoxLogoImage.Location = new System.Drawing.Point(142, 538);
+            this.textBoxLogoImage.Location = new System.Drawing.Point(132, 538);
             this.textBoxLogoImage.Name = "textBoxLogoImage";
-            this.textBoxLogoImage.Size = new System.Drawing.Size(210, 20);
+            this.textBoxLogoImage.Size = new System.Drawing.Size(190, 20);
             this.textBoxLogoImage.TabIndex = 36;
             this.textBoxLogoImage.TextChanged += new System.EventHandler(this.textBoxLogoImage_TextChanged);
             // 
             // buttonAddLogoPath
             // 
-            this.buttonAddLogoPath.Location = new System.Drawing.Point(358, 537);
+            this.buttonAddLogoPath.Location = new System.Drawing.Point(328, 537);
             this.buttonAddLogoPath.Name = "buttonAddLogoPath";
             this.buttonAddLogoPath.Size = new System.Drawing.Size(34, 22);
             this.buttonAddLogoPath.TabIndex = 37;
@@ -2539,16 +2539,16 @@ namespace SolvaTo
             // pictureBoxLogo
             // 
             this.pictureBoxLogo.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.pictureBoxLogo.Location = new System.Drawing.Point(142, 564);
+            this.pictureBoxLogo.Location = new System.Drawing.Point(132, 564);
             this.pictureBoxLogo.Name = "pictureBoxLogo";
-            this.pictureBoxLogo.Size = new System.Drawing.Size(250, 80);
+            this.pictureBoxLogo.Size = new System.Drawing.Size(230, 80);
             this.pictureBoxLogo.TabIndex = 38;
             this.pictureBoxLogo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.pictureBoxLogo.TabStop = false;
             // 
             // buttonPrintPreview
             // 
-            this.buttonPrintPreview.Location = new System.Drawing.Point(142, 652);
+            this.buttonPrintPreview.Location = new System.Drawing.Point(132, 652);
             this.buttonPrintPreview.Name = "buttonPrintPreview";
             this.buttonPrintPreview.Size = new System.Drawing.Size(150, 30);
             this.buttonPrintPreview.TabIndex = 39;
