@@ -462,6 +462,7 @@ namespace SolvaTo
             this.dataGridViewSensorSettings.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dataGridViewSensorSettings_CellFormatting);
             this.dataGridViewSensorSettings.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewSensorSettings_CellValueChanged);
             this.dataGridViewSensorSettings.CurrentCellDirtyStateChanged += new System.EventHandler(this.dataGridViewSensorSettings_CurrentCellDirtyStateChanged);
+            this.dataGridViewSensorSettings.DragDrop += new System.Windows.Forms.DragEventHandler(this.dataGridViewSensorSettings_DragDrop);
             this.dataGridViewSensorSettings.DragEnter += new System.Windows.Forms.DragEventHandler(this.dataGridViewSensorSettings_DragEnter);
             this.dataGridViewSensorSettings.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dataGridViewSensorSettings_MouseClick);
             // 
@@ -557,8 +558,7 @@ namespace SolvaTo
                 "Pressure",
                 "Temperature",
                 "Flowrate",
-                "P+T",
-                "Pressure(Quartz)"});
+                "P+T"});
             this.ColumnSensorType.Name = "ColumnSensorType";
             this.ColumnSensorType.Width = 115;
             // 
@@ -1477,7 +1477,6 @@ namespace SolvaTo
             this.flowLayoutPanelDataButtons.Controls.Add(this.buttonTopExpend);
             this.flowLayoutPanelDataButtons.Controls.Add(this.buttonRealtime);
             this.flowLayoutPanelDataButtons.Controls.Add(this.button1);
-            this.flowLayoutPanelDataButtons.Controls.Add(this.pictureBoxWarning);
             this.flowLayoutPanelDataButtons.Controls.Add(this.numericEdit1);
             this.flowLayoutPanelDataButtons.AutoSize = true;
             this.flowLayoutPanelDataButtons.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -1702,6 +1701,8 @@ namespace SolvaTo
             // 
             this.pictureBoxWarning.Cursor = System.Windows.Forms.Cursors.Hand;
             this.pictureBoxWarning.Image = global::SolvaTo.Properties.Resources.warning_icon_hi;
+            this.pictureBoxWarning.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+            this.pictureBoxWarning.Location = new System.Drawing.Point(1230, 0);
             this.pictureBoxWarning.Name = "pictureBoxWarning";
             this.pictureBoxWarning.Size = new System.Drawing.Size(30, 30);
             this.pictureBoxWarning.TabIndex = 13;
@@ -2591,6 +2592,7 @@ namespace SolvaTo
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1264, 761);
+            this.Controls.Add(this.pictureBoxWarning);
             this.Controls.Add(this.tabControlMain);
             this.Controls.Add(this.statusStripMain);
             this.Name = "FormMain";

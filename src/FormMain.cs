@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
 using System.Data.SqlClient;
+using SolvaTo.Properties;
 
 using usb = FTD2XX_NET;
 using CrystalDecisions.CrystalReports.Engine;
@@ -125,6 +126,7 @@ namespace SolvaTo
         public FormMain()
         {
             InitializeComponent();
+            comboBoxTimeFormat.SelectedIndex = Settings.Default.TimeFormat;
 
             config = new Configuration();
             FileRW = new DataFile();

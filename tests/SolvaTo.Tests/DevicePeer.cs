@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Linq;
 
 // The tests share the FTDI_STANDIN_PORT variable and one UI thread, so they run one at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -87,6 +88,50 @@ namespace SolvaTo.Tests
                 Thread.Sleep(10);
             }
             return true;
+        }
+    }
+}
+
+namespace SolvaTo.Tests
+{
+    /// <summary>
+    /// The device stand-in program (stubs/DeviceStandIn) run from a device file, on a free
+    /// loopback port that FTDI_STANDIN_PORT then names.
+    /// </summary>
+    sealed class StandIn : IDisposable
+    {
+        readonly System.Diagnostics.Process process;
+        public readonly System.Collections.Concurrent.ConcurrentQueue<string> Output = new System.Collections.Concurrent.ConcurrentQueue<string>();
+
+        public StandIn(string deviceFile)
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            string file = Path.Combine(Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(file, deviceFile);
+            string exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(StandIn).Assembly.CodeBase).LocalPath), "DeviceStandIn.exe");
+            var info = new System.Diagnostics.ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + file + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            process = System.Diagnostics.Process.Start(info);
+            process.OutputDataReceived += (s, e) => { if (e.Data != null) Output.Enqueue(e.Data); };
+            process.BeginOutputReadLine();
+            if (!Wait.For(() => Output.Any(l => l.Contains("listening")), 10000))
+                throw new InvalidOperationException("the device stand-in did not start");
+            Environment.SetEnvironmentVariable("FTDI_STANDIN_PORT", port.ToString());
+        }
+
+        /// <summary>Stops the device, as pulling its cable does.</summary>
+        public void Dispose()
+        {
+            if (!process.HasExited)
+                process.Kill();
+            process.WaitForExit();
+            Environment.SetEnvironmentVariable("FTDI_STANDIN_PORT", null);
         }
     }
 }
