@@ -526,6 +526,7 @@ namespace SolvaTo
                                         T1 = null;
 
                                         T1 = new Thread(new ThreadStart(RepeatUntilClose));
+                                        T1.IsBackground = true;
                                         T1.Start();
 
                                         // collectCurrentPack_flag must be cleared before the setup
@@ -559,11 +560,12 @@ namespace SolvaTo
                                         theForm2.curDateTime = DateTime.Now;
                                         if (collectCurrentPack_flag >= 1)
                                         {
-                                            // A reconnect counts only if the previous one was less
-                                            // than 3600 s ago and prevDateTime has been set; a
+                                            // A reconnect counts only if prevDateTime has been set
+                                            // and the previous one was less than 3600 s ago; a
                                             // first or stale reconnect resets the flag to 0
-                                            // instead of shifting it.
-                                            if (Math.Abs((int)(theForm2.curDateTime - theForm2.prevDateTime).TotalSeconds) < 3600 && (theForm2.prevDateTime != DateTime.MinValue))
+                                            // instead of shifting it. The unset check comes first,
+                                            // as the span from DateTime.MinValue overflows an int.
+                                            if ((theForm2.prevDateTime != DateTime.MinValue) && Math.Abs((int)(theForm2.curDateTime - theForm2.prevDateTime).TotalSeconds) < 3600)
                                                 collectCurrentPack_flag = collectCurrentPack_flag >> 1;
                                             else
                                                 collectCurrentPack_flag = 0;
@@ -779,6 +781,7 @@ namespace SolvaTo
                                                 T1 = null;
 
                                                 T1 = new Thread(new ThreadStart(RepeatUntilClose));
+                                                T1.IsBackground = true;
                                                 T1.Start();
 
                                                 collectCurrentPack_flag = 0;
@@ -806,7 +809,7 @@ namespace SolvaTo
                                                 theForm2.curDateTime = DateTime.Now;
                                                 if (collectCurrentPack_flag >= 1)
                                                 {
-                                                    if (Math.Abs((int)(theForm2.curDateTime - theForm2.prevDateTime).TotalSeconds) < 3600 && (theForm2.prevDateTime != DateTime.MinValue))
+                                                    if ((theForm2.prevDateTime != DateTime.MinValue) && Math.Abs((int)(theForm2.curDateTime - theForm2.prevDateTime).TotalSeconds) < 3600)
                                                         collectCurrentPack_flag = collectCurrentPack_flag >> 1;
                                                     else
                                                         collectCurrentPack_flag = 0;

@@ -187,5 +187,283 @@ namespace SolvaTo.Tests
             Assert.True(Wait.For(() => { Application.DoEvents(); return label.Text.StartsWith("Lost Connection!"); }, 5000));
             Assert.Equal(System.Drawing.Color.Red, label.BackColor);
         }
+
+        [Fact]
+        public void RadioChannelChange_MovesTheSystem_AndReportsIt()
+        {
+            Start(Gateway);
+            Ui.Get<ComboBox>(form, "comboBoxRadioChannel").SelectedIndex = 5;
+            using (Dialogs dialogs = new Dialogs("Yes", (Action<Form>)(f => { }), "OK"))
+            {
+                Ui.Call(form, "buttonApplyChannel_Click");
+                Assert.Equal("Radio channel changed.", dialogs.Seen.Last());
+            }
+            Assert.False(form.IsDisposed);
+            Assert.False(Ui.Get<bool>(form, "isProcessRunning"));
+            Assert.Equal(3, Ui.Get<ComboBox>(form, "comboBoxPreviousRadioChannel").SelectedIndex);
+            Ui.Call(form, "buttonRefreshConfiguration_Click");
+            Assert.Equal(5, Ui.Get<ComboBox>(form, "comboBoxRadioChannel").SelectedIndex);
+        }
+
+        [Fact]
+        public void RecoverSensors_MovesTheSystemToThePreviousChannel_AndEnds()
+        {
+            // 11005 is listed but silent, as a sensor left on another channel is.
+            Start(Gateway + "sensor: 11005 1 PT05 1\n");
+            Ui.Pump(2500);
+            Ui.Get<ComboBox>(form, "comboBoxPreviousRadioChannel").SelectedIndex = 2;
+            bool progressShown = false;
+            using (Dialogs dialogs = new Dialogs("Yes", (Action<Form>)(f => progressShown = f is ProgressDialog)))
+            {
+                Ui.Call(form, "buttonRecoverSensor_Click");
+                Assert.StartsWith("You are about to attemp to recover connection with sensors using previous channel 02", dialogs.Seen[0]);
+            }
+            Assert.True(progressShown);
+            Assert.False(form.IsDisposed);
+            Assert.False(Ui.Get<bool>(form, "isProcessRunning"));
+            Ui.Call(form, "buttonRefreshConfiguration_Click");
+            Assert.Equal(2, Ui.Get<ComboBox>(form, "comboBoxRadioChannel").SelectedIndex);
+        }
+
+        [Fact]
+        public void SensorGrid_AddInsertRemove_PTBringsItsTemperatureRow_DragMovesARow()
+        {
+            Start(Gateway);
+            Ui.Call(form, "buttonAddSensorRow_Click");
+            Assert.Equal(new object[] { "5", "1", "CH05", "CH05", "1" }, Row(Grid, 4, 0, 3, 4, 5, 6));
+
+            Grid.Rows[4].Cells[1].Value = "12000";
+            Grid.Rows[4].Cells[2].Value = "P+T";
+            Assert.Equal(6, Grid.RowCount);
+            Assert.Equal(new object[] { "6", "12000", "Temperature", "CH05_T" }, Row(Grid, 5, 0, 1, 2, 4));
+            Assert.True(Grid.Rows[5].Cells[2].ReadOnly);
+            // The k-factor is for flow rows only.
+            Assert.True(Grid.Rows[4].Cells[3].ReadOnly);
+            Grid.Rows[0].Cells[2].Value = "Flowrate";
+            Assert.False(Grid.Rows[0].Cells[3].ReadOnly);
+
+            Grid.Rows[1].Selected = true;
+            Ui.Call(form, "buttonInsertSensorRow_Click");
+            Assert.Equal(new object[] { "2", "CH02" }, Row(Grid, 1, 0, 4));
+            Assert.Equal(new object[] { "3", "11003" }, Row(Grid, 2, 0, 1));
+            using (new Dialogs("Yes"))
+                Ui.Call(form, "buttonRemoveSensorRow_Click");
+            Assert.Equal(new object[] { "2", "11003" }, Row(Grid, 1, 0, 1));
+
+            // A row dragged from the top and dropped on the third row lands there.
+            Grid.Rows[0].Selected = true;
+            Ui.Set(form, "rw", Grid.Rows[0]);
+            Ui.Set(form, "rowIndexFromMouseDown", 0);
+            System.Drawing.Rectangle target = Grid.GetRowDisplayRectangle(2, false);
+            System.Drawing.Point drop = Grid.PointToScreen(new System.Drawing.Point(target.X + 40, target.Y + target.Height / 2));
+            Ui.Call(form, "dataGridViewSensorSettings_DragDrop", null, new DragEventArgs(null, 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move));
+            Assert.Equal(new object[] { "11003", "11004", "11001" }, new[] { Row(Grid, 0, 1)[0], Row(Grid, 1, 1)[0], Row(Grid, 2, 1)[0] });
+            Assert.Equal(new object[] { "3" }, Row(Grid, 2, 0));
+            Assert.True(Ui.Get<Button>(form, "buttonApplyConfigurationChange").Enabled);
+        }
+
+        [Fact]
+        public void Rates_FollowTheDevice_AndEveryChangeEnablesApply()
+        {
+            Start(Gateway);
+            ComboBox rate = Ui.Get<ComboBox>(form, "comboBoxSamplingRate");
+            rate.Text = "5";
+            Ui.Call(form, "comboBoxSamplingRate_SelectedIndexChanged");
+            ComboBox recording = Ui.Get<ComboBox>(form, "comboBoxRecordingRate");
+            Assert.Equal(720, recording.Items.Count);
+            Assert.Equal(new object[] { 5u, 10u, 3600u }, new[] { recording.Items[0], recording.Items[1], recording.Items[719] });
+            Assert.Equal(12, Ui.Get<ComboBox>(form, "comboBoxPushDataRate").Items.Count);
+            Assert.True(Ui.Get<Button>(form, "buttonApplyConfigurationChange").Enabled);
+
+            // A LoRa gateway in power saving mode samples in steps of 10 s.
+            Ui.Call(form, "UpdateSampleRateOptions", 40, 3);
+            Assert.Equal(new object[] { "10", "20", "30", "40", "50", "60" }, rate.Items.Cast<object>());
+
+            // With more than 8 sensors the second rate cannot be 1 s; it falls back to the first.
+            rate.Text = "2";
+            while (Grid.RowCount <= 8)
+                Ui.Call(form, "buttonAddSensorRow_Click");
+            ComboBox rate2 = Ui.Get<ComboBox>(form, "comboBoxSamplingRate2");
+            rate2.Text = "1";
+            using (Dialogs dialogs = new Dialogs("OK"))
+            {
+                Ui.Call(form, "comboBoxSamplingRate2_SelectedIndexChanged");
+                Assert.Equal(new[] { "Sampling Rate cannot be 1 sec/sample when there are more than 8 sensors." }, dialogs.Seen);
+            }
+            Assert.Equal("2", rate2.Text);
+
+            ComboBox flow = Ui.Get<ComboBox>(form, "comboBoxFlowrateUnit");
+            flow.SelectedIndex = 6;
+            Assert.True(Ui.Get<TextBox>(form, "textBoxDensity").Enabled);
+            flow.SelectedIndex = 1;
+            Assert.False(Ui.Get<TextBox>(form, "textBoxDensity").Enabled);
+
+            // The second data format fixes the serial port as RS232, slave 8.
+            Ui.Get<ComboBox>(form, "comboBoxDataFormat").SelectedIndex = 1;
+            Assert.Equal("8", Ui.Get<TextBox>(form, "textBoxModbusSlaveAddress").Text);
+            Assert.False(Ui.Get<ComboBox>(form, "comboBoxBaudRate").Enabled);
+            Assert.Equal(7, Ui.Get<ComboBox>(form, "comboBoxBaudRate").SelectedIndex);
+        }
+
+        [Fact]
+        public void Configuration_ExportsToAFile_AndImportsBack()
+        {
+            Start(Gateway);
+            string file = Path.Combine(dir, "saved.dat");
+            using (Dialogs dialogs = new Dialogs((Action<Form>)(f => { Dialogs.Type(f, "", file); Dialogs.Press(f, "Save"); }), "OK"))
+            {
+                Ui.Call(form, "buttonExportConfiguration_Click");
+                Assert.Equal("The configuration information has been saved to the file " + file, dialogs.Seen.Last());
+            }
+
+            Grid.Rows[0].Cells[4].Value = "changed";
+            Ui.Get<OpenFileDialog>(form, "openFileDialogDataFile").FileName = file;
+            using (Dialogs dialogs = new Dialogs("Open", "OK"))
+            {
+                Ui.Call(form, "buttonImportConfiguration_Click");
+                Assert.StartsWith("The configuration information has been imported.", dialogs.Seen.Last());
+            }
+            Assert.Equal(new object[] { "11001", "PT01" }, Row(Grid, 0, 1, 4));
+            Assert.True(Ui.Get<Button>(form, "buttonApplyConfigurationChange").Enabled);
+        }
+
+        [Fact]
+        public void MoreSettings_OpensItsDialog()
+        {
+            Start(Gateway);
+            using (Dialogs dialogs = new Dialogs("OK"))
+            {
+                Ui.Call(form, "buttonMoreSettings_Click");
+                Assert.Single(dialogs.Seen);
+            }
+        }
+
+        /// <summary>Starts logging into run.log, answering the not-ready question and the file dialog.</summary>
+        string StartLogging()
+        {
+            string log = Path.Combine(dir, "run.log");
+            // The question comes only while some sensor has not reported yet.
+            Action<Form> answer = f =>
+            {
+                if (!Dialogs.Press(f, "Yes"))
+                {
+                    Dialogs.Type(f, Ui.Get<SaveFileDialog>(form, "saveFileDialogDataLogging").FileName, log);
+                    Dialogs.Press(f, "Save");
+                }
+            };
+            using (new Dialogs(answer, answer))
+                Ui.Call(form, "buttonStartLogging_Click");
+            return log;
+        }
+
+        [Fact]
+        public void Logging_WritesTheHeaderAndARecordPerPeriod_AndShowsThem()
+        {
+            Start(Gateway);
+            // An alarm on the first sensor, and the status window asked for.
+            Grid.Rows[0].Cells[8].Value = "500";
+            using (new Dialogs("Yes", "OK"))
+                Ui.Call(form, "buttonApplyConfigurationChange_Click");
+            Properties.Settings.Default.showFormStatus = true;
+            try
+            {
+                string log = StartLogging();
+                Ui.Pump(3500);
+
+                string[] lines = File.ReadAllLines(log);
+                Assert.StartsWith("Time Stamp:", lines[0]);
+                Assert.Equal("Data Units:        hours,kPaa,GPM,kPaa,degF", lines[3]);
+                string[] records = lines.Skip(17).ToArray();
+                Assert.InRange(records.Length, 3, 5);
+                Assert.Equal("689.476 300.000 1378.951 77.000", records[1].Substring(records[1].IndexOf(' ') + 1));
+                ChannelGroup group = Ui.Get<ChannelGroup[]>(form, "group")[0];
+                Assert.InRange(group.listViewChannelData.VirtualListSize, 3, 5);
+                Assert.True(Ui.Get<PictureBox>(form, "pictureBoxWarning").Visible);
+                Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is FormStatusDisplay);
+                Assert.False(Ui.Get<TableLayoutPanel>(form, "tableLayoutPanelConfigAll").Enabled);
+            }
+            finally
+            {
+                Properties.Settings.Default.showFormStatus = false;
+            }
+        }
+
+        [Fact]
+        public void Logging_PausesResumesAndStops()
+        {
+            Start(Gateway);
+            string log = StartLogging();
+            Button pause = Ui.Get<Button>(form, "buttonPauseResume");
+            Ui.Call(form, "buttonPauseResume_Click");
+            Assert.Equal("Resume", pause.Text);
+            int paused = File.ReadAllLines(log).Length;
+            Ui.Pump(2500);
+            Assert.Equal(paused, File.ReadAllLines(log).Length);
+
+            Ui.Call(form, "buttonPauseResume_Click");
+            Assert.Equal("Pause", pause.Text);
+            Ui.Pump(2500);
+            Assert.True(File.ReadAllLines(log).Length > paused);
+
+            using (new Dialogs("Yes"))
+                Ui.Call(form, "buttonStoplogging_Click");
+            int stopped = File.ReadAllLines(log).Length;
+            Ui.Pump(2000);
+            Assert.Equal(stopped, File.ReadAllLines(log).Length);
+            Assert.True(Ui.Get<Button>(form, "buttonStartLogging").Enabled);
+            Assert.True(Ui.Get<TableLayoutPanel>(form, "tableLayoutPanelConfigAll").Enabled);
+        }
+
+        [Fact]
+        public void Layouts_ChangeEveryGroup()
+        {
+            Start(Gateway);
+            Ui.Get<TabControl>(form, "tabControlMain").SelectedIndex = 1;
+            ChannelGroup group = Ui.Get<ChannelGroup[]>(form, "group")[0];
+            Ui.Call(form, "buttonDataTableOnly_Click");
+            Assert.True(group.splitContainerMidHorizontal.Panel2Collapsed);
+            Ui.Call(form, "buttonTopExpend_Click");
+            Assert.Equal(Orientation.Horizontal, group.splitContainerMidHorizontal.Orientation);
+            Ui.Call(form, "buttonRealtime_Click");
+            Assert.True(group.scatterGraphRealtime.Visible);
+            Ui.Call(form, "buttonNormalLayout_Click");
+            Assert.False(group.splitContainerMidHorizontal.Panel2Collapsed);
+        }
+
+        [Fact]
+        public void DataFrames_FindTheirChannel_CountEmptyPackages_AndGradeTheSignal()
+        {
+            Start(Gateway);
+            Ui.Pump(1500);
+            // The device goes quiet, so only the frames below arrive.
+            device.Dispose();
+            Func<byte[], DataFrameEventArgs> frame = data =>
+            {
+                byte[] f = DevicePeer.Frame(0x85, data);
+                return new DataFrameEventArgs(1, f);
+            };
+            // 11004 sends type 4 (pressure) and type 2 (temperature): two channels, one serial.
+            Ui.Call(form, "ReceiveDataFrame", null, frame(new byte[] { 0x2A, 0xFC, 2, 0x42, 0x48, 0, 0, 0x0E, 0x10, 0x07, 0x08, 49, 0, 30, 0 }));
+            float[] values = Ui.Get<float[]>(form, "measurements1");
+            Assert.Equal(122f, values[3], 3);
+            uint[] signal = Ui.Get<uint[]>(form, "signalStrenth1");
+            Assert.Equal(90u, signal[3]);
+            Assert.Equal(50u, Ui.Get<uint[]>(form, "batteryLevel1")[3]);
+            foreach (var rf in new[] { Tuple.Create(59, 70u), Tuple.Create(60, 50u), Tuple.Create(79, 30u), Tuple.Create(80, 10u) })
+            {
+                Ui.Call(form, "ReceiveDataFrame", null, frame(new byte[] { 0x2A, 0xFC, 2, 0x42, 0x48, 0, 0, 0x0E, 0x10, 0x07, 0x08, (byte)rf.Item1, 0, 30, 0 }));
+                Assert.Equal(rf.Item2, signal[3]);
+            }
+            // An 8-byte frame is an empty package for every channel of its serial.
+            int[] empty = Ui.Get<int[]>(form, "numberofemptypackages");
+            int before = empty[2];
+            Ui.Call(form, "ReceiveDataFrame", null, new DataFrameEventArgs(1, DevicePeer.Frame(0x85, 0x2A, 0xFC)));
+            Assert.Equal(before + 1, empty[2]);
+            Assert.Equal(1, empty[3]);
+            // A serial that is not configured changes nothing.
+            values[0] = 0;
+            Ui.Call(form, "ReceiveDataFrame", null, frame(new byte[] { 0x00, 0x07, 1, 0x42, 0x48, 0, 0, 0x0E, 0x10, 0x07, 0x08, 49, 0, 30, 0 }));
+            Assert.Equal(0f, values[0]);
+        }
     }
 }

@@ -182,7 +182,13 @@ namespace SolvaTo.Tests
             Assert.Equal(new[] { 2, 1 }, groups.Select(g => g.scatterGraphMain.Plots.Count));
             Assert.All(groups, g => Assert.Equal(3, g.listViewChannelData.VirtualListSize));
             Assert.Same(Ui.Get<Panel>(Form, "panelFile"), groups[0].Parent);
-            Assert.Equal(2, (int)Ui.Get<NumericUpDown>(Form, "numericUpDownPagingf").Maximum);
+            NumericUpDown paging = Ui.Get<NumericUpDown>(Form, "numericUpDownPagingf");
+            Assert.Equal(2, (int)paging.Maximum);
+            // Two pages share the panel, 3 pixels apart; the layout buttons act on every group.
+            paging.Value = 2;
+            Assert.Equal((Ui.Get<Panel>(Form, "panelFile").Height - 3) / 2, groups[1].Height);
+            Ui.Call(Form, "buttonNonDataTablef_Click");
+            Assert.All(groups, g => Assert.True(g.splitContainerMidHorizontal.Panel2Collapsed));
             Configuration config = Ui.Get<Configuration>(Form, "config");
             Assert.Equal(new uint[] { 12345, 12345, 4567 }, config.DataFileSensorConfig.Select(s => s.sensorSN));
             Assert.Equal(new uint[] { 1, 2, 3 }, config.DataFileSensorConfig.Select(s => s.sensorType));
