@@ -101,6 +101,7 @@ namespace SolvaTo.Tests
     sealed class StandIn : IDisposable
     {
         readonly System.Diagnostics.Process process;
+        readonly string file = Path.Combine(Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N") + ".txt");
         public readonly System.Collections.Concurrent.ConcurrentQueue<string> Output = new System.Collections.Concurrent.ConcurrentQueue<string>();
 
         public StandIn(string deviceFile)
@@ -109,7 +110,6 @@ namespace SolvaTo.Tests
             free.Start();
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            string file = Path.Combine(Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllText(file, deviceFile);
             string exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(StandIn).Assembly.CodeBase).LocalPath), "DeviceStandIn.exe");
             var info = new System.Diagnostics.ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + file + "\"")
@@ -131,6 +131,7 @@ namespace SolvaTo.Tests
             if (!process.HasExited)
                 process.Kill();
             process.WaitForExit();
+            File.Delete(file);
             Environment.SetEnvironmentVariable("FTDI_STANDIN_PORT", null);
         }
     }

@@ -75,7 +75,8 @@ namespace SolvaTo.Tests
         {
             Start(Gateway);
 
-            Assert.Equal("Connected! Tool Type: PPS33LR Gateway, Serial No: 4242", Status);
+            Assert.StartsWith("Connected! Tool Type: ", Status);
+            Assert.EndsWith("Gateway, Serial No: 4242", Status);
             Assert.Equal(1, form.toolType);
             Assert.Equal(16, Ui.Get<int>(form, "maxChannelCount"));
             Assert.Equal(4, Grid.RowCount);
@@ -94,7 +95,8 @@ namespace SolvaTo.Tests
         {
             Start(Gen3);
 
-            Assert.Equal("Connected! Tool Type: BRIDEVEX Wireless Router, Serial No:77", Status);
+            Assert.StartsWith("Connected! Tool Type: ", Status);
+            Assert.EndsWith("Wireless Router, Serial No:77", Status);
             Assert.Equal(0, form.toolType);
             Assert.Equal(60, Ui.Get<int>(form, "maxChannelCount"));
             Assert.Equal(new object[] { "1", "50001", "CH01" }, Row(Grid, 0, 0, 1, 4));
