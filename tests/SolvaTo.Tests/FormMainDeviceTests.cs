@@ -466,6 +466,17 @@ namespace SolvaTo.Tests
             values[0] = 0;
             Ui.Call(form, "ReceiveDataFrame", null, frame(new byte[] { 0x00, 0x07, 1, 0x42, 0x48, 0, 0, 0x0E, 0x10, 0x07, 0x08, 49, 0, 30, 0 }));
             Assert.Equal(0f, values[0]);
+
+            // In the status grid a reading over its alarm turns red, and once a configuration was
+            // applied, a sensor reporting another type than its row says is flagged.
+            Ui.Get<Configuration>(form, "config").CurrentSensorConfig[3].highAlarm = 100;
+            Ui.Set(form, "checksensortype", true);
+            Ui.Call(form, "ReceiveDataFrame", null, frame(new byte[] { 0x2A, 0xF9, 2, 0x42, 0x48, 0, 0, 0x0E, 0x10, 0x07, 0x08, 49, 0, 30, 0 }));
+            Ui.Call(form, "UpdateSensorStatus");
+            DataGridView status = Ui.Get<DataGridView>(form, "dataGridViewSensorStatus1");
+            Assert.Equal(System.Drawing.Color.Red, status.Rows[3].Cells[8].Style.BackColor);
+            Assert.Equal(System.Drawing.Color.WhiteSmoke, status.Rows[2].Cells[8].Style.BackColor);
+            Assert.Equal("Sensor type should be Temperature", Grid.Rows[0].Cells[9].Value);
         }
     }
 }

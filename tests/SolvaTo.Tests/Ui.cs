@@ -27,10 +27,10 @@ namespace SolvaTo.Tests
         /// <summary>Calls a method; a handler is given (null, EventArgs.Empty) when no arguments are passed.</summary>
         public static object Call(object o, string name, params object[] args)
         {
-            MethodInfo m = o.GetType().GetMethods(All).First(x => x.Name == name && (args.Length > 0 || x.GetParameters().Length == 2));
+            MethodInfo m = o.GetType().GetMethods(All).First(x => x.Name == name && (args.Length == 0 || x.GetParameters().Length == args.Length));
             try
             {
-                return m.Invoke(o, args.Length > 0 ? args : new object[] { null, EventArgs.Empty });
+                return m.Invoke(o, args.Length == 0 && m.GetParameters().Length == 2 ? new object[] { null, EventArgs.Empty } : args);
             }
             catch (TargetInvocationException e)
             {
