@@ -478,5 +478,40 @@ namespace SolvaTo.Tests
             Assert.Equal(System.Drawing.Color.WhiteSmoke, status.Rows[2].Cells[8].Style.BackColor);
             Assert.Equal("Sensor type should be Temperature", Grid.Rows[0].Cells[9].Value);
         }
+
+        [Fact]
+        public void Gen3Router_ApplyGivesItsSensorsTypes_ThenItsReadingsShow()
+        {
+            Start(Gen3);
+            Grid.Rows[0].Cells[2].Value = "Pressure";
+            Grid.Rows[1].Cells[2].Value = "Temperature";
+            using (Dialogs dialogs = new Dialogs("Yes", "OK"))
+            {
+                Ui.Call(form, "buttonApplyConfigurationChange_Click");
+                Assert.Equal("Changes applied.\n", dialogs.Seen.Last());
+            }
+            Assert.Equal(new object[] { "50001", "Pressure" }, Row(Grid, 0, 1, 2));
+            Assert.Equal(13, Ui.Get<Configuration>(form, "config").CurrentSysSettings.ConfigurationID);
+
+            DataGridView status = Ui.Get<DataGridView>(form, "dataGridViewSensorStatus1");
+            Assert.True(Wait.For(() => { Application.DoEvents(); return status.Rows[1].Cells[8].Value as string != ""; }, 8000));
+            Assert.Equal("14.700 psia", status.Rows[0].Cells[8].Value);
+            Assert.Equal("20.000 degC", status.Rows[1].Cells[8].Value);
+        }
+
+        [Fact]
+        public void Gen3Router_RadioChannelChange_MovesTheSystem()
+        {
+            Start(Gen3);
+            ComboBox channel = Ui.Get<ComboBox>(form, "comboBoxRadioChannel");
+            channel.SelectedIndex = channel.FindString("17&");
+            using (Dialogs dialogs = new Dialogs("Yes", (Action<Form>)(f => { }), "OK"))
+            {
+                Ui.Call(form, "buttonApplyChannel_Click");
+                Assert.Equal("Radio channel changed.", dialogs.Seen.Last());
+            }
+            Ui.Call(form, "buttonRefreshConfiguration_Click");
+            Assert.Equal("17&18", channel.Text);
+        }
     }
 }
