@@ -224,7 +224,7 @@ namespace SolvaTo
             {
                 values[j] = channelData[ChannelConfig[j].ChannelID - 1];
             }
-            PlotChannels(scatterGraphGeneral, elapsedTime, values);
+            PlotChannels(elapsedTime, values, scatterGraphGeneral);
         }
 
         /// <summary>Fills the legend with the channel names in the main graph's plot colours.</summary>
@@ -361,8 +361,7 @@ namespace SolvaTo
             {
                 values[j] = SourceChannel(form, j).GetRange(0, count).ToArray();
             }
-            PlotChannels(scatterGraphMain, hours, values);
-            PlotChannels(scatterGraphGeneral, hours, values);
+            PlotChannels(hours, values, scatterGraphMain, scatterGraphGeneral);
 
             int first = Math.Max(count - RealtimePoints, 0);
             float[][] newest = new float[values.Length][];
@@ -370,7 +369,7 @@ namespace SolvaTo
             {
                 newest[j] = Tail(values[j], first);
             }
-            PlotChannels(scatterGraphRealtime, Tail(hours, first), newest);
+            PlotChannels(Tail(hours, first), newest, scatterGraphRealtime);
         }
 
         /// <summary>Builds table row e.ItemIndex from the form's lists.</summary>
@@ -478,10 +477,10 @@ namespace SolvaTo
         }
 
         /// <summary>
-        /// Plots channel j's values[j] against the elapsed hours, reduced to the group's width, and
-        /// fits the X range and the Y axes to the points.
+        /// Plots channel j's values[j] against the elapsed hours, reduced once to the group's
+        /// width, in each of the graphs, and fits their X range and Y axes to the points.
         /// </summary>
-        private void PlotChannels(ScatterGraph graph, double[] hours, float[][] values)
+        private void PlotChannels(double[] hours, float[][] values, params ScatterGraph[] graphs)
         {
             double[] yMin = { double.MaxValue, double.MaxValue, double.MaxValue };
             double[] yMax = { double.MinValue, double.MinValue, double.MinValue };
@@ -489,27 +488,34 @@ namespace SolvaTo
             {
                 double[] plotHours;
                 double[] plotValues;
-                dataConversion.ResamplePlotPoints(ref hours, ref values[j], out plotHours, out plotValues, Width, graph.Height);
+                dataConversion.ResamplePlotPoints(ref hours, ref values[j], out plotHours, out plotValues, Width, Height);
                 int type = getChannelType(ChannelConfig[j].ChannelUintName);
                 foreach (double value in plotValues)
                 {
                     yMin[type] = Math.Min(yMin[type], value);
                     yMax[type] = Math.Max(yMax[type], value);
                 }
-                graph.Plots[j].PlotXY(ToGraphX(plotHours), plotValues);
-            }
-            for (int i = 0; i < 3; i++)
-            {
-                if (yMin[i] <= yMax[i])
+                double[] plotX = ToGraphX(plotHours);
+                foreach (ScatterGraph graph in graphs)
                 {
-                    // 5% room above and below; a flat line gets 1 each side.
-                    double margin = (yMax[i] > yMin[i]) ? (yMax[i] - yMin[i]) * 0.05 : 1;
-                    graph.YAxes[i].Range = new Range(yMin[i] - margin, yMax[i] + margin);
+                    graph.Plots[j].PlotXY(plotX, plotValues);
                 }
             }
-            if (hours.Length > 0)
+            foreach (ScatterGraph graph in graphs)
             {
-                SetXRange(graph, hours[0], hours[hours.Length - 1]);
+                for (int i = 0; i < 3; i++)
+                {
+                    if (yMin[i] <= yMax[i])
+                    {
+                        // 5% room above and below; a flat line gets 1 each side.
+                        double margin = (yMax[i] > yMin[i]) ? (yMax[i] - yMin[i]) * 0.05 : 1;
+                        graph.YAxes[i].Range = new Range(yMin[i] - margin, yMax[i] + margin);
+                    }
+                }
+                if (hours.Length > 0)
+                {
+                    SetXRange(graph, hours[0], hours[hours.Length - 1]);
+                }
             }
         }
 

@@ -213,7 +213,6 @@ namespace SolvaTo
                         config.CurrentSysSettings = sysConfigFile;
                     else
                         config.CurrentSysSettings.RecordingRate = sysConfigFile.RecordingRate;
-                    SetupCurrentConfigurations(2);
                 }
                 else
                 {

@@ -17,9 +17,6 @@ namespace SolvaTo
         private Label labelTime;
         private FlickerFreeListView listViewValues;
 
-        // Only the unit name tables are used from this instance.
-        private readonly Configuration unitTables = new Configuration();
-
         public FormStatusDisplay()
         {
             InitializeComponent();
@@ -65,18 +62,14 @@ namespace SolvaTo
             }
             listViewValues.BeginUpdate();
             listViewValues.Items.Clear();
-            string[] sensorUnits = new string[sensorConfig.Length];
-            for (int i = 0; i < sensorConfig.Length; i++)
+            // The configuration carries each channel's unit name, an equation's that of its sensor.
+            foreach (Configuration.SensorConfiguration sensor in sensorConfig)
             {
-                sensorUnits[i] = GetUnitName(sensorConfig[i].sensorType, sysSettings);
-                listViewValues.Items.Add(new ListViewItem(new string[] { sensorConfig[i].channelName, sensorConfig[i].sensorSN.ToString(), "", sensorUnits[i], "" }));
+                listViewValues.Items.Add(new ListViewItem(new string[] { sensor.channelName, sensor.sensorSN.ToString(), "", sensor.unitName, "" }));
             }
-            for (int i = 0; i < equationConfig.Length; i++)
+            foreach (Configuration.EquationConfiguration equation in equationConfig)
             {
-                // An equation is in the units of the sensor it is computed from (sensorNumber is 1-based).
-                int source = (int)equationConfig[i].sensorNumber - 1;
-                string units = (source >= 0 && source < sensorUnits.Length) ? sensorUnits[source] : equationConfig[i].unitName;
-                listViewValues.Items.Add(new ListViewItem(new string[] { equationConfig[i].channelName, "", "", units, "" }));
+                listViewValues.Items.Add(new ListViewItem(new string[] { equation.channelName, "", "", equation.unitName, "" }));
             }
             listViewValues.EndUpdate();
             labelTime.Text = "Logging not started";
@@ -106,24 +99,6 @@ namespace SolvaTo
                 }
             }
             listViewValues.EndUpdate();
-        }
-
-        /// <summary>Unit of a sensor type in the units chosen in the system settings.</summary>
-        private string GetUnitName(uint sensorType, Configuration.SystemSettings sysSettings)
-        {
-            switch (sensorType)
-            {
-                case Sensor.SENSOR_TYPE_PRESSURE:
-                case Sensor.SENSOR_TYPE_PRESSURE_TEMPERATURE:
-                case Sensor.SENSOR_TYPE_PRESSURE_QUARTZ:
-                    return unitTables.PressureUnits[sysSettings.PressureUnit] + (sysSettings.PressureOffset == 1 ? "g" : "a");
-                case Sensor.SENSOR_TYPE_TEMPERATURE:
-                    return unitTables.TemperatureUnits[sysSettings.TemperatureUnit];
-                case Sensor.SENSOR_TYPE_FLOW:
-                    return unitTables.FlowrateUnits[sysSettings.FlowUnit];
-                default:
-                    return "";
-            }
         }
     }
     #endregion
