@@ -35,9 +35,10 @@ namespace SolvaTo
         /// </summary>
         public bool WriteFile(String FileName, double[] timeList, float[][] channelData, String[] fileHeader)
         {
+            TextWriter tw = null;
             try
             {
-                TextWriter tw = new StreamWriter(FileName);
+                tw = new StreamWriter(FileName);
 
                 //write file head
                 int count = fileHeader.Length;
@@ -68,7 +69,10 @@ namespace SolvaTo
             }
             catch(Exception)
             {
+                if (tw != null)
+                    tw.Close();
                 MessageBox.Show("Cannot save the file");
+                return false;
             }
             return true;
         }
@@ -237,6 +241,8 @@ namespace SolvaTo
             }
             catch (Exception E)
             {
+                if (tr != null)
+                    tr.Close();
                 ex = E.Message;
                 MessageBox.Show("Failed to read the file. Please try again");
                 okay = false;
@@ -302,10 +308,6 @@ namespace SolvaTo
                             sw.WriteLine(sensorlines[i]);
                         }
                         sw.WriteLine(systemsetting);
-
-                        //write to file: Gateway version
-
-                        sw.Write(configfilePPS33Gateway);
                     }
                     else if (tooltType == 1)
                     {
@@ -371,8 +373,11 @@ namespace SolvaTo
                         {
                             sw.WriteLine(equationConfigLines[i]);
                         }
+                    }
 
-                        //write to file: Gateway version
+                    //write to file: Gateway version, after the router's equations
+                    if (tooltType == 0)
+                    {
                         sw.Write(configfilePPS33Gateway);
                     }
 
@@ -565,7 +570,7 @@ namespace SolvaTo
                     }
                     catch
                     {
-                        systemconfig.GatewaySN = 0;
+                        systemconfig.RecordingRate = 0;
                     }
 
                     UInt16 totalSensorConfig = Convert.ToUInt16((string)el.Attribute("SensorConfigLength"));
@@ -656,7 +661,7 @@ namespace SolvaTo
                         }
                         catch
                         {
-                            systemconfig.RouterID = 0;
+                            systemconfig.RadioChannel = 0;
                         }
 
                         try
@@ -665,7 +670,7 @@ namespace SolvaTo
                         }
                         catch
                         {
-                            systemconfig.RouterID = 0;
+                            systemconfig.RadioChannelSpacer = 0;
                         }
 
 
@@ -1200,7 +1205,7 @@ namespace SolvaTo
                                         equationConfig[i].lowAlarm = float.Parse(equationwords[9]);
                                         // sensorNumber is 1-based: the unit is copied from sensor
                                         // sensorNumber-1.
-                                        if (equationConfig[i].sensorNumber < sensorconfig.Length)
+                                        if (equationConfig[i].sensorNumber > 0 && equationConfig[i].sensorNumber <= sensorconfig.Length)
                                         {
                                             equationConfig[i].unitName = sensorconfig[equationConfig[i].sensorNumber - 1].unitName;
                                             equationConfig[i].unitID = sensorconfig[equationConfig[i].sensorNumber - 1].unitID;
@@ -1213,13 +1218,16 @@ namespace SolvaTo
                                     // subtraction made when writing.
                                     systemsettings.TotalChannels += equationNum;
 
+                                    // The line after the equations may start the gateway section.
+                                    header = sr.ReadLine();
+
 
                                 }
 
                                 #region Redirect to Gateway Settings Procedure - 13-06-2016
                                 configfilePPS33Gateway = "";
                                 // The gateway section is captured only if it starts on the line
-                                // read above. The text is kept with CRLF endings so
+                                // read last. The text is kept with CRLF endings so
                                 // WriteConfigurationFile can write it back unchanged.
                                 if (header == "PPS33 Gateway Configuration File(DO NOT MODIFY THIS FILE OR DasView WILL NOT WORK CORRECTLY!)")
                                 {
@@ -1234,6 +1242,7 @@ namespace SolvaTo
                             }
                             else if (header == "PPS33 Gateway Configuration File(DO NOT MODIFY THIS FILE OR DasView WILL NOT WORK CORRECTLY!)")
                             {
+                                configfilePPS33Gateway = "";
                                 while (header != null)
                                 {
                                     configfilePPS33Gateway = configfilePPS33Gateway + header + "\r\n";
@@ -2001,9 +2010,10 @@ namespace SolvaTo
         /// </summary>
         public void WriteLogHeader(string filename, string[] headerInfo)
         {
+            TextWriter tw = null;
             try
             {
-                TextWriter tw = new StreamWriter(filename);
+                tw = new StreamWriter(filename);
                 for(int i=0;i<headerInfo.Length;i++)
                 {
                     tw.WriteLine(headerInfo[i]);
@@ -2012,6 +2022,8 @@ namespace SolvaTo
             }
             catch(Exception)
             {
+                if (tw != null)
+                    tw.Close();
                 MessageBox.Show("Failed to save data to the file " + filename + ". Please try again");
             }
         }

@@ -204,8 +204,8 @@ namespace SolvaTo
                         // cmdCode.
                         dataFrameEvenrArgs = new DataFrameEventArgs(USBError, dataFrame);
 
-                        // Code 128 and code 129 pass IsCmdorResponse but have no case here. Such
-                        // frames are consumed and raise no event.
+                        // Code 128 passes IsCmdorResponse but has no case here. Such frames are
+                        // consumed and raise no event.
                         switch (cmdCode)
                         {
                             case 133:
@@ -217,6 +217,12 @@ namespace SolvaTo
                             case 130:
                                 {
                                     OnConfigurationRead(this, dataFrameEvenrArgs);
+                                    break;
+                                }
+
+                            case 129:
+                                {
+                                    OnConfigurationWritten(this, dataFrameEvenrArgs);
                                     break;
                                 }
 

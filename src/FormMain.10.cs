@@ -460,7 +460,7 @@ namespace SolvaTo
                                     // the write phase below continues with 60-79.
                                     for (int Iter1 = 0; Iter1 <= 59; Iter1++)   // wait for 60 seconds
                                     {
-                                        theForm2.progressBar.Value = Iter1;
+                                        theForm2.Invoke(new Action(delegate () { theForm2.progressBar.Value = Iter1; }));
                                         theProgressDialog.lblOperation.Text = "Sending command to tools with original radio channel. Wait for " + (60 - Iter1).ToString() + " seconds ...";
                                         Thread.Sleep(1000);
                                     }
@@ -472,7 +472,7 @@ namespace SolvaTo
 
                                     for (int Iter1 = 0; Iter1 <= 19; Iter1++)
                                     {
-                                        theForm2.progressBar.Value = 60 + Iter1;
+                                        theForm2.Invoke(new Action(delegate () { theForm2.progressBar.Value = 60 + Iter1; }));
                                         theProgressDialog.lblOperation.Text = "Sending new radio channel to device. Wait for " + (20 - Iter1).ToString() + " seconds ...";
                                         Thread.Sleep(1000);
                                     }
@@ -574,9 +574,13 @@ namespace SolvaTo
                                         }
                                         // Success needs the shifted flag to equal 0x03, meaning
                                         // the packet flag was 0x06 or 0x07 before the shift; any
-                                        // other value is retried, up to three passes.
+                                        // other value is retried, up to three passes. A pass that
+                                        // succeeds clears the failure of an earlier one.
                                         if (collectCurrentPack_flag == 0x03)
+                                        {
+                                            OK = true;
                                             break;
+                                        }
 
                                         repeatcount++;
                                         // Running out of passes is a failure, the same as running
@@ -623,6 +627,8 @@ namespace SolvaTo
                                     }
                                 }
                             }
+                            else
+                                MessageBox.Show("Failed to change radio channel. Please check and try again");
                         }
                     }
                 }
@@ -724,7 +730,7 @@ namespace SolvaTo
                                             // phase.
                                             for (int Iter1 = 0; Iter1 <= 79; Iter1++)    // wait for 80 seconds
                                             {
-                                                theForm2.progressBar.Value = Iter1;
+                                                theForm2.Invoke(new Action(delegate () { theForm2.progressBar.Value = Iter1; }));
                                                 theProgressDialog.lblOperation.Text = "Sending command to tools with original radio channel. Wait for " + (80 - Iter1).ToString() + " seconds ...";
                                                 Thread.Sleep(1000);
                                             }
@@ -738,7 +744,7 @@ namespace SolvaTo
 
                                             for (int Iter1 = 0; Iter1 <= 19; Iter1++)
                                             {
-                                                theForm2.progressBar.Value = 80 + Iter1;
+                                                theForm2.Invoke(new Action(delegate () { theForm2.progressBar.Value = 80 + Iter1; }));
                                                 theProgressDialog.lblOperation.Text = "Sending new radio channel to device. Wait for " + (20 - Iter1).ToString() + " seconds ...";
                                                 Thread.Sleep(1000);
                                             }

@@ -584,11 +584,11 @@ namespace SolvaTo
                             config.CurrentSensorConfig[i].unitName = GetUnitNamePressure(config.CurrentSensorConfig[i].sensorType, config.CurrentSysSettings.PressureOffset);
                             config.CurrentSensorConfig[i].unitID = GetUnitId(config.CurrentSensorConfig[i].sensorType);
 						}
-                        // The loop stops at the first equation whose sensor number is past the
-                        // sensor count. Equations after it keep their old units.
-                        for (int j = 0; (j < config.CurrentEquationConfig.Length) && (config.CurrentEquationConfig[j].sensorNumber <= config.CurrentSensorConfig.Length); j++)
+                        // An equation whose sensor number is 0 or past the sensor count keeps its
+                        // old unit; the equations after it are still updated.
+                        for (int j = 0; j < config.CurrentEquationConfig.Length; j++)
 						{
-							if (config.CurrentEquationConfig[j].sensorNumber <= config.CurrentSensorConfig.Length)
+							if (config.CurrentEquationConfig[j].sensorNumber > 0 && config.CurrentEquationConfig[j].sensorNumber <= config.CurrentSensorConfig.Length)
 							{
 								config.CurrentEquationConfig[j].unitName = config.CurrentSensorConfig[config.CurrentEquationConfig[j].sensorNumber - 1].unitName;
 								config.CurrentEquationConfig[j].unitID = config.CurrentSensorConfig[config.CurrentEquationConfig[j].sensorNumber - 1].unitID;
@@ -621,11 +621,14 @@ namespace SolvaTo
                     Application.DoEvents();
                 }
 
-                // If the read failed, this writes back whatever routerConfig holds, and the return
-                // value reports the failed read.
+                // A failed read writes nothing back; the return value reports the write.
+                if (!bRet)
+                {
+                    return false;
+                }
                 routerConfig[4] = (uint)samplingrate;
                 byte commandType = 2;
-                WriteRouterConfiguration(commandType, routerConfig);
+                bRet = WriteRouterConfiguration(commandType, routerConfig);
 
                 //Sleep 50
 				tick = Environment.TickCount;
@@ -656,11 +659,12 @@ namespace SolvaTo
                 routerConfig[8] = samplingrate;
                 byte commandType = 2;
                 
-				// Up to three write attempts, with a message after each failure. True is returned
-				// even if all three fail.
+				// Up to three write attempts, with a message after each failure. False is returned
+				// if all three fail.
 				for (int i = 0; i < 3; i++)
 				{
-					if (WriteConfiguration(commandType, routerConfig))
+					bRet = WriteConfiguration(commandType, routerConfig);
+					if (bRet)
 					{
 						break;
 					}
@@ -673,7 +677,7 @@ namespace SolvaTo
                 {
                     Application.DoEvents();
                 }
-                return true;
+                return bRet;
             }
             return bRet;
         }

@@ -19,6 +19,9 @@ namespace SolvaTo
             // The command frame is sent as is; none of its bytes are recomputed here, so a change
             // to any byte must keep the frame's own checksum consistent.
             byte[] cmdData = { 0xFF, 0xFF, 0x37, 0x04, 0x02, 0xAA, 0x55, 0xCE };
+            // Cleared before sending, so that a true left over from an earlier read cannot end
+            // the loop at once, and a quick reply is not wiped.
+            ReadWriteSensorListOK = false;
             retVal = SendCommand(cmdData, out numBytesSent);
             if (retVal == true)
             {
@@ -28,9 +31,6 @@ namespace SolvaTo
                 // still gives the right elapsed time across its wrap.
                 var Start_time = System.Environment.TickCount;
                 int milliseconds_Passed = 0;
-                // Cleared before waiting so that a true left over from an earlier read cannot end
-                // the loop at once.
-                ReadWriteSensorListOK = false;
                 do
                 {
                     milliseconds_Passed = System.Environment.TickCount - Start_time;
@@ -748,7 +748,7 @@ namespace SolvaTo
                     {
                         if (unitList[i] == config.PressureUnits[j])
                         {
-                            unitList[0] = config.PressureUnits[j];
+                            retUnitList[0] = config.PressureUnits[j];
                             break;
                         }
                     }
@@ -757,7 +757,7 @@ namespace SolvaTo
                     {
                         if (unitList[i] == config.TemperatureUnits[j])
                         {
-                            unitList[1] = config.TemperatureUnits[j];
+                            retUnitList[1] = config.TemperatureUnits[j];
                             break;
                         }
                     }
@@ -766,7 +766,7 @@ namespace SolvaTo
                     {
                         if (unitList[i] == config.FlowrateUnits[j])
                         {
-                            unitList[1] = config.FlowrateUnits[j];
+                            retUnitList[2] = config.FlowrateUnits[j];
                             break;
                         }
                     }
@@ -950,7 +950,7 @@ namespace SolvaTo
                     if (f_sensorType == "Flowrate")
                     {
                         float kfactorInput = float.Parse(dataGridViewSensorSettings.Rows[i].Cells[3].Value.ToString());
-                        if (f_sensorType != "Pressure" && f_sensorType != "Temperature" && f_sensorType != "Flowrate" && f_sensorType != "P+T" && f_sensorType != "Pressure(Quartz)")
+                        if (kfactorInput <= 0)
                         {
                             dataGridViewSensorSettings.Rows[i].Selected = true;
                             MessageBox.Show("One or more Flowrate Sensors have invalid K-factor.\n Please double check all input values");
@@ -1081,8 +1081,9 @@ namespace SolvaTo
             }
 
             //validate Sensor Alarms
-            HighAlarmActive = new bool[dataGridViewSensorSettings.Rows.Count];
-            LowAlarmActive = new bool[dataGridViewSensorSettings.Rows.Count];
+            // The equations' flags follow the sensors' flags, as their values do in UpdateAlarmStatus.
+            HighAlarmActive = new bool[dataGridViewSensorSettings.Rows.Count + dataGridViewEquationSettings.Rows.Count];
+            LowAlarmActive = new bool[dataGridViewSensorSettings.Rows.Count + dataGridViewEquationSettings.Rows.Count];
             for (int i = 0; i < dataGridViewSensorSettings.Rows.Count; i++)
             {
                 try
@@ -1097,14 +1098,8 @@ namespace SolvaTo
                             return false;
                         }
                     }
-                    if (dataGridViewSensorSettings.Rows[i].Cells[7] == null)
-                    {
-                        LowAlarmActive[i] = false;
-                    }
-                    if (dataGridViewSensorSettings.Rows[i].Cells[8].Value == null)
-                    {
-                        HighAlarmActive[i] = false;
-                    }
+                    LowAlarmActive[i] = dataGridViewSensorSettings.Rows[i].Cells[7].Value != null;
+                    HighAlarmActive[i] = dataGridViewSensorSettings.Rows[i].Cells[8].Value != null;
                 }
                 catch { }
             }
@@ -1169,9 +1164,9 @@ namespace SolvaTo
                         }
                     }
                     var eqSensorAlarmCheck = dataGridViewEquationSettings.Rows[i].Cells[7];
-                    if (dataGridViewSensorSettings.Rows[i].Cells[8].Value != null)
+                    if (eqSensorAlarmCheck.Value != null)
                     {
-                        HighAlarmActive[i] = true;
+                        HighAlarmActive[dataGridViewSensorSettings.Rows.Count + i] = true;
                     }
                 }
                 catch { }

@@ -5,7 +5,7 @@ namespace SolvaTo
 {
     public partial class FormMain : Form
     {
-        private void SetupSensorConfig()
+        private bool SetupSensorConfig()
         {
             // A fresh array of default structs sized to the grid's current row count; every field
             // of each entry is then set from the grid, so nothing from the previous configuration
@@ -20,8 +20,7 @@ namespace SolvaTo
                 {
                     uint temp;
                     // Any unparsable text falls back to 0, but a null cell Value throws on
-                    // ToString and the catch below ends the whole pass, leaving later entries at
-                    // their defaults.
+                    // ToString and the catch below ends the whole pass with false.
                     this.config.CurrentSensorConfig[i].channelID = uint.TryParse(this.dataGridViewSensorSettings.Rows[i].Cells[0].Value.ToString(), out temp) ? temp : 0;
                     this.config.CurrentSensorConfig[i].sensorSN = uint.TryParse(this.dataGridViewSensorSettings.Rows[i].Cells[1].Value.ToString(), out temp) ? temp : 0;
                     this.config.CurrentSensorConfig[i].sensorType = GetSensorType(this.dataGridViewSensorSettings.Rows[i].Cells[2].Value.ToString(), this.config.TypeList);
@@ -72,14 +71,15 @@ namespace SolvaTo
                     this.config.CurrentSensorConfig[i].unitID = GetUnitId(this.config.CurrentSensorConfig[i].sensorType);
                 }
                 // Equations are rebuilt after every sensor pass, so their units follow the sensor
-                // units just computed; its false result is not checked here.
-                SetupEquationConfig();
+                // units just computed; their result is this method's result.
+                return SetupEquationConfig();
             }
             catch (Exception ex)
             {
-                // Any failure is swallowed and the configuration keeps whatever was filled before
-                // the fault.
+                // Any failure ends the pass; the configuration keeps whatever was filled before
+                // the fault, and false tells the caller.
                 string temp = ex.Message;
+                return false;
             }
         }
 
@@ -140,9 +140,9 @@ namespace SolvaTo
                     if (this.AdminSettingsAdjustable == true)
                     {
                         // The float parse checks the range before the UInt16 parse, so an
-                        // out-of-range ID shows a message and leaves GSMID unchanged while the
-                        // method still returns true; a fractional value passes the check and then
-                        // throws in UInt16.Parse.
+                        // out-of-range ID shows a message, leaves GSMID unchanged and returns
+                        // false; a fractional value passes the check and then throws in
+                        // UInt16.Parse.
                         if (float.Parse(this.textBoxGSMID.Text) >= 0f && float.Parse(this.textBoxGSMID.Text) <= 65535f)
                         {
                             this.config.CurrentSysSettings.GSMID = UInt16.Parse(this.textBoxGSMID.Text);
@@ -150,6 +150,7 @@ namespace SolvaTo
                         else
                         {
                             MessageBox.Show("GSMID must between 0 and 65535.");
+                            return false;
                         }
                     }
                     this.config.CurrentSysSettings.LSDID = this.textBoxUserdefinedID.Text;
@@ -236,11 +237,10 @@ namespace SolvaTo
                     // Units are copied from the sensor array, so CurrentSensorConfig must already
                     // be filled for this pass; that is why SetupSensorConfig calls this method
                     // last.
-                    if (this.config.CurrentEquationConfig[i].sensorNumber <= this.config.CurrentSensorConfig.Length)
+                    if (this.config.CurrentEquationConfig[i].sensorNumber > 0 && this.config.CurrentEquationConfig[i].sensorNumber <= this.config.CurrentSensorConfig.Length)
                     {
                         // sensorNumber is 1-based, so entry sensorNumber - 1 supplies the unit; a
-                        // value of 0 fails the guard only in its index and throws here, which the
-                        // catch turns into a false return with the rest of the rows left unset.
+                        // row with 0 keeps no unit.
                         this.config.CurrentEquationConfig[i].unitName = this.config.CurrentSensorConfig[this.config.CurrentEquationConfig[i].sensorNumber - 1].unitName;
                         this.config.CurrentEquationConfig[i].unitID = this.config.CurrentSensorConfig[this.config.CurrentEquationConfig[i].sensorNumber - 1].unitID;
                     }
@@ -542,9 +542,8 @@ namespace SolvaTo
                 else
                     this.dataGridViewEquationSettings.Rows[i].Cells[7].Value = equationconfigtmp[i].highAlarm;
             }
-            // This tests config's equations, not equationconfigtmp, so the pane opens according to
-            // the current configuration.
-            if (this.config.CurrentEquationConfig.Length > 0)
+            // The pane opens when the copy being shown has equations.
+            if (equationconfigtmp.Length > 0)
             {
                 this.minimizeEquationSettings(false);
             }

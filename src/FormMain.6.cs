@@ -782,6 +782,7 @@ namespace SolvaTo
             fdetails.FormBorderStyle = FormBorderStyle.FixedDialog;
             fdetails.StartPosition = FormStartPosition.CenterParent;
             fdetails.ShowDialog();
+            fdetails.Dispose();
         }
 
         private void buttonPauseResume_Click(object sender, EventArgs e)

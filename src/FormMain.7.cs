@@ -280,7 +280,11 @@ namespace SolvaTo
                         Settings.Default.Save();
 
                         // set up sensor configuration
-                        SetupSensorConfig();
+                        if (!SetupSensorConfig())
+                        {
+                            MessageBox.Show("Failed to apply changes. Please try again");
+                            return;
+                        }
 
                         // update configuration ID
                         if (toolType == 1)
@@ -774,12 +778,12 @@ namespace SolvaTo
                 try
                 {
                     using
-                    (System.IO.FileStream fs = new System.IO.FileStream(openFileDialogDataFile.FileName, System.IO.FileMode.Open))
+                    (System.IO.FileStream fs = new System.IO.FileStream(openFileDialogDataFile.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+                    using (Bitmap bmp = new Bitmap(fs))
                     {
-                        Bitmap bmp = new Bitmap(fs);
-                        // A Bitmap built from a stream needs that stream to stay open. The clone
-                        // is made so the image outlives the FileStream closed by using.
-                        pictureBoxLogo.Image = (Bitmap)bmp.Clone();
+                        // A Bitmap built from a stream needs that stream to stay open. A copy of
+                        // its pixels is made so the image outlives the FileStream closed by using.
+                        pictureBoxLogo.Image = new Bitmap(bmp);
                     }
                     
 

@@ -43,13 +43,14 @@ namespace SolvaTo
                 // at least one channel gets selected, show the report read-only form
                 this.Cursor = Cursors.WaitCursor; //Set cursor symbol to hour
                 // The job start time parsed here is the base time for the data listing; if parsing
-                // fails, the message is shown but the report is still built with the previous
-                // DataStartDateTime.
+                // fails, the message is shown and no report is built.
                 DataStartDateTime = DateTime.Parse(config.DataFileSysSettings.JobStartTime);
             }
             catch (Exception ex)
             {
                 MessageBox.Show("Failed to preview the data. Please try again");
+                this.Cursor = Cursors.Default;
+                return;
             }
 
             try
@@ -268,12 +269,13 @@ namespace SolvaTo
 
                 this.Cursor = Cursors.Default;//Change cursor symbol back to normal
                 report.ShowDialog();
+                report.Dispose();
 
             }
             catch (Exception ex)
             {
                 MessageBox.Show("Please make sure the latest version of SAP Crystal Reports runtime library has been installed.\n\n" +
-                                "You can download it from our website at www.vendor-downloads.example.\n");
+                                "You can download it from our website at www.vendor-downloads.example.\n\n" + ex.Message);
                 this.Cursor = Cursors.Default;
             }
         }
@@ -744,12 +746,12 @@ namespace SolvaTo
                     try
                     {
 
-                        using (FileStream fsimage = new FileStream(textBoxLogoImage.Text, FileMode.Open))
+                        using (FileStream fsimage = new FileStream(textBoxLogoImage.Text, FileMode.Open, FileAccess.Read))
+                        using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(fsimage))
                         {
-                            System.Drawing.Bitmap image = new System.Drawing.Bitmap(fsimage);
-                            // The bitmap is cloned before the stream closes, since a Bitmap built
+                            // The pixels are copied before the stream closes, since a Bitmap built
                             // from a stream needs that stream for its whole life.
-                            pictureBoxLogo.Image = (System.Drawing.Bitmap)image.Clone();
+                            pictureBoxLogo.Image = new System.Drawing.Bitmap(image);
                         }
                     }
                     catch (Exception ex)

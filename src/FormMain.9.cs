@@ -445,6 +445,7 @@ namespace SolvaTo
                 // A TopMost owner keeps the message above other windows.
                 Form f = new Form() { TopMost = true };
                 MessageBox.Show(f, "Help file not found.", "Help", MessageBoxButtons.OK, MessageBoxIcon.Question);
+                f.Dispose();
             }
         }
 
@@ -497,7 +498,7 @@ namespace SolvaTo
             {
                 for (int j = 0; j < ChannelLoggingData.Length; j++)
                 {
-                    if (ChannelLoggingData[j][ChannelLoggingData[j].Count] > 0)
+                    if (ChannelLoggingData[j][ChannelLoggingData[j].Count - 1] > 0)
                     {
                         float temp1 = ChannelLoggingData[j][ChannelLoggingData[j].Count - 1];
                         if (NewLoggingData[j].Count > 1)
@@ -775,18 +776,15 @@ namespace SolvaTo
                             return;
                         }
                         //check smartview channel
-                        if (eDataChannelNames.Length == 5)
+                        if (eDataChannelNames.Length == 5 && eDataChannelNames[4].Contains("Gauge Range"))
                         {
-                            if (eDataChannelNames[4].Contains("Gauge Range"))
-                            {
-                                MessageBox.Show(@"Please use VELLABEX SmartView to open SmartView data file",
-                                "File format problem found",
-                                MessageBoxButtons.OK,
-                                MessageBoxIcon.Error,
-                                MessageBoxDefaultButton.Button1);
-                                this.Cursor = Cursors.Default;
-                                return;
-                            }
+                            MessageBox.Show(@"Please use VELLABEX SmartView to open SmartView data file",
+                            "File format problem found",
+                            MessageBoxButtons.OK,
+                            MessageBoxIcon.Error,
+                            MessageBoxDefaultButton.Button1);
+                            this.Cursor = Cursors.Default;
+                            return;
                         }
                         else
                         {

@@ -558,16 +558,18 @@ namespace SolvaTo
                     }
                     schan = lchan.ToArray();
 
-                    string[] sensornames = new string[sensortype.Length];
+                    // The names row has a column for every raw entry, N/A ones included; they are
+                    // filtered out below.
+                    string[] sensornames = new string[sslistutn.Length];
                     //sensor names and wireless channel
                     if (FileName.EndsWith(".REC"))
                     {
-                        if (fileheaderInfo[i].Length < 9 + 12 * sensortype.Length)
+                        if (fileheaderInfo[i].Length < 9 + 12 * sslistutn.Length)
                         {
                             return false;
                         }
 
-                        for (int kk = 0; kk < sensortype.Length; kk++)
+                        for (int kk = 0; kk < sslistutn.Length; kk++)
                         {
                             sensornames[kk] = fileheaderInfo[i].Substring(9 + 12 * kk + 8, 4);
                         }

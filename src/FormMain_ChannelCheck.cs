@@ -172,7 +172,7 @@ namespace SolvaTo
 
                             // This is a fixed 10 s pause that keeps the message loop running while
                             // the system radios settle.
-                            long tmpTickcountB4 = Environment.TickCount;
+                            int tmpTickcountB4 = Environment.TickCount;
                             while (Environment.TickCount - tmpTickcountB4 < 10000)
                             {
                                 Application.DoEvents();

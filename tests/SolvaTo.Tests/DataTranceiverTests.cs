@@ -20,6 +20,7 @@ namespace SolvaTo.Tests
             tranceiver.ConfigurationRead += (s, e) => raised.Enqueue(Tuple.Create("config", e.dataFrame));
             tranceiver.DataFrameReceived += (s, e) => raised.Enqueue(Tuple.Create("data", e.dataFrame));
             tranceiver.USBError += (s, e) => raised.Enqueue(Tuple.Create("usb", e.dataFrame));
+            tranceiver.ConfigurationWritten += (s, e) => raised.Enqueue(Tuple.Create("written", e.dataFrame));
             string sn;
             Assert.True(tranceiver.ConnectRouter(out sn));
             new Thread(tranceiver.ReceiveData) { IsBackground = true }.Start();
@@ -38,13 +39,15 @@ namespace SolvaTo.Tests
             return item;
         }
 
-        [Fact]
-        public void ConfigurationReply_RaisesConfigurationReadWithTheFrame()
+        [Theory]
+        [InlineData(130, "config")]
+        [InlineData(129, "written")]
+        public void ConfigurationReply_RaisesItsEventWithTheFrame(byte code, string raisedEvent)
         {
-            byte[] frame = DevicePeer.Frame(130, 1, 2, 3, 4, 5);
+            byte[] frame = DevicePeer.Frame(code, 1, 2, 3, 4, 5);
             peer.Send(frame);
             var e = Next();
-            Assert.Equal("config", e.Item1);
+            Assert.Equal(raisedEvent, e.Item1);
             Assert.Equal(frame, e.Item2);
         }
 

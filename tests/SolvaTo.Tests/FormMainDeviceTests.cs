@@ -126,6 +126,14 @@ namespace SolvaTo.Tests
         public void Apply_WritesTheDevice_AndRefreshReadsItBack()
         {
             Start(Gateway);
+            // A flow sensor needs a K-factor above 0.
+            Grid.Rows[1].Cells[3].Value = "0";
+            using (Dialogs dialogs = new Dialogs("OK"))
+            {
+                Ui.Call(form, "buttonApplyConfigurationChange_Click");
+                Assert.StartsWith("One or more Flowrate Sensors have invalid K-factor", dialogs.Seen.Single());
+            }
+            Grid.Rows[1].Cells[3].Value = "100";
             Grid.Rows[0].Cells[4].Value = "WHP";
             Grid.Rows[0].Cells[5].Value = "WHP";
             Grid.Rows[0].Cells[8].Value = "900";

@@ -196,13 +196,16 @@ namespace SolvaTo.Tests
             Assert.Equal("Pad A", config.DataFileSysSettings.LSDID);
         }
 
-        [Fact]
-        public void OpenFile_ShortHeader_DropsTheNAColumns()
+        // A .REC names row has a 9-character lead, then 12 characters a column with the name in the last 4.
+        [Theory]
+        [InlineData("short.log", "Elapsed Time  WHP1 SPAR WHT1")]
+        [InlineData("short.REC", "Time(hr)         WHP1        SPAR        WHT1")]
+        public void OpenFile_ShortHeader_DropsTheNAColumns(string name, string namesRow)
         {
-            OpenOnFileTab(Write("short.log", ShortLog));
+            OpenOnFileTab(Write(name, ShortLog.Replace("Elapsed Time  WHP SPARE WHT", namesRow)));
 
             Configuration config = Ui.Get<Configuration>(Form, "config");
-            Assert.Equal(new[] { "WHP", "WHT" }, config.DataFileSensorConfig.Select(s => s.channelName));
+            Assert.Equal(new[] { "WHP1", "WHT1" }, config.DataFileSensorConfig.Select(s => s.channelName));
             Assert.Equal(new uint[] { 12345, 23456 }, config.DataFileSensorConfig.Select(s => s.sensorSN));
             Assert.Equal(new[] { "psia", "degC" }, config.DataFileSensorConfig.Select(s => s.unitName));
             float[][] data = Ui.Get<float[][]>(Form, "ChData");
@@ -217,6 +220,13 @@ namespace SolvaTo.Tests
             using (Dialogs dialogs = new Dialogs("Open", "OK"))
             {
                 Ui.Get<OpenFileDialog>(Form, "openFileDialogDataFile").FileName = Write("odd.log", FullLog.Replace("**Group IDs:       1,1,2\n", "").Replace("**Group Names:     Wellhead,Wellhead,Flowline\n", ""));
+                Ui.Call(Form, "buttonReadFile_Click");
+                Assert.StartsWith("This file is not correct logging file", dialogs.Seen[1]);
+            }
+            // Five header lines are refused too, unless they are of the other program's files.
+            using (Dialogs dialogs = new Dialogs("Open", "OK"))
+            {
+                Ui.Get<OpenFileDialog>(Form, "openFileDialogDataFile").FileName = Write("five.log", ShortLog.Replace("Atm. Pressure:     14.700 psi\n", ""));
                 Ui.Call(Form, "buttonReadFile_Click");
                 Assert.StartsWith("This file is not correct logging file", dialogs.Seen[1]);
             }
@@ -248,6 +258,10 @@ namespace SolvaTo.Tests
             Ui.Call(Form, "LoadReportFile", Write("run.log", FullLog));
 
             Assert.Contains("Total Channels:   3", Ui.Get<RichTextBox>(Form, "richTextBoxFileSummary").Text);
+            // With a one-letter time unit the unit set is picked out of the file's units.
+            Ui.Call(Form, "LoadReportFile", Write("h.log", FullLog.Replace("Data Units:        hours,psia,degC,GPM", "Data Units:h,kPa,degF,LPM")));
+            Assert.Contains("Units:    kPa, degF, LPM", Ui.Get<RichTextBox>(Form, "richTextBoxFileSummary").Text);
+            Ui.Call(Form, "LoadReportFile", Write("run.log", FullLog));
             TreeView tree = Ui.Get<TreeView>(Form, "treeViewChannelDataList");
             Assert.Equal(new[] { 2, 1 }, tree.Nodes.Cast<TreeNode>().Select(n => n.Nodes.Count));
             ScatterGraph graph = Ui.Get<ScatterGraph>(Form, "scatterReportGraph");
