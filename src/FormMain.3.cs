@@ -421,10 +421,9 @@ namespace SolvaTo
                                 {
                                     config.RealTimeSensorConfig[j].channelID = (uint)(j + 1);
                                     config.RealTimeSensorConfig[j].channelNameDisplay = DataConverter.GetStringFromByteArray(RouterConfigSet, 38 + i * 4, 4);
-                                    // The channel name is taken from nameondisplay[j], the dense
-                                    // index, while channelNameDisplay uses slot i. The two can
-                                    // differ when there are empty slots.
-                                    config.RealTimeSensorConfig[j].channelName = config.nameondisplay[j];
+                                    // The channel name is taken from the same slot i as
+                                    // channelNameDisplay, also when there are empty slots.
+                                    config.RealTimeSensorConfig[j].channelName = config.nameondisplay[i];
                                     config.RealTimeSensorConfig[j].sensorType = RouterConfigSet[120 + i];
                                     config.RealTimeSensorConfig[j].kFactor = DataConverter.GetFloat32FromByteArray(RouterConfigSet, 136 + i * 4);
                                     config.RealTimeSensorConfig[j].sensorSN = (uint)sList2[i];
