@@ -150,7 +150,7 @@ namespace SolvaTo
             float kFactor = GetSensorkFactor(sensorSn);
             float converted_value;
 
-            switch ((uint)(sensortype))
+            switch (sensortype)
             {
                 case Sensor.SENSOR_TYPE_PRESSURE:
                 case Sensor.SENSOR_TYPE_PRESSURE_TEMPERATURE:

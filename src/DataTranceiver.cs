@@ -22,11 +22,11 @@ namespace SolvaTo
         /// These raisers run synchronously on whichever thread calls ReceiveData. Handlers that
         /// touch Windows Forms controls from a worker thread must marshal to the UI thread.
         /// </summary>
-        protected void OnDataFrameReceived(Object dataframe, DataFrameEventArgs dataFrameInformation)
+        protected void OnDataFrameReceived(Object sender, DataFrameEventArgs dataFrameInformation)
         {
             if (DataFrameReceived != null)
             {
-                DataFrameReceived(dataframe, dataFrameInformation);
+                DataFrameReceived(sender, dataFrameInformation);
             }
         }
 
@@ -34,11 +34,11 @@ namespace SolvaTo
         /// Event is raised when the Sensor list is read from the device.
         /// </summary>
         public event SensorListReadHandler SensorListRead;
-        protected void OnSensorListRead(Object dataframe, DataFrameEventArgs dataFrameInformation)
+        protected void OnSensorListRead(Object sender, DataFrameEventArgs dataFrameInformation)
         {
             if (SensorListRead != null)
             {
-                SensorListRead(dataframe, dataFrameInformation);
+                SensorListRead(sender, dataFrameInformation);
             }
         }
 
@@ -46,11 +46,11 @@ namespace SolvaTo
         /// Event is raised when the Sensor list is writtem to the device.
         /// </summary>
         public event SensorListWrittenHandler SensorListWritten;
-        protected void OnSensorListWritten(Object dataframe, DataFrameEventArgs dataFrameInformation)
+        protected void OnSensorListWritten(Object sender, DataFrameEventArgs dataFrameInformation)
         {
             if (SensorListWritten != null)
             {
-                SensorListWritten(dataframe, dataFrameInformation);
+                SensorListWritten(sender, dataFrameInformation);
             }
         }
 
@@ -58,11 +58,11 @@ namespace SolvaTo
         /// Event is raised when there is an error in writing data to the device.
         /// </summary>
         public event USBErrorHandler USBError;
-        protected void OnUSBError(Object dataframe, DataFrameEventArgs dataFrameInformation)
+        protected void OnUSBError(Object sender, DataFrameEventArgs dataFrameInformation)
         {
             if (USBError != null)
             {
-                USBError(dataframe, dataFrameInformation);
+                USBError(sender, dataFrameInformation);
             }
         }
 
@@ -70,11 +70,11 @@ namespace SolvaTo
         /// Event is raised when the Configuration data is read from the device.
         /// </summary>
         public event ConfigurationReadHandler ConfigurationRead;
-        protected void OnConfigurationRead(Object dataframe, DataFrameEventArgs dataFrameInformation)
+        protected void OnConfigurationRead(Object sender, DataFrameEventArgs dataFrameInformation)
         {
             if (ConfigurationRead != null)
             {
-                ConfigurationRead(dataframe, dataFrameInformation);
+                ConfigurationRead(sender, dataFrameInformation);
             }
         }
 
@@ -82,11 +82,11 @@ namespace SolvaTo
         /// Event is raised when the RTC data is read from the device.
         /// </summary>
         public event ReadRTCHandler RTCRead;
-        protected void OnReadRTCReceived(Object dataframe, DataFrameEventArgs dataFrameInformation)
+        protected void OnReadRTCReceived(Object sender, DataFrameEventArgs dataFrameInformation)
         {
             if (RTCRead != null)
             {
-                RTCRead(dataframe, dataFrameInformation);
+                RTCRead(sender, dataFrameInformation);
             }
         }
 
@@ -94,11 +94,11 @@ namespace SolvaTo
         /// Event is raised when the RTC data is writted to the device.
         /// </summary>
         public event WriteRTCHandler RTCWrite;
-        protected void OnWriteRTCReceived(Object dataframe, DataFrameEventArgs dataFrameInformation)
+        protected void OnWriteRTCReceived(Object sender, DataFrameEventArgs dataFrameInformation)
         {
             if (RTCWrite != null)
             {
-                RTCWrite(dataframe, dataFrameInformation);
+                RTCWrite(sender, dataFrameInformation);
             }
         }
 
@@ -106,11 +106,11 @@ namespace SolvaTo
         /// Event is raised when the Configuration data is writted to the device.
         /// </summary>
         public event ConfigurationWrittenHandler ConfigurationWritten;
-        protected void OnConfigurationWritten(Object dataframe, DataFrameEventArgs dataFrameInformation)
+        protected void OnConfigurationWritten(Object sender, DataFrameEventArgs dataFrameInformation)
         {
             if (ConfigurationWritten != null)
             {
-                ConfigurationWritten(dataframe, dataFrameInformation);
+                ConfigurationWritten(sender, dataFrameInformation);
             }
         }
         #endregion
@@ -151,7 +151,6 @@ namespace SolvaTo
             byte[] dataframeExtract = new byte[0] ;
             byte[] dataFrame = new byte[0];
             int totalLength = 0;
-            uint numBytesAvailable = 0;
             byte USBError = 1;
             // This loop never returns, so ReceiveData blocks its calling thread for as long as it
             // runs.
@@ -167,11 +166,10 @@ namespace SolvaTo
                     }
                    
                     //Get available data in the buffer
-                    numBytesAvailable = comm.GetRxBytesAvailable();
-                    readBuffer = new byte[numBytesAvailable];
+                    readBuffer = new byte[comm.GetRxBytesAvailable()];
 
                     //Receive the buffer
-                    DataFrameEventArgs dataFrameEvenrArgs;
+                    DataFrameEventArgs dataFrameEventArgs;
                     // A failed read is retried once after 20 ms. Only a second failure closes the
                     // device and raises USBError.
                     if (!comm.ReceiveData(ref readBuffer))
@@ -180,8 +178,8 @@ namespace SolvaTo
                         if (!comm.ReceiveData(ref readBuffer))
                         {
                             comm.CloseUSBDevice();
-                            dataFrameEvenrArgs = new DataFrameEventArgs(USBError, dataFrame);
-                            OnUSBError(this, dataFrameEvenrArgs);
+                            dataFrameEventArgs = new DataFrameEventArgs(USBError, dataFrame);
+                            OnUSBError(this, dataFrameEventArgs);
                         }
                     }
 
@@ -193,60 +191,59 @@ namespace SolvaTo
                     Array.Copy(readBuffer, 0, dataframeExtract, totalLength, readBuffer.Length);
 
                     //Get a data frame from the packet
-                    bool retVal = GetDataFrame(ref dataframeExtract, out dataFrame);
                     // At most one frame is taken per pass. Any later frames stay in
                     // dataframeExtract for the following passes.
-                    if (retVal)
+                    if (GetDataFrame(ref dataframeExtract, out dataFrame))
                     {
                         //Call the appropriate event:
                         byte cmdCode = dataFrame[3];
                         // The first constructor argument is the local USBError value (1), not
                         // cmdCode.
-                        dataFrameEvenrArgs = new DataFrameEventArgs(USBError, dataFrame);
+                        dataFrameEventArgs = new DataFrameEventArgs(USBError, dataFrame);
 
-                        // Code 128 passes IsCmdorResponse but has no case here. Such frames are
+                        // Code 128 passes IsCmdOrResponse but has no case here. Such frames are
                         // consumed and raise no event.
                         switch (cmdCode)
                         {
                             case 133:
                                 {
-                                    OnDataFrameReceived(this, dataFrameEvenrArgs);
+                                    OnDataFrameReceived(this, dataFrameEventArgs);
                                     break;
                                 }
 
                             case 130:
                                 {
-                                    OnConfigurationRead(this, dataFrameEvenrArgs);
+                                    OnConfigurationRead(this, dataFrameEventArgs);
                                     break;
                                 }
 
                             case 129:
                                 {
-                                    OnConfigurationWritten(this, dataFrameEvenrArgs);
+                                    OnConfigurationWritten(this, dataFrameEventArgs);
                                     break;
                                 }
 
                             case 132:
                                 {
-                                    OnSensorListRead(this, dataFrameEvenrArgs);
+                                    OnSensorListRead(this, dataFrameEventArgs);
                                     break;
                                 }
 
                             case 131:
                                 {
-                                    OnSensorListWritten(this, dataFrameEvenrArgs);
+                                    OnSensorListWritten(this, dataFrameEventArgs);
                                     break;
                                 }
 
                             case 102:
                                 {
-                                    OnReadRTCReceived(this, dataFrameEvenrArgs);
+                                    OnReadRTCReceived(this, dataFrameEventArgs);
                                     break;
                                 }
 
                             case 100:
                                 {
-                                    OnWriteRTCReceived(this, dataFrameEvenrArgs);
+                                    OnWriteRTCReceived(this, dataFrameEventArgs);
                                     break;
                                 }
 
@@ -267,7 +264,6 @@ namespace SolvaTo
             int dataEnd;
             int dataStart;
             int dataLength;
-            int newlength;
             int remaininglength;
             bool retVal = false;
             dataframe = new byte[0];
@@ -284,10 +280,9 @@ namespace SolvaTo
                     if (datapacket[count - 2] == 255 &&
                         datapacket[count - 1] == 255 &&
                         datapacket[count] == 55 &&
-                        IsCmdorResponse(datapacket[count + 1]))
+                        IsCmdOrResponse(datapacket[count + 1]))
                     {
                         //Valid data frame found 
-                        newlength = datapacket.Length;
                         // Frame end (exclusive) is count + N + 4. For example, with the header at
                         // 0..2 and N = 3, count = 2, the end is 9, and the frame spans indices
                         // 0..8.
@@ -296,7 +291,7 @@ namespace SolvaTo
                         dataStart = count + 3;
                         // If the frame is incomplete, the buffer is left untouched and the method
                         // returns false, to retry once more bytes arrive.
-                        if (newlength < dataEnd)
+                        if (datapacket.Length < dataEnd)
                         {
                             break;
                         }
@@ -327,7 +322,7 @@ namespace SolvaTo
         /// <summary>
         /// Checks if the byte is a command or response code
         /// </summary>
-        private bool IsCmdorResponse(byte cmd_code)
+        private bool IsCmdOrResponse(byte cmd_code)
         {
             bool retVal = false;
 
@@ -365,11 +360,9 @@ namespace SolvaTo
         /// </returns>
         private bool IsCheckSumOK(byte[] cmdData)
         {
-            int lengthOfData = cmdData.Length;
             // The last byte of the frame is its checksum. It is excluded from the XOR, so an
             // outgoing frame must already include that slot.
-            byte checksum = GetCheckSum(cmdData);
-            if (checksum == cmdData[lengthOfData-1])
+            if (GetCheckSum(cmdData) == cmdData[cmdData.Length - 1])
             {
                 return true;
             }
@@ -432,14 +425,12 @@ namespace SolvaTo
 
         public bool ConnectRouter(out string usbSN)
         {
-            bool connect = comm.ConnectRouterDevice(out usbSN);
-            return connect;                    
+            return comm.ConnectRouterDevice(out usbSN);
         }
 
         public bool OpenBySerialNumber(string usbSN)
         {
-            bool connect = comm.OpenBySerialNumber(usbSN);
-            return connect;        
+            return comm.OpenBySerialNumber(usbSN);
         }
 
         public void CloseUSBDevice()
@@ -449,14 +440,14 @@ namespace SolvaTo
         #endregion
 
         #region DataHandler
-        public delegate void DataFrameReceivedHandler(Object dataframe, DataFrameEventArgs dataFrameInformation);
-        public delegate void SensorListReadHandler(Object dataframe, DataFrameEventArgs dataFrameInformation);
-        public delegate void USBErrorHandler(Object dataframe, DataFrameEventArgs dataFrameInformation);
-        public delegate void ConfigurationReadHandler(Object dataframe, DataFrameEventArgs dataFrameInformation);
-        public delegate void ReadRTCHandler(Object dataframe, DataFrameEventArgs dataFrameInformation); 
-        public delegate void WriteRTCHandler(Object dataframe, DataFrameEventArgs dataFrameInformation); 
-        public delegate void ConfigurationWrittenHandler(Object dataframe, DataFrameEventArgs dataFrameInformation); 
-        public delegate void SensorListWrittenHandler(Object dataframe, DataFrameEventArgs dataFrameInformation);
+        public delegate void DataFrameReceivedHandler(Object sender, DataFrameEventArgs dataFrameInformation);
+        public delegate void SensorListReadHandler(Object sender, DataFrameEventArgs dataFrameInformation);
+        public delegate void USBErrorHandler(Object sender, DataFrameEventArgs dataFrameInformation);
+        public delegate void ConfigurationReadHandler(Object sender, DataFrameEventArgs dataFrameInformation);
+        public delegate void ReadRTCHandler(Object sender, DataFrameEventArgs dataFrameInformation); 
+        public delegate void WriteRTCHandler(Object sender, DataFrameEventArgs dataFrameInformation); 
+        public delegate void ConfigurationWrittenHandler(Object sender, DataFrameEventArgs dataFrameInformation); 
+        public delegate void SensorListWrittenHandler(Object sender, DataFrameEventArgs dataFrameInformation);
         #endregion
         #endregion
     }
