@@ -48,17 +48,17 @@ namespace SolvaTo
                 }
 
                 //write data
-                int lenOfTimeList = channelData.GetLength(0);
+                int rowCount = channelData.GetLength(0);
                 // The column count comes from the first row, so every row must have at least that
                 // many entries. With no rows it is 0 and only the header is written.
-                int lenOfData = channelData.Length > 0 ? channelData[0].Length : 0;
+                int columnCount = channelData.Length > 0 ? channelData[0].Length : 0;
 
-                for (int j = 0; j < lenOfTimeList; j++)
+                for (int j = 0; j < rowCount; j++)
                 {
                     // The first column gets five decimals and the rest get three. For example, a
                     // row {1.5f, 101.325f} is written as "1.50000 101.325".
                     String line = string.Format("{0:0.00000}",channelData[j][0]);
-                    for (int i = 1; i < lenOfData; i++)
+                    for (int i = 1; i < columnCount; i++)
                     {
                         line = line + " " + string.Format("{0:0.000}",channelData[j][i]);
                     }
@@ -84,10 +84,10 @@ namespace SolvaTo
         /// are every line before the first all-numeric line. On a format problem it shows a message
         /// and returns false, leaving the outputs empty.
         /// </summary>
-        public bool ReadFile(String FileName, out double[] elaspedTime, out float[][] channelData, out string[] fileHeader, out string ex)
+        public bool ReadFile(String FileName, out double[] elapsedTime, out float[][] channelData, out string[] fileHeader, out string ex)
         {
-            int nol = 0;                 // Number of lines in the file 
-            int noc = 0;                 // Number of columns in the file
+            int lineCount = 0;                 // Number of lines in the file 
+            int columnCount = 0;                 // Number of columns in the file
             int dataStartIndex = 0;      // Data start index
             bool okay = true;            // Success? 
             TextReader tr = null;        // File stream
@@ -98,7 +98,7 @@ namespace SolvaTo
 
             // Initializations and resets
             ex = "";                     //Exception 
-            elaspedTime = new double[0];
+            elapsedTime = new double[0];
             channelData = new float[0][];
             fileHeader = new string[0];
 
@@ -121,31 +121,31 @@ namespace SolvaTo
 
                 list.TrimExcess();
 
-                nol=list.Count;
+                lineCount=list.Count;
 
 
-                bool fNum = false;
+                bool isDataLine = false;
                 headerList = new List<string>();
-                for (int i = 0; i < nol; i++)
+                for (int i = 0; i < lineCount; i++)
                 {
                     // A line counts as data only if every space-separated word parses as a float.
                     // The first such line fixes the column count for all rows.
                     words = list[i].Split(new char[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-                    fNum = true;
+                    isDataLine = true;
                     foreach (string word in words)
                     {
                         if (!float.TryParse(word, out wordVal))
                         {
-                            fNum = false;
+                            isDataLine = false;
                             headerList.Add(list[i]);
                             break;
                         }
                     }
 
-                    if (fNum == true)
+                    if (isDataLine == true)
                     {
                         dataStartIndex = i;
-                        noc = words.Length;
+                        columnCount = words.Length;
                         fileHeader = headerList.ToArray();
                         break;
                     }
@@ -155,7 +155,7 @@ namespace SolvaTo
 
                 // Rejects files whose first line is already numeric, because the first header line
                 // must be the time stamp. Also rejects files with only a time column.
-                if (dataStartIndex <= 0 || noc <= 1)
+                if (dataStartIndex <= 0 || columnCount <= 1)
                 {
                     MessageBox.Show("No data found or imcomplete data in the file.");
                     return false;
@@ -175,23 +175,22 @@ namespace SolvaTo
                 DateTime.TryParse(sTimeStr, out FormMain.StartTimeDateTimeF);
 
                 // One array per non-time column, each sized for every remaining line.
-                channelData = new float[noc - 1][];
-                elaspedTime = new double[nol - dataStartIndex];
+                channelData = new float[columnCount - 1][];
+                elapsedTime = new double[lineCount - dataStartIndex];
 
-                for (int i = 0; i < noc - 1; i++)
+                for (int i = 0; i < columnCount - 1; i++)
                 {
-                    channelData[i] = new float[nol - dataStartIndex];
+                    channelData[i] = new float[lineCount - dataStartIndex];
                 }
 
-                //Now that the number of rows and columns is known
-                // we may allocate space for the actual data
+                // Fill the arrays row by row.
 
-                for (int i = dataStartIndex; i < nol; i++)
+                for (int i = dataStartIndex; i < lineCount; i++)
                 {
                     words = list[i].Split(new char[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries);
                     // Reading stops at the first row whose column count differs. Slots after that
                     // stay 0.
-                    if (noc != words.Length)
+                    if (columnCount != words.Length)
                         break;
 
                     for (int j = 0; j < words.Length; j++)
@@ -213,7 +212,7 @@ namespace SolvaTo
                         {
                             if (float.TryParse(words[j], out wordVal))
                             {
-                                elaspedTime[i - dataStartIndex] = wordVal;
+                                elapsedTime[i - dataStartIndex] = wordVal;
                             }
                             else
                             {
@@ -221,13 +220,13 @@ namespace SolvaTo
                                 {
                                     // An unparsable time is extrapolated from the last step. For
                                     // example, 1.0 then 1.5 gives 2.0.
-                                    elaspedTime[i - dataStartIndex] = elaspedTime[i - dataStartIndex - 1] + (elaspedTime[i - dataStartIndex - 1] - elaspedTime[i - dataStartIndex - 2]);
+                                    elapsedTime[i - dataStartIndex] = elapsedTime[i - dataStartIndex - 1] + (elapsedTime[i - dataStartIndex - 1] - elapsedTime[i - dataStartIndex - 2]);
                                 }
                                 catch
                                 {
                                     // On the second data row there is no earlier step to
                                     // extrapolate from, so the previous time is repeated.
-                                    elaspedTime[i - dataStartIndex] = elaspedTime[i - dataStartIndex - 1];
+                                    elapsedTime[i - dataStartIndex] = elapsedTime[i - dataStartIndex - 1];
                                 }
                             }
                         }
@@ -256,11 +255,11 @@ namespace SolvaTo
         /// Writes the combined text file that holds a router section and a gateway section. The
         /// section for the other tool type is written back verbatim from the text captured by the
         /// last ReadConfigurationFile call, so reading must happen before writing, or that section
-        /// is lost. tooltType 0 writes router first, then the captured gateway text; 1 writes the
+        /// is lost. toolType 0 writes router first, then the captured gateway text; 1 writes the
         /// captured router text, then the gateway section.
         /// </summary>
         public void WriteConfigurationFile(String fileName, Configuration.SensorConfiguration[] sensorconfig, Configuration.SystemSettings systemconfig,
-                                    int tooltType, Configuration.EquationConfiguration[] equationConfig)
+                                    int toolType, Configuration.EquationConfiguration[] equationConfig)
         {
 
             try
@@ -269,7 +268,7 @@ namespace SolvaTo
                 {
                     //sensor config
                     String[] sensorlines;
-                    if (tooltType == 0) //router settings
+                    if (toolType == TOOL_TYPE.ROUTER) //router settings
                     {
                         sensorlines = new string[sensorconfig.Length];
                         for (int i = 0; i < sensorconfig.Length; i++)
@@ -309,7 +308,7 @@ namespace SolvaTo
                         }
                         sw.WriteLine(systemsetting);
                     }
-                    else if (tooltType == 1)
+                    else if (toolType == TOOL_TYPE.SYSTEM)
                     {
                         sensorlines = new string[sensorconfig.Length];
                         for (int i = 0; i < sensorconfig.Length; i++)
@@ -376,7 +375,7 @@ namespace SolvaTo
                     }
 
                     //write to file: Gateway version, after the router's equations
-                    if (tooltType == 0)
+                    if (toolType == TOOL_TYPE.ROUTER)
                     {
                         sw.Write(configfilePPS33Gateway);
                     }
@@ -399,7 +398,7 @@ namespace SolvaTo
         /// root.
         /// </summary>
         public void WriteConfigurationFileXML(String fileName, Configuration.SensorConfiguration[] sensorconfig, Configuration.SystemSettings systemconfig,
-                                    int tooltType, Configuration.EquationConfiguration[] equationConfig)
+                                    int toolType, Configuration.EquationConfiguration[] equationConfig)
         {
             try
             {
@@ -414,12 +413,12 @@ namespace SolvaTo
 
                 //delete existed entity if exist
                 string XML_EntityName = XML_GATEWAY;
-                if (tooltType == 0)                     //Router Setting
+                if (toolType == TOOL_TYPE.ROUTER)                     //Router Setting
                 {
                     XML_EntityName = XML_ROUTER;
                     
                 }
-                else if (tooltType == 1)                //Gateway Setting
+                else if (toolType == TOOL_TYPE.SYSTEM)                //Gateway Setting
                 {
                     XML_EntityName = XML_GATEWAY;
                 }
@@ -493,8 +492,7 @@ namespace SolvaTo
             }
             catch (Exception e)
             {
-                Type tipe =e.GetType();
-                MessageBox.Show("Cannot save the configuration file" + tipe.ToString());
+                MessageBox.Show("Cannot save the configuration file" + e.GetType().ToString());
             }
 
 
@@ -519,12 +517,12 @@ namespace SolvaTo
 
             bool okay = true;
             string XML_EntityName = XML_GATEWAY;
-            if (tooltype == 0)                     //Router Setting
+            if (tooltype == TOOL_TYPE.ROUTER)                     //Router Setting
             {
                 XML_EntityName = XML_ROUTER;
 
             }
-            else if (tooltype == 1)                //Gateway Setting
+            else if (tooltype == TOOL_TYPE.SYSTEM)                //Gateway Setting
             {
                 XML_EntityName = XML_GATEWAY;
             }
@@ -538,9 +536,9 @@ namespace SolvaTo
                 sensorconfig[i].channelNameDisplay = "";
                 sensorconfig[i].groupNumber = 1;
                 sensorconfig[i].groupName = "GROUP01";
-                sensorconfig[i].lowAlarm = -1e15f;
-                sensorconfig[i].lowerHighAlarm = 1e15f;
-                sensorconfig[i].highAlarm = 1e15f;
+                sensorconfig[i].lowAlarm = Configuration.MIN_ALARM;
+                sensorconfig[i].lowerHighAlarm = Configuration.MAX_ALARM;
+                sensorconfig[i].highAlarm = Configuration.MAX_ALARM;
                 sensorconfig[i].channelName = "";
                 sensorconfig[i].unitName="";
 
@@ -1061,7 +1059,7 @@ namespace SolvaTo
 
             equationConfig = new Configuration.EquationConfiguration[0];
             FormMain.saveConfigFileRequired = false;
-            if (tooltype == 0)  //router config
+            if (tooltype == TOOL_TYPE.ROUTER)  //router config
             {
                 if (File.Exists(filename))
                 {
@@ -1105,7 +1103,7 @@ namespace SolvaTo
 
                                     // The router text format has no low alarm field, so it is set
                                     // to the very low default.
-                                    sensorconfig[i].lowAlarm = -1e15f;
+                                    sensorconfig[i].lowAlarm = Configuration.MIN_ALARM;
                                 }
 
                                 //systemsettings
@@ -1142,17 +1140,17 @@ namespace SolvaTo
                                     //UNIT
                                     for (int i = 0; i < sensorconfigLen; i++)
                                     {
-                                        if (sensorconfig[i].sensorType == 1)//sensor: pressure
+                                        if (sensorconfig[i].sensorType == Sensor.SENSOR_TYPE_PRESSURE)//sensor: pressure
                                         {
                                             sensorconfig[i].unitID = 0;
                                             sensorconfig[i].unitName = "kPaa";
                                         }
-                                        else if (sensorconfig[i].sensorType == 2)//temperature
+                                        else if (sensorconfig[i].sensorType == Sensor.SENSOR_TYPE_TEMPERATURE)//temperature
                                         {
                                             sensorconfig[i].unitID = 0;
                                             sensorconfig[i].unitName = "degC";
                                         }
-                                        else if (sensorconfig[i].sensorType == 3)//flow
+                                        else if (sensorconfig[i].sensorType == Sensor.SENSOR_TYPE_FLOW)//flow
                                         {
                                             sensorconfig[i].unitID = 0;
                                             sensorconfig[i].unitName = "Pulse";
@@ -1269,7 +1267,7 @@ namespace SolvaTo
                     okay = false;
                 }
             }
-            else if (tooltype == 1) //Gateway config
+            else if (tooltype == TOOL_TYPE.SYSTEM) //Gateway config
             {
                 for (int i = 0; i < sensorconfig.Length; i++)
                 {
@@ -1318,9 +1316,9 @@ namespace SolvaTo
                                         sensorconfig[i].channelID = (UInt16)(i + 1);
                                         sensorconfig[i].groupNumber = 1;
                                         sensorconfig[i].groupName = "GROUP01";
-                                        sensorconfig[i].lowAlarm = -1e15f;
-                                        sensorconfig[i].lowerHighAlarm = 1e15f;
-                                        sensorconfig[i].highAlarm = 1e15f;
+                                        sensorconfig[i].lowAlarm = Configuration.MIN_ALARM;
+                                        sensorconfig[i].lowerHighAlarm = Configuration.MAX_ALARM;
+                                        sensorconfig[i].highAlarm = Configuration.MAX_ALARM;
                                     }
                                     okay = false;
                                 }
@@ -1341,7 +1339,7 @@ namespace SolvaTo
                                         sensorconfig[i].highAlarm = float.Parse(words[5]);
                                         sensorconfig[i].lowerHighAlarm = float.Parse(words[6]);
                                         sensorconfig[i].channelName = words[7];
-                                        sensorconfig[i].lowAlarm = -1e15f;
+                                        sensorconfig[i].lowAlarm = Configuration.MIN_ALARM;
                                     }
 
                                     //systemsettings
@@ -1394,7 +1392,7 @@ namespace SolvaTo
                             //Add File Opened bug fix
                             if(sr!=null)
                             {
-                                ((IDisposable)sr).Dispose();
+                                sr.Dispose();
                             }
                         }
                     }
@@ -1406,9 +1404,9 @@ namespace SolvaTo
                         sensorconfig[i].channelID = (UInt16)(i + 1);
                         sensorconfig[i].groupNumber = 1;
                         sensorconfig[i].groupName = "GROUP01";
-                        sensorconfig[i].lowAlarm = -1e15f;
-                        sensorconfig[i].lowerHighAlarm = 1e15f;
-                        sensorconfig[i].highAlarm = 1e15f;
+                        sensorconfig[i].lowAlarm = Configuration.MIN_ALARM;
+                        sensorconfig[i].lowerHighAlarm = Configuration.MAX_ALARM;
+                        sensorconfig[i].highAlarm = Configuration.MAX_ALARM;
 
                     }
                     okay = false;
@@ -1430,14 +1428,14 @@ namespace SolvaTo
         /// 100 items.
         /// </summary>
         public bool WriteConfigurationFileExport(string fileName, Configuration.SensorConfiguration[] sensorconfig, Configuration.SystemSettings systemconfig,
-                                                Configuration.EquationConfiguration[] equationconfig, string[] nameondisplay, int tooltType)
+                                                Configuration.EquationConfiguration[] equationconfig, string[] nameondisplay, int toolType)
         {
             try
             {
                 using (TextWriter sw = new StreamWriter(fileName))
                 {
                     sw.WriteLine("[BEGIN]");
-                    sw.WriteLine("[00001]" + tooltType);
+                    sw.WriteLine("[00001]" + toolType);
 
                     sw.WriteLine("[00002]" + systemconfig.UnitSet[0]);
                     sw.WriteLine("[00003]" + systemconfig.UnitSet[1]);
@@ -1856,7 +1854,7 @@ namespace SolvaTo
 
                                     // The export carries no low alarm, so every sensor line resets
                                     // it to the very low default.
-                                    sensorconfig[Int32.Parse(header.Substring(2, 2))].lowAlarm = -1e15f;
+                                    sensorconfig[Int32.Parse(header.Substring(2, 2))].lowAlarm = Configuration.MIN_ALARM;
                                 }
                             }
 
@@ -1950,7 +1948,7 @@ namespace SolvaTo
         }
 
         /// <summary>
-        /// Fastest to Appending
+        /// Appends one row (elapsed time, then the channel values) in the text layout that WriteFile and ReadFile use.
         /// </summary>
         /// <param name="fileName"></param>
         /// <param name="elapsedtime"></param>
@@ -1985,7 +1983,7 @@ namespace SolvaTo
 
         private int GetNumberOfLineInTextFile(string textFileName)
         {
-            int nol = 0;
+            int lineCount = 0;
 
             using (StreamReader sr = new StreamReader(textFileName))
             {
@@ -1994,14 +1992,14 @@ namespace SolvaTo
                 {
                     // Every line among roughly the first ten is counted, including blank ones.
                     // After that, blank lines are skipped.
-                    if ((line.Trim() != "") || (nol <= 9))
+                    if ((line.Trim() != "") || (lineCount <= 9))
                     {
-                        nol++;
+                        lineCount++;
                     }
                     Application.DoEvents();
                 }
             }
-            return nol;
+            return lineCount;
         }
 
         /// <summary>
