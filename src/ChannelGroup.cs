@@ -25,7 +25,7 @@ namespace SolvaTo
         public struct ChannelConfigurations
         {
             public uint ChannelID, ChannelType, ChannelUnitId, GroupID;
-            public string ChannelName, ChannelUintName, GroupName, SensorSn;
+            public string ChannelName, ChannelUnitName, GroupName, SensorSn;
             public float kFactor, LowAlarm, LowerHighAlarm, HighAlarm;
         }
 
@@ -210,7 +210,7 @@ namespace SolvaTo
                 SetupXAxis(graph.XAxes[0]);
                 for (int j = 0; j < ChannelConfig.Length; j++)
                 {
-                    string unit = ChannelConfig[j].ChannelUintName;
+                    string unit = ChannelConfig[j].ChannelUnitName;
                     graph.YAxes[getChannelType(unit)].Caption = getChannelTypeString(unit) + " (" + unit + ")";
                     graph.YAxes[getChannelType(unit)].Range = new Range(0, 1);
                 }
@@ -247,7 +247,7 @@ namespace SolvaTo
             listViewChannelData.Columns.Add(Settings.Default.TimeFormat == 1 ? "Time" : "Elapsed Time (h)", 130);
             for (int j = 0; j < ChannelConfig.Length; j++)
             {
-                string header = ChannelConfig[j].ChannelName + " (" + ChannelConfig[j].ChannelUintName + ")";
+                string header = ChannelConfig[j].ChannelName + " (" + ChannelConfig[j].ChannelUnitName + ")";
                 listViewChannelData.Columns.Add(header, 110, HorizontalAlignment.Right);
             }
         }
@@ -459,7 +459,7 @@ namespace SolvaTo
                 ScatterPlot plot = new ScatterPlot();
                 plot.LineWidth = 2.0f;
                 graph.Plots.Add(plot);
-                plot.YAxis = graph.YAxes[getChannelType(ChannelConfig[j].ChannelUintName)];
+                plot.YAxis = graph.YAxes[getChannelType(ChannelConfig[j].ChannelUnitName)];
             }
         }
 
@@ -472,7 +472,7 @@ namespace SolvaTo
             }
             for (int j = 0; j < ChannelConfig.Length; j++)
             {
-                graph.YAxes[getChannelType(ChannelConfig[j].ChannelUintName)].Visible = true;
+                graph.YAxes[getChannelType(ChannelConfig[j].ChannelUnitName)].Visible = true;
             }
         }
 
@@ -489,7 +489,7 @@ namespace SolvaTo
                 double[] plotHours;
                 double[] plotValues;
                 dataConversion.ResamplePlotPoints(ref hours, ref values[j], out plotHours, out plotValues, Width, Height);
-                int type = getChannelType(ChannelConfig[j].ChannelUintName);
+                int type = getChannelType(ChannelConfig[j].ChannelUnitName);
                 foreach (double value in plotValues)
                 {
                     yMin[type] = Math.Min(yMin[type], value);

@@ -79,8 +79,8 @@ namespace SolvaTo
                                     // time format, so both branches write those hours.
                                     if (Settings.Default.TimeFormat == 1)
                                     {
-                                        DateTime A = startTime.AddHours(ElapsedTimeDataf[j]);
-                                        myStreamWriter.WriteLine(String.Format("{0,10:0.00000}", (A - startTime).TotalHours) + String.Format("{0,12:0.000}", ChannelLoggingDataf[i][j]) + String.Format("{0,12:0.000}", ChannelLoggingDataf[i + 1][j]));
+                                        DateTime sampleTime = startTime.AddHours(ElapsedTimeDataf[j]);
+                                        myStreamWriter.WriteLine(String.Format("{0,10:0.00000}", (sampleTime - startTime).TotalHours) + String.Format("{0,12:0.000}", ChannelLoggingDataf[i][j]) + String.Format("{0,12:0.000}", ChannelLoggingDataf[i + 1][j]));
                                     }
                                     else
                                     {
@@ -116,12 +116,12 @@ namespace SolvaTo
                                 {
                                     if (Settings.Default.TimeFormat == 1)
                                     {
-                                        DateTime A = startTime.AddHours(ElapsedTimeDataf[j]);
+                                        DateTime sampleTime = startTime.AddHours(ElapsedTimeDataf[j]);
 
                                         if (config.DataFileSensorConfig[i].sensorType == (int)SensorTypes.temperature)
-                                            myStreamWriter.WriteLine(String.Format("{0,10:0.00000}", (A - startTime).TotalHours) + String.Format("{0,12:0.000}", 0) + String.Format("{0,12:0.000}", ChannelLoggingDataf[i][j]));
+                                            myStreamWriter.WriteLine(String.Format("{0,10:0.00000}", (sampleTime - startTime).TotalHours) + String.Format("{0,12:0.000}", 0) + String.Format("{0,12:0.000}", ChannelLoggingDataf[i][j]));
                                         else
-                                            myStreamWriter.WriteLine(String.Format("{0,10:0.00000}", (A - startTime).TotalHours) + String.Format("{0,12:0.000}", ChannelLoggingDataf[i][j]) + String.Format("{0,12:0.000}", 0));
+                                            myStreamWriter.WriteLine(String.Format("{0,10:0.00000}", (sampleTime - startTime).TotalHours) + String.Format("{0,12:0.000}", ChannelLoggingDataf[i][j]) + String.Format("{0,12:0.000}", 0));
                                     }
                                     else
                                     {
@@ -198,14 +198,14 @@ namespace SolvaTo
                 if (numericUpDownPagingf.Value <= groupf.Length)
                 {
                     numericUpDownPagingf.Maximum = groupf.Length;
-                    int tmpH = panelFile.Height;
-                    int tmpW = panelFile.Width;
+                    int panelHeight = panelFile.Height;
+                    int panelWidth = panelFile.Width;
                     foreach (Control ctrl in panelFile.Controls)
                     {
                         if (ctrl.GetType() != typeof(Splitter))
                         {
-                            ctrl.Height = (int)(((decimal)tmpH - (numericUpDownPagingf.Value - 1) * 3) / numericUpDownPagingf.Value);
-                            ctrl.Width = tmpW;
+                            ctrl.Height = (int)((panelHeight - (numericUpDownPagingf.Value - 1) * 3) / numericUpDownPagingf.Value);
+                            ctrl.Width = panelWidth;
                         }
                     }
                 }
@@ -323,9 +323,9 @@ namespace SolvaTo
         {
             switch (loraMode)
             {
-                case 1:
+                case (byte)GlobalConstants.LoraTransmissionModeEnum.Mode1_Normal:
                     return 0;
-                case 3:
+                case (byte)GlobalConstants.LoraTransmissionModeEnum.Mode3_PowerSaving:
                     return 1;
                 case 2:
                 default:
@@ -341,18 +341,18 @@ namespace SolvaTo
             switch (comboBoxIndex)
             {
                 case 0:
-                    return 1;
+                    return (byte)GlobalConstants.LoraTransmissionModeEnum.Mode1_Normal;
                 case 1:
-                    return 3;
+                    return (byte)GlobalConstants.LoraTransmissionModeEnum.Mode3_PowerSaving;
             }
-            return 1;
+            return (byte)GlobalConstants.LoraTransmissionModeEnum.Mode1_Normal;
         }
         private void buttonApplyChannel_Click(object sender, EventArgs e)
         {
             bool OK = true;
             // Budget in ms for sensors to reconnect after the switch; it is scaled later for
             // power-saving mode.
-            int timeToWaitForSensor = (config.CurrentSysSettings.DeviceID == 40 ? (10 * 24 * 1000) : (2 * 60 * 1000));
+            int timeToWaitForSensor = (config.CurrentSysSettings.DeviceID == Configuration.DEVICEID_GATEWAYLORA ? (10 * 24 * 1000) : (2 * 60 * 1000));
             try
             {
                 // The sampling rate must be 10 s or less before the radio configuration can
@@ -363,7 +363,7 @@ namespace SolvaTo
                     comboBoxSamplingRate.Focus();
                     return;
                 }
-                if (config.CurrentSysSettings.DeviceID == 40)
+                if (config.CurrentSysSettings.DeviceID == Configuration.DEVICEID_GATEWAYLORA)
                 {
                     // For DeviceID 40 the LoRa channel is mirrored into XBEEPreambleID, so the
                     // compare below and the original channel both use the LoRa value.
@@ -375,11 +375,11 @@ namespace SolvaTo
                 if (toolType == (int)ToolType.XBEE && (comboBoxRadioChannel.SelectedIndex != config.CurrentSysSettings.XBEEPreambleID || comboBoxLoraMode.SelectedIndex != LoraMode_ValueToComboBoxSelection(config.CurrentSysSettings.LoraMode))
                     || toolType == (int)ToolType.XBRF && (Convert.ToUInt32(comboBoxRadioChannel.SelectedItem.ToString().Substring(0, 2)) != config.CurrentSysSettings.RadioChannel))
                 {
-                    string tempExtraMessageString = "To ensure success, all sensors should be communicating well."+"\n"+"\n"+"Do not turn off the sensors and do not unplug the cable."+"\n"+"\n";
+                    string confirmMessage = "To ensure success, all sensors should be communicating well."+"\n"+"\n"+"Do not turn off the sensors and do not unplug the cable."+"\n"+"\n";
                     if (!IsAlltrue(sensorResponseStatus2, 1))
-                        tempExtraMessageString += "Right now NOT all sensors are communicating well!"+"\n"+"\n";
-                    tempExtraMessageString += "Do you want to continue?" + "\n";
-                    DialogResult DR = MessageBox.Show(tempExtraMessageString, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+                        confirmMessage += "Right now NOT all sensors are communicating well!"+"\n"+"\n";
+                    confirmMessage += "Do you want to continue?" + "\n";
+                    DialogResult DR = MessageBox.Show(confirmMessage, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                     if (DR == DialogResult.Yes)
                     {
                         if (isProcessRunning)
@@ -412,7 +412,7 @@ namespace SolvaTo
                                 config.CurrentSysSettings.XBEEPreambleID = (UInt16)comboBoxRadioChannel.SelectedIndex;
                                 config.CurrentSysSettings.LoraRadioChannel = (byte)comboBoxRadioChannel.SelectedIndex;
                                 targetchannel = (byte)comboBoxRadioChannel.SelectedIndex;
-                                if (config.CurrentSysSettings.DeviceID == 40)
+                                if (config.CurrentSysSettings.DeviceID == Configuration.DEVICEID_GATEWAYLORA)
                                 {
                                     originalmode = config.CurrentSysSettings.LoraMode;
                                     comboBoxPreviousLoraMode.SelectedIndex = LoraMode_ValueToComboBoxSelection(config.CurrentSysSettings.LoraMode);
@@ -434,8 +434,7 @@ namespace SolvaTo
                                 }
                                 // FindString returns -1 when the current channel was excluded or
                                 // is out of range, and that leaves no item selected.
-                                int index = comboBoxPreviousRadioChannel.FindString(config.CurrentSysSettings.RadioChannel.ToString() + "&");
-                                comboBoxPreviousRadioChannel.SelectedIndex = index;
+                                comboBoxPreviousRadioChannel.SelectedIndex = comboBoxPreviousRadioChannel.FindString(config.CurrentSysSettings.RadioChannel.ToString() + "&");
                                 config.CurrentSysSettings.RadioChannel = uint.Parse(comboBoxRadioChannel.Text.Substring(0, 2));
                                 config.CurrentSysSettings.RadioChannelSpacer = 1;
                             }
@@ -458,10 +457,10 @@ namespace SolvaTo
 
                                     // The sixty one-second steps fill progressBar values 0-59, and
                                     // the write phase below continues with 60-79.
-                                    for (int Iter1 = 0; Iter1 <= 59; Iter1++)   // wait for 60 seconds
+                                    for (int secondsWaited = 0; secondsWaited <= 59; secondsWaited++)   // wait for 60 seconds
                                     {
-                                        theForm2.Invoke(new Action(delegate () { theForm2.progressBar.Value = Iter1; }));
-                                        theProgressDialog.lblOperation.Text = "Sending command to tools with original radio channel. Wait for " + (60 - Iter1).ToString() + " seconds ...";
+                                        theForm2.Invoke(new Action(delegate () { theForm2.progressBar.Value = secondsWaited; }));
+                                        theProgressDialog.lblOperation.Text = "Sending command to tools with original radio channel. Wait for " + (60 - secondsWaited).ToString() + " seconds ...";
                                         Thread.Sleep(1000);
                                     }
 
@@ -470,10 +469,10 @@ namespace SolvaTo
                                     else
                                         theForm2.WriteAllConfigurationsToAll_Modbus_XBRF(targetchannel);
 
-                                    for (int Iter1 = 0; Iter1 <= 19; Iter1++)
+                                    for (int secondsWaited = 0; secondsWaited <= 19; secondsWaited++)
                                     {
-                                        theForm2.Invoke(new Action(delegate () { theForm2.progressBar.Value = 60 + Iter1; }));
-                                        theProgressDialog.lblOperation.Text = "Sending new radio channel to device. Wait for " + (20 - Iter1).ToString() + " seconds ...";
+                                        theForm2.Invoke(new Action(delegate () { theForm2.progressBar.Value = 60 + secondsWaited; }));
+                                        theProgressDialog.lblOperation.Text = "Sending new radio channel to device. Wait for " + (20 - secondsWaited).ToString() + " seconds ...";
                                         Thread.Sleep(1000);
                                     }
 
@@ -605,7 +604,7 @@ namespace SolvaTo
                             if (OK)
                             {
                                 MessageBox.Show("Radio channel changed.");
-                                if (config.CurrentSysSettings.DeviceID == 40)
+                                if (config.CurrentSysSettings.DeviceID == Configuration.DEVICEID_GATEWAYLORA)
                                 {
                                     // In power-saving mode, sampling rates that are not multiples
                                     // of 10 are forced to 10 s and written to both the file and
@@ -644,10 +643,10 @@ namespace SolvaTo
         {
             // This snapshot of the status array is taken before the recovery changes anything.
             bool[,] tmpSensorResponseStatus1 = (bool[,])sensorResponseStatus1.Clone();
-            int timeToWaitForSensor = (config.CurrentSysSettings.DeviceID == 40 ? (10 * 24 * 1000) : (2 * 60 * 1000));
+            int timeToWaitForSensor = (config.CurrentSysSettings.DeviceID == Configuration.DEVICEID_GATEWAYLORA ? (10 * 24 * 1000) : (2 * 60 * 1000));
             try
             {
-                if (config.CurrentSysSettings.DeviceID == 40)
+                if (config.CurrentSysSettings.DeviceID == Configuration.DEVICEID_GATEWAYLORA)
                 {
                     config.CurrentSysSettings.XBEEPreambleID = config.CurrentSysSettings.LoraRadioChannel;
                 }
@@ -701,7 +700,7 @@ namespace SolvaTo
                                     {
                                         originalchannel = (byte)config.CurrentSysSettings.XBEEPreambleID;
                                         targetchannel = (byte)comboBoxPreviousRadioChannel.SelectedIndex;
-                                        if (config.CurrentSysSettings.DeviceID == 40)
+                                        if (config.CurrentSysSettings.DeviceID == Configuration.DEVICEID_GATEWAYLORA)
                                         {
                                             originalmode = config.CurrentSysSettings.LoraMode;
                                             targetmode = LoraMode_ComboBoxSelectionToValue(comboBoxPreviousLoraMode.SelectedIndex);
@@ -728,10 +727,10 @@ namespace SolvaTo
 
                                             // Progress runs 0-79 here and 80-99 during the write
                                             // phase.
-                                            for (int Iter1 = 0; Iter1 <= 79; Iter1++)    // wait for 80 seconds
+                                            for (int secondsWaited = 0; secondsWaited <= 79; secondsWaited++)    // wait for 80 seconds
                                             {
-                                                theForm2.Invoke(new Action(delegate () { theForm2.progressBar.Value = Iter1; }));
-                                                theProgressDialog.lblOperation.Text = "Sending command to tools with original radio channel. Wait for " + (80 - Iter1).ToString() + " seconds ...";
+                                                theForm2.Invoke(new Action(delegate () { theForm2.progressBar.Value = secondsWaited; }));
+                                                theProgressDialog.lblOperation.Text = "Sending command to tools with original radio channel. Wait for " + (80 - secondsWaited).ToString() + " seconds ...";
                                                 Thread.Sleep(1000);
                                             }
 
@@ -742,10 +741,10 @@ namespace SolvaTo
                                             else
                                                 theForm2.WriteAllConfigurationsToAll_Modbus_XBRF(targetchannel);
 
-                                            for (int Iter1 = 0; Iter1 <= 19; Iter1++)
+                                            for (int secondsWaited = 0; secondsWaited <= 19; secondsWaited++)
                                             {
-                                                theForm2.Invoke(new Action(delegate () { theForm2.progressBar.Value = 80 + Iter1; }));
-                                                theProgressDialog.lblOperation.Text = "Sending new radio channel to device. Wait for " + (20 - Iter1).ToString() + " seconds ...";
+                                                theForm2.Invoke(new Action(delegate () { theForm2.progressBar.Value = 80 + secondsWaited; }));
+                                                theProgressDialog.lblOperation.Text = "Sending new radio channel to device. Wait for " + (20 - secondsWaited).ToString() + " seconds ...";
                                                 Thread.Sleep(1000);
                                             }
 
@@ -866,7 +865,7 @@ namespace SolvaTo
                     PlotReportData(ref eTime, ref ChData);
 
                     buttonPrintPreview.Enabled = true;
-                    buttonPrintPreview.Font = new Font("Microsoft Sans Serif", 8.0F, ((FontStyle)(FontStyle.Bold)), GraphicsUnit.Point);
+                    buttonPrintPreview.Font = new Font("Microsoft Sans Serif", 8.0F, FontStyle.Bold, GraphicsUnit.Point);
 
                     isTreeViewChanged = false;
                 }
@@ -930,12 +929,12 @@ namespace SolvaTo
         public bool ReadRTC()
         {
             bool ret = true;
-            UInt32 NumBytesToWrite = 0;
+            UInt32 numBytesSent = 0;
             byte[] cmdReadRTC = { 0XFF, 0XFF, 0X37, 0x66, 0x02, 0xA8, 0x55, 0XAE };
 
             //Send read RTC command
             ReadWriteRTCOK = false;
-            ret = SendCommand(cmdReadRTC, out NumBytesToWrite);
+            ret = SendCommand(cmdReadRTC, out numBytesSent);
 
             if (ret)
             {
@@ -972,31 +971,31 @@ namespace SolvaTo
             byte[] timeSynchronize = new byte[7];
             // Each field is packed BCD: the tens digit goes in the high nibble and the units in
             // the low, so 45 seconds becomes 0x45.
-            Byte hexVal = (Byte)(((tm.Second / 10) << 4) + tm.Second % 10);
-            timeSynchronize[0] = (byte)hexVal;
+            Byte bcdValue = (Byte)(((tm.Second / 10) << 4) + tm.Second % 10);
+            timeSynchronize[0] = bcdValue;
 
-            hexVal = (Byte)(((tm.Minute / 10) << 4) + tm.Minute % 10);
-            timeSynchronize[1] = (byte)hexVal;
+            bcdValue = (Byte)(((tm.Minute / 10) << 4) + tm.Minute % 10);
+            timeSynchronize[1] = bcdValue;
 
-            hexVal = (Byte)(((tm.Hour / 10) << 4) + tm.Hour % 10);
-            timeSynchronize[2] = (byte)hexVal;
+            bcdValue = (Byte)(((tm.Hour / 10) << 4) + tm.Hour % 10);
+            timeSynchronize[2] = bcdValue;
 
             // DayOfWeek gives Sunday as 0; the RTC takes 1-7, so Sunday is mapped to 7.
             int w = (int)tm.DayOfWeek;
             if (w == 0) w = 7;
-            hexVal = (Byte)(((w / 10) << 4) + w % 10);
-            timeSynchronize[3] = (byte)hexVal;
+            bcdValue = (Byte)(((w / 10) << 4) + w % 10);
+            timeSynchronize[3] = bcdValue;
 
-            hexVal = (Byte)(((tm.Day / 10) << 4) + tm.Day % 10);
-            timeSynchronize[4] = (byte)hexVal;
+            bcdValue = (Byte)(((tm.Day / 10) << 4) + tm.Day % 10);
+            timeSynchronize[4] = bcdValue;
 
-            hexVal = (Byte)(((tm.Month / 10) << 4) + tm.Month % 10);
-            timeSynchronize[5] = (byte)hexVal;
+            bcdValue = (Byte)(((tm.Month / 10) << 4) + tm.Month % 10);
+            timeSynchronize[5] = bcdValue;
 
             // The year is sent as two BCD digits after 2000, so 2024 becomes 0x24; this holds only
             // for years 2000-2099.
-            hexVal = (Byte)((((tm.Year - 2000) / 10) << 4) + (tm.Year - 2000) % 10);
-            timeSynchronize[6] = (byte)hexVal;
+            bcdValue = (Byte)((((tm.Year - 2000) / 10) << 4) + (tm.Year - 2000) % 10);
+            timeSynchronize[6] = bcdValue;
 
             // Frame layout: FF FF 37 64, a length byte, 7 time bytes, then an XOR checksum, 13
             // bytes in all.
@@ -1013,22 +1012,22 @@ namespace SolvaTo
             ich++; //skip index s4
             for (int j = 0; j < 7; j++)
             {
-                cmdWriteRTC[ich++] = (byte)timeSynchronize[j];
-                chksum ^= (byte)timeSynchronize[j];
+                cmdWriteRTC[ich++] = timeSynchronize[j];
+                chksum ^= timeSynchronize[j];
             }
 
             // ich is 12 here, so the length is 7, the number of time bytes; the checksum is the
             // XOR of every byte from 0x37 on, including this length.
             cmdWriteRTC[4] = (byte)(ich - 5);
             chksum ^= (byte)(ich - 5);
-            cmdWriteRTC[ich++] = (byte)chksum;
+            cmdWriteRTC[ich++] = chksum;
 
             bool ret = true;
-            UInt32 NumBytesToWrite = 0;
+            UInt32 numBytesSent = 0;
 
             //Send write RTC
             ReadWriteRTCOK = false;
-            ret = SendCommand(cmdWriteRTC, out NumBytesToWrite);
+            ret = SendCommand(cmdWriteRTC, out numBytesSent);
 
             if (ret)
             {

@@ -93,9 +93,9 @@ namespace SolvaTo
 			{
 				// Plots of the same channel type share one Y axis, so the axis caption and range
 				// are shared across those channels.
-				scatterReportGraph.Plots[j].YAxis = scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUintName)];
-				scatterReportGraph.Plots[j].YAxis.Caption = ChannelGroup.getChannelTypeString(TempChannelConfig[j].ChannelUintName) + " ( " + TempChannelConfig[j].ChannelUintName + " )";
-				scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUintName)].Visible = true;
+				scatterReportGraph.Plots[j].YAxis = scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUnitName)];
+				scatterReportGraph.Plots[j].YAxis.Caption = ChannelGroup.getChannelTypeString(TempChannelConfig[j].ChannelUnitName) + " ( " + TempChannelConfig[j].ChannelUnitName + " )";
+				scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUnitName)].Visible = true;
 
 				LegendItem legendItem1 = new LegendItem();
 				legendItem1.Text = TempChannelConfig[j].ChannelName;
@@ -109,29 +109,29 @@ namespace SolvaTo
 			// These arrays are replaced by the out arguments of ResamplePlotPoints for every
 			// channel.
 			double[] plotElapsedTime = new double[elapsedTime.Length];
-			double[] plotFloat1 = new double[elapsedTime.Length];
+			double[] plotValues = new double[elapsedTime.Length];
 			for (int i = 0; i < elapsedTime.Length; i++)
 			{
-				plotElapsedTime[i] = (double)elapsedTime[i];
+				plotElapsedTime[i] = elapsedTime[i];
 			}
 			for (int j = 0; j < TotalChNums; j++)
 			{
 				// ChannelIDs start at 1, and the index in channelData starts at 0.
 				uint index = TempChannelConfig[j].ChannelID - 1;
-				dataConversion.ResamplePlotPoints(ref elapsedTime, ref channelData[index], out plotElapsedTime, out plotFloat1, graphWidth, graphHeight);
+				dataConversion.ResamplePlotPoints(ref elapsedTime, ref channelData[index], out plotElapsedTime, out plotValues, graphWidth, graphHeight);
 
 				// Sentinel bounds. Data beyond ±1e9 would not be caught by them.
 				double tempMin = 1000000000;
 				double tempMax = -1000000000;
-				for (int i = 0; i < plotFloat1.Length; i++)
+				for (int i = 0; i < plotValues.Length; i++)
 				{
-					if (plotFloat1[i] < tempMin)
+					if (plotValues[i] < tempMin)
 					{
-						tempMin = plotFloat1[i];
+						tempMin = plotValues[i];
 					}
-					if (plotFloat1[i] > tempMax)
+					if (plotValues[i] > tempMax)
 					{
-						tempMax = plotFloat1[i];
+						tempMax = plotValues[i];
 					}
 				}
 				// Bounds are snapped outward to multiples of 5. For example, min 3.2 and max 17.1
@@ -148,34 +148,34 @@ namespace SolvaTo
 				// this is false. The plot is then left with no data.
 				if (tempMin < tempMax)
 				{
-					if ((scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUintName)].Range.Minimum == 0)
-						 && (scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUintName)].Range.Maximum == 1))
+					if ((scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUnitName)].Range.Minimum == 0)
+						 && (scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUnitName)].Range.Maximum == 1))
 					{
-						scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUintName)].Range = new Range(tempMin, tempMax);
+						scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUnitName)].Range = new Range(tempMin, tempMax);
 					}
 					else
 					{
 						double minData = 0;
 						double maxData = 1;
-						if (scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUintName)].Range.Minimum > tempMin)
+						if (scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUnitName)].Range.Minimum > tempMin)
 						{
 							minData = tempMin;
 						}
 						else
 						{
-                            minData = scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUintName)].Range.Minimum;
+                            minData = scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUnitName)].Range.Minimum;
 						}
 
-						if (scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUintName)].Range.Maximum < tempMax)
+						if (scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUnitName)].Range.Maximum < tempMax)
 						{
 							maxData = tempMax;
 						}
 						else
 						{
-							maxData = scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUintName)].Range.Maximum;
+							maxData = scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUnitName)].Range.Maximum;
 						}
 
-                        scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUintName)].Range = new Range(minData, maxData);
+                        scatterReportGraph.YAxes[ChannelGroup.getChannelType(TempChannelConfig[j].ChannelUnitName)].Range = new Range(minData, maxData);
 					}
 					if (Settings.Default.TimeFormat == 1)
 					{
@@ -185,11 +185,11 @@ namespace SolvaTo
 						{
 							dateTimeArray[i] = (double)DataConverter.Convert(StartTimeDateTimeF.AddHours(plotElapsedTime[i]), typeof(double));
 						}
-						scatterReportGraph.Plots[j].PlotXY(dateTimeArray, plotFloat1);
+						scatterReportGraph.Plots[j].PlotXY(dateTimeArray, plotValues);
 					}
 					else
 					{
-						scatterReportGraph.Plots[j].PlotXY(plotElapsedTime, plotFloat1);
+						scatterReportGraph.Plots[j].PlotXY(plotElapsedTime, plotValues);
 					}
 
 				}
@@ -223,22 +223,22 @@ namespace SolvaTo
                 StringBuilder messageStr = new StringBuilder();
 
                 double[] plotElapsedTime;
-                double[] plotFloat1;
+                double[] plotValues;
 
                 for (int j = 0; j < channelsInGroup; j++)
                 {
                     uint index = groupf[i].ChannelConfig[j].ChannelID - 1; // ChannelIDs start at 1, and the index in Data starts at 0.
-                    dataConversion.ResamplePlotPoints(ref elapsedTime, ref channelData[index], out plotElapsedTime, out plotFloat1, graphWidth, graphHeight);
+                    dataConversion.ResamplePlotPoints(ref elapsedTime, ref channelData[index], out plotElapsedTime, out plotValues, graphWidth, graphHeight);
 
 
                     double tempMin = 1000000000;
                     double tempMax = -1000000000;
-                    for (int kk = 0; kk < plotFloat1.Length; kk++)
+                    for (int kk = 0; kk < plotValues.Length; kk++)
                     {
-                        if (plotFloat1[kk] < tempMin)
-                        { tempMin = plotFloat1[kk]; }
-                        if (plotFloat1[kk] > tempMax)
-                        { tempMax = plotFloat1[kk]; }
+                        if (plotValues[kk] < tempMin)
+                        { tempMin = plotValues[kk]; }
+                        if (plotValues[kk] > tempMax)
+                        { tempMax = plotValues[kk]; }
                     }
                     tempMax = (Math.Ceiling(tempMax / 5)) * 5;
                     tempMin = (Math.Floor(tempMin / 5)) * 5;
@@ -250,34 +250,34 @@ namespace SolvaTo
                     {
                         // This follows the same axis range rules as PlotReportData: the first
                         // channel sets the range and later channels on that axis widen it.
-                        if ((groupf[i].scatterGraphMain.YAxes[ChannelGroup.getChannelType(groupf[i].ChannelConfig[j].ChannelUintName)].Range.Minimum == 0)
-                             && (groupf[i].scatterGraphMain.YAxes[ChannelGroup.getChannelType(groupf[i].ChannelConfig[j].ChannelUintName)].Range.Maximum == 1))
+                        if ((groupf[i].scatterGraphMain.YAxes[ChannelGroup.getChannelType(groupf[i].ChannelConfig[j].ChannelUnitName)].Range.Minimum == 0)
+                             && (groupf[i].scatterGraphMain.YAxes[ChannelGroup.getChannelType(groupf[i].ChannelConfig[j].ChannelUnitName)].Range.Maximum == 1))
                         {
-                            groupf[i].scatterGraphMain.YAxes[ChannelGroup.getChannelType(groupf[i].ChannelConfig[j].ChannelUintName)].Range = new Range(tempMin, tempMax);
+                            groupf[i].scatterGraphMain.YAxes[ChannelGroup.getChannelType(groupf[i].ChannelConfig[j].ChannelUnitName)].Range = new Range(tempMin, tempMax);
                         }
                         else
                         {
                             double minData = 0;
                             double maxData = 1;
-                            if (groupf[i].scatterGraphMain.YAxes[ChannelGroup.getChannelType(groupf[i].ChannelConfig[j].ChannelUintName)].Range.Minimum > tempMin)
+                            if (groupf[i].scatterGraphMain.YAxes[ChannelGroup.getChannelType(groupf[i].ChannelConfig[j].ChannelUnitName)].Range.Minimum > tempMin)
                             {
                                 minData = tempMin;
                             }
                             else
                             {
-                                minData = groupf[i].scatterGraphMain.YAxes[ChannelGroup.getChannelType(groupf[i].ChannelConfig[j].ChannelUintName)].Range.Minimum;
+                                minData = groupf[i].scatterGraphMain.YAxes[ChannelGroup.getChannelType(groupf[i].ChannelConfig[j].ChannelUnitName)].Range.Minimum;
                             }
 
-                            if (groupf[i].scatterGraphMain.YAxes[ChannelGroup.getChannelType(groupf[i].ChannelConfig[j].ChannelUintName)].Range.Maximum < tempMax)
+                            if (groupf[i].scatterGraphMain.YAxes[ChannelGroup.getChannelType(groupf[i].ChannelConfig[j].ChannelUnitName)].Range.Maximum < tempMax)
                             {
                                 maxData = tempMax;
                             }
                             else
                             {
-                                maxData = groupf[i].scatterGraphMain.YAxes[ChannelGroup.getChannelType(groupf[i].ChannelConfig[j].ChannelUintName)].Range.Maximum;
+                                maxData = groupf[i].scatterGraphMain.YAxes[ChannelGroup.getChannelType(groupf[i].ChannelConfig[j].ChannelUnitName)].Range.Maximum;
                             }
 
-                            groupf[i].scatterGraphMain.YAxes[ChannelGroup.getChannelType(groupf[i].ChannelConfig[j].ChannelUintName)].Range = new Range(minData, maxData);
+                            groupf[i].scatterGraphMain.YAxes[ChannelGroup.getChannelType(groupf[i].ChannelConfig[j].ChannelUnitName)].Range = new Range(minData, maxData);
                         }
                         if (Settings.Default.TimeFormat == 1)
                         {
@@ -287,11 +287,11 @@ namespace SolvaTo
                             {
                                 dateTimeArray[kk] = (double)DataConverter.Convert(StartTimeDateTimeF.AddHours(plotElapsedTime[kk]), typeof(double));
                             }
-                            groupf[i].scatterGraphMain.Plots[j].PlotXY(dateTimeArray, plotFloat1);
+                            groupf[i].scatterGraphMain.Plots[j].PlotXY(dateTimeArray, plotValues);
                         }
                         else
                         {
-                            groupf[i].scatterGraphMain.Plots[j].PlotXY(plotElapsedTime, plotFloat1);
+                            groupf[i].scatterGraphMain.Plots[j].PlotXY(plotElapsedTime, plotValues);
                         }
                     }
                 }
@@ -338,9 +338,9 @@ namespace SolvaTo
                     	group[i].ChannelConfig[j].ChannelName = config.CurrentSensorConfig[ichannel - 1].channelName;
                     	group[i].ChannelConfig[j].SensorSn = config.CurrentSensorConfig[ichannel - 1].sensorSN.ToString();
                     	// Sensor type 5 is shown under channel type 1.
-                    	if (config.CurrentSensorConfig[ichannel - 1].sensorType == 5u)
+                    	if (config.CurrentSensorConfig[ichannel - 1].sensorType == Sensor.SENSOR_TYPE_PRESSURE_QUARTZ)
                     	{
-                        	group[i].ChannelConfig[j].ChannelType = 1u;
+                        	group[i].ChannelConfig[j].ChannelType = Sensor.SENSOR_TYPE_PRESSURE;
                     	}
                     	else
                     	{
@@ -350,38 +350,38 @@ namespace SolvaTo
                     	group[i].ChannelConfig[j].GroupID = config.CurrentSensorConfig[ichannel - 1].groupNumber;
                     	group[i].ChannelConfig[j].GroupName = config.CurrentSensorConfig[ichannel - 1].groupName;
                     	group[i].ChannelConfig[j].ChannelUnitId = config.CurrentSensorConfig[ichannel - 1].unitID;
-                    	group[i].ChannelConfig[j].ChannelUintName = GetUnitNamePressure(config.CurrentSensorConfig[ichannel - 1].sensorType, config.CurrentSysSettings.PressureOffset);
+                    	group[i].ChannelConfig[j].ChannelUnitName = GetUnitNamePressure(config.CurrentSensorConfig[ichannel - 1].sensorType, config.CurrentSysSettings.PressureOffset);
                     	// Sensor channels get no low alarm, so the low alarm is set far below any
                     	// reading.
-                    	group[i].ChannelConfig[j].LowAlarm = -1e15f;
+                    	group[i].ChannelConfig[j].LowAlarm = Configuration.MIN_ALARM;
                     	group[i].ChannelConfig[j].LowerHighAlarm = config.CurrentSensorConfig[ichannel - 1].lowerHighAlarm;
                     	group[i].ChannelConfig[j].HighAlarm = config.CurrentSensorConfig[ichannel - 1].highAlarm;
 					}
 					else
 					{
-						uint val11 = (uint)(config.CurrentSensorConfig.Length + 1);
+						uint firstEquationChannelId = (uint)(config.CurrentSensorConfig.Length + 1);
 						// An equation channel takes its type, and so its unit and axis, from the
 						// sensor it references. sensorNumber is 1-based.
-						uint senNum = config.CurrentSensorConfig[config.CurrentEquationConfig[ichannel - val11].sensorNumber - 1].sensorType;
+						uint referencedSensorType = config.CurrentSensorConfig[config.CurrentEquationConfig[ichannel - firstEquationChannelId].sensorNumber - 1].sensorType;
                     	group[i].ChannelConfig[j].ChannelID = ichannel;
-						group[i].ChannelConfig[j].ChannelName = config.CurrentEquationConfig[ichannel - val11].channelName;
-						group[i].ChannelConfig[j].SensorSn = config.CurrentEquationConfig[ichannel - val11].channelName.ToString();
-                    	if (senNum == 5u)
+						group[i].ChannelConfig[j].ChannelName = config.CurrentEquationConfig[ichannel - firstEquationChannelId].channelName;
+						group[i].ChannelConfig[j].SensorSn = config.CurrentEquationConfig[ichannel - firstEquationChannelId].channelName.ToString();
+                    	if (referencedSensorType == Sensor.SENSOR_TYPE_PRESSURE_QUARTZ)
                     	{
-                        	group[i].ChannelConfig[j].ChannelType = 1u;
+                        	group[i].ChannelConfig[j].ChannelType = Sensor.SENSOR_TYPE_PRESSURE;
                     	}
                     	else
                     	{
-                        	group[i].ChannelConfig[j].ChannelType = senNum;
+                        	group[i].ChannelConfig[j].ChannelType = referencedSensorType;
                     	}
                     	group[i].ChannelConfig[j].kFactor = 0;
-                    	group[i].ChannelConfig[j].GroupID = config.CurrentEquationConfig[ichannel - val11].groupNumber;
-                    	group[i].ChannelConfig[j].GroupName = config.CurrentEquationConfig[ichannel - val11].groupName;
-                    	group[i].ChannelConfig[j].ChannelUnitId = config.CurrentEquationConfig[ichannel - val11].unitID;
-						group[i].ChannelConfig[j].ChannelUintName = GetUnitNamePressure(senNum, config.CurrentSysSettings.PressureOffset);
-                    	group[i].ChannelConfig[j].LowAlarm = config.CurrentEquationConfig[ichannel - val11].lowAlarm;
-                    	group[i].ChannelConfig[j].LowerHighAlarm = config.CurrentEquationConfig[ichannel - val11].highAlarm;
-                    	group[i].ChannelConfig[j].HighAlarm = config.CurrentEquationConfig[ichannel - val11].highAlarm;
+                    	group[i].ChannelConfig[j].GroupID = config.CurrentEquationConfig[ichannel - firstEquationChannelId].groupNumber;
+                    	group[i].ChannelConfig[j].GroupName = config.CurrentEquationConfig[ichannel - firstEquationChannelId].groupName;
+                    	group[i].ChannelConfig[j].ChannelUnitId = config.CurrentEquationConfig[ichannel - firstEquationChannelId].unitID;
+						group[i].ChannelConfig[j].ChannelUnitName = GetUnitNamePressure(referencedSensorType, config.CurrentSysSettings.PressureOffset);
+                    	group[i].ChannelConfig[j].LowAlarm = config.CurrentEquationConfig[ichannel - firstEquationChannelId].lowAlarm;
+                    	group[i].ChannelConfig[j].LowerHighAlarm = config.CurrentEquationConfig[ichannel - firstEquationChannelId].highAlarm;
+                    	group[i].ChannelConfig[j].HighAlarm = config.CurrentEquationConfig[ichannel - firstEquationChannelId].highAlarm;
 						
 					}
                 }
@@ -391,7 +391,7 @@ namespace SolvaTo
                 int numberOfTypes = config.TypeList.Length - 1;
 
                 group[i].SetupGroupInfo(numberOfTypes);
-                group[i].SetLayoutMode(1);
+                group[i].SetLayoutMode((int)LayoutMode.W1200H537);
 
                 for (int j = 0; j < numberOfTypes; j++)
                 {
@@ -440,9 +440,9 @@ namespace SolvaTo
                     // exceed that array's length.
                     groupf[i].ChannelConfig[j].ChannelName = config.DataFileSensorConfig[ichannel - 1].channelName;
                     groupf[i].ChannelConfig[j].SensorSn = config.DataFileSensorConfig[ichannel - 1].sensorSN.ToString();
-                    if (config.DataFileSensorConfig[ichannel - 1].sensorType == 5u)
+                    if (config.DataFileSensorConfig[ichannel - 1].sensorType == Sensor.SENSOR_TYPE_PRESSURE_QUARTZ)
                     {
-                        groupf[i].ChannelConfig[j].ChannelType = 1u;
+                        groupf[i].ChannelConfig[j].ChannelType = Sensor.SENSOR_TYPE_PRESSURE;
                     }
                     else
                     {
@@ -452,7 +452,7 @@ namespace SolvaTo
                     groupf[i].ChannelConfig[j].GroupID = config.DataFileSensorConfig[ichannel - 1].groupNumber;
                     groupf[i].ChannelConfig[j].GroupName = config.DataFileSensorConfig[ichannel - 1].groupName;
                     groupf[i].ChannelConfig[j].ChannelUnitId = config.DataFileSensorConfig[ichannel - 1].unitID;
-                    groupf[i].ChannelConfig[j].ChannelUintName = config.DataFileSensorConfig[ichannel - 1].unitName;
+                    groupf[i].ChannelConfig[j].ChannelUnitName = config.DataFileSensorConfig[ichannel - 1].unitName;
                     groupf[i].ChannelConfig[j].LowAlarm = config.DataFileSensorConfig[ichannel - 1].lowAlarm;
                     groupf[i].ChannelConfig[j].LowerHighAlarm = config.DataFileSensorConfig[ichannel - 1].lowerHighAlarm;
                     groupf[i].ChannelConfig[j].HighAlarm = config.DataFileSensorConfig[ichannel - 1].highAlarm;
@@ -504,9 +504,9 @@ namespace SolvaTo
                     groupf[i].ChannelConfig[j].ChannelName = config.DataFileSensorConfig[ichannel - 1].channelName;
 					groupf[i].ChannelConfig[j].SensorSn = config.DataFileSensorConfig[ichannel - 1].sensorSN.ToString();
 
-                    if (config.DataFileSensorConfig[ichannel - 1].sensorType == 5u)
+                    if (config.DataFileSensorConfig[ichannel - 1].sensorType == Sensor.SENSOR_TYPE_PRESSURE_QUARTZ)
                     {
-                        groupf[i].ChannelConfig[j].ChannelType = 1u;
+                        groupf[i].ChannelConfig[j].ChannelType = Sensor.SENSOR_TYPE_PRESSURE;
                     }
                     else
                     {
@@ -516,7 +516,7 @@ namespace SolvaTo
                     groupf[i].ChannelConfig[j].GroupID = config.DataFileSensorConfig[ichannel - 1].groupNumber;
                     groupf[i].ChannelConfig[j].GroupName = config.DataFileSensorConfig[ichannel - 1].groupName;
                     groupf[i].ChannelConfig[j].ChannelUnitId = config.DataFileSensorConfig[ichannel - 1].unitID;
-                    groupf[i].ChannelConfig[j].ChannelUintName = config.DataFileSensorConfig[ichannel - 1].unitName;
+                    groupf[i].ChannelConfig[j].ChannelUnitName = config.DataFileSensorConfig[ichannel - 1].unitName;
                     groupf[i].ChannelConfig[j].LowAlarm = config.DataFileSensorConfig[ichannel - 1].lowAlarm;
                     groupf[i].ChannelConfig[j].LowerHighAlarm = config.DataFileSensorConfig[ichannel - 1].lowerHighAlarm;
                     groupf[i].ChannelConfig[j].HighAlarm = config.DataFileSensorConfig[ichannel - 1].highAlarm;
@@ -543,14 +543,14 @@ namespace SolvaTo
                 List<uint> tempList = new List<uint>();
                 for (uint j = 0; (j < channels) && (j < config.CurrentSensorConfig.Length); j++)
                 {
-                    if ((uint)config.CurrentSensorConfig[j].groupNumber == i + 1)
+                    if (config.CurrentSensorConfig[j].groupNumber == i + 1)
                     {
                         tempList.Add(config.CurrentSensorConfig[j].channelID);
                     }
                 }
                 for (uint j = 0; (j < channels) && (j < config.CurrentEquationConfig.Length); j++)
                 {
-                    if ((uint)config.CurrentEquationConfig[j].groupNumber == i + 1)
+                    if (config.CurrentEquationConfig[j].groupNumber == i + 1)
                     {
                         // An equation channel's ID is set here to the sensor count plus its index
                         // plus 1. SetupChannelGroups relies on this numbering.
@@ -609,7 +609,7 @@ namespace SolvaTo
             bool bRet = false;
             // toolType 0 uses a uint configuration with the rate at index 4. toolType 1 uses a
             // byte image with the rate at byte 8.
-            if (this.toolType == 0)
+            if (this.toolType == TOOL_TYPE.ROUTER)
             {
                 uint[] routerConfig = new uint[10];
                 bRet = ReadRouterConfiguration(out routerConfig);
@@ -626,9 +626,9 @@ namespace SolvaTo
                 {
                     return false;
                 }
-                routerConfig[4] = (uint)samplingrate;
-                byte commandType = 2;
-                bRet = WriteRouterConfiguration(commandType, routerConfig);
+                routerConfig[4] = samplingrate;
+                byte channelChangeFlag = 2;
+                bRet = WriteRouterConfiguration(channelChangeFlag, routerConfig);
 
                 //Sleep 50
 				tick = Environment.TickCount;
@@ -637,7 +637,7 @@ namespace SolvaTo
                     Application.DoEvents();
                 }
             }
-            else if (this.toolType == 1)
+            else if (this.toolType == TOOL_TYPE.SYSTEM)
             {
                 byte[] routerConfig = new byte[config.LengthOfEE];
                 bRet = ReadRouterConfigurationByte(out routerConfig);
@@ -657,13 +657,13 @@ namespace SolvaTo
                 }
 
                 routerConfig[8] = samplingrate;
-                byte commandType = 2;
+                byte channelChangeFlag = 2;
                 
 				// Up to three write attempts, with a message after each failure. False is returned
 				// if all three fail.
 				for (int i = 0; i < 3; i++)
 				{
-					bRet = WriteConfiguration(commandType, routerConfig);
+					bRet = WriteConfiguration(channelChangeFlag, routerConfig);
 					if (bRet)
 					{
 						break;

@@ -25,9 +25,9 @@ namespace SolvaTo
         /// and a failure after the third attempt is not reported to the caller. toolType 0 selects
         /// the Gen3 layout and 1 the Gen4 layout; any other value writes nothing.
         /// </summary>
-        private void WriteAllConfigurationsToRouter(byte change_nochangeChannalFlag)
+        private void WriteAllConfigurationsToRouter(byte requestedChannelChangeFlag)
         {
-            if (toolType == 0) // Gen3 Router
+            if (toolType == TOOL_TYPE.ROUTER) // Gen3 Router
             {
                 // Gen3 configuration is a fixed 10-byte block. WriteConfiguration copies bytes
                 // 0-2, inserts the channel change flag, then copies bytes 3-9, so the byte order
@@ -50,13 +50,13 @@ namespace SolvaTo
 
                 // Flag values above 2 are clamped to 2, so the router only ever receives 0, 1 or
                 // 2.
-                if (change_nochangeChannalFlag <= (byte)2)
+                if (requestedChannelChangeFlag <= 2)
                 {
-                    ChannelChangeFlag = change_nochangeChannalFlag;
+                    ChannelChangeFlag = requestedChannelChangeFlag;
                 }
                 else
                 {
-                    ChannelChangeFlag = (byte)2;
+                    ChannelChangeFlag = 2;
                 }
 
                 // Every slot is reset to 0xFFFF first so that channels without a grid value read
@@ -97,26 +97,26 @@ namespace SolvaTo
                     System.Windows.Forms.Application.DoEvents();
                 }
             }
-            else if (toolType == 1) //Gen4_Router
+            else if (toolType == TOOL_TYPE.SYSTEM) //Gen4_Router
             {
                 // The Gen4 block is config.LengthOfEE bytes long. That length is set when the
                 // configuration is read from the router: 200 for older firmware or
                 // ROUTER_CONFIG_SET_LENGTH. The offsets below must stay within it.
-                byte[] RouterConfig = new byte[2];
-                byte[] FloatConfig = new byte[4];
+                byte[] wordBytes = new byte[2];
+                byte[] floatBytes = new byte[4];
                 byte[] b_config_set = new byte[config.LengthOfEE];
 
-                DataConverter.Convert16ToBytes(config.CurrentSysSettings.GatewaySN, ref RouterConfig);
-                b_config_set[0] = RouterConfig[0];
-                b_config_set[1] = RouterConfig[1];
+                DataConverter.Convert16ToBytes(config.CurrentSysSettings.GatewaySN, ref wordBytes);
+                b_config_set[0] = wordBytes[0];
+                b_config_set[1] = wordBytes[1];
 
-                DataConverter.Convert16ToBytes(config.CurrentSysSettings.ConfigurationID, ref RouterConfig);
-                b_config_set[2] = RouterConfig[0];
-                b_config_set[3] = RouterConfig[1];
+                DataConverter.Convert16ToBytes(config.CurrentSysSettings.ConfigurationID, ref wordBytes);
+                b_config_set[2] = wordBytes[0];
+                b_config_set[3] = wordBytes[1];
 
-                DataConverter.Convert16ToBytes(config.CurrentSysSettings.ModbusSlaveAddress, ref RouterConfig);
-                b_config_set[4] = RouterConfig[0];
-                b_config_set[5] = RouterConfig[1];
+                DataConverter.Convert16ToBytes(config.CurrentSysSettings.ModbusSlaveAddress, ref wordBytes);
+                b_config_set[4] = wordBytes[0];
+                b_config_set[5] = wordBytes[1];
 
                 // Packs the serial settings into one bitfield: bit 7 communication type, bit 6
                 // data format, bit 5 parity mode, bit 4 parity enabled, bit 3 stop bits, bits 0-2
@@ -128,77 +128,77 @@ namespace SolvaTo
                 comSetting = (ushort)(comSetting | Convert.ToUInt16(config.CurrentSysSettings.ParityEnabledType << 4));
                 comSetting = (ushort)(comSetting | Convert.ToUInt16(config.CurrentSysSettings.StopBitsType << 3));
                 comSetting = (ushort)(comSetting | Convert.ToUInt16(config.CurrentSysSettings.BaudRateType));
-                DataConverter.Convert16ToBytes(comSetting, ref RouterConfig);
-                b_config_set[6] = RouterConfig[0];
+                DataConverter.Convert16ToBytes(comSetting, ref wordBytes);
+                b_config_set[6] = wordBytes[0];
                 // Offset 7 carries the serial-port-disabled byte instead of the high byte of
                 // comSetting. On read, a value of 255 here disables the serial port controls.
                 b_config_set[7] = config.CurrentSysSettings.SerialPortDisabled;
 
-                DataConverter.Convert16ToBytes(config.CurrentSysSettings.SamplingRate, ref RouterConfig);
-                b_config_set[8] = RouterConfig[0];
-                b_config_set[9] = RouterConfig[1];
+                DataConverter.Convert16ToBytes(config.CurrentSysSettings.SamplingRate, ref wordBytes);
+                b_config_set[8] = wordBytes[0];
+                b_config_set[9] = wordBytes[1];
 
-                DataConverter.Convert16ToBytes(config.CurrentSysSettings.PushDataRate, ref RouterConfig);
-                b_config_set[10] = RouterConfig[0];
-                b_config_set[11] = RouterConfig[1];
+                DataConverter.Convert16ToBytes(config.CurrentSysSettings.PushDataRate, ref wordBytes);
+                b_config_set[10] = wordBytes[0];
+                b_config_set[11] = wordBytes[1];
 
-                DataConverter.Convert16ToBytes(config.CurrentSysSettings.GSMID, ref RouterConfig);
-                b_config_set[12] = RouterConfig[0];
-                b_config_set[13] = RouterConfig[1];
+                DataConverter.Convert16ToBytes(config.CurrentSysSettings.GSMID, ref wordBytes);
+                b_config_set[12] = wordBytes[0];
+                b_config_set[13] = wordBytes[1];
 
-                DataConverter.Convert16ToBytes(config.CurrentSysSettings.PressureUnit, ref RouterConfig);
-                b_config_set[14] = RouterConfig[0];
-                b_config_set[15] = RouterConfig[1];
+                DataConverter.Convert16ToBytes(config.CurrentSysSettings.PressureUnit, ref wordBytes);
+                b_config_set[14] = wordBytes[0];
+                b_config_set[15] = wordBytes[1];
 
-                DataConverter.Convert16ToBytes(config.CurrentSysSettings.AtmosphericPressure, ref RouterConfig);
-                b_config_set[16] = RouterConfig[0];
-                b_config_set[17] = RouterConfig[1];
+                DataConverter.Convert16ToBytes(config.CurrentSysSettings.AtmosphericPressure, ref wordBytes);
+                b_config_set[16] = wordBytes[0];
+                b_config_set[17] = wordBytes[1];
 
-                DataConverter.Convert16ToBytes(config.CurrentSysSettings.PressureOffset, ref RouterConfig);
-                b_config_set[18] = RouterConfig[0];
-                b_config_set[19] = RouterConfig[1];
+                DataConverter.Convert16ToBytes(config.CurrentSysSettings.PressureOffset, ref wordBytes);
+                b_config_set[18] = wordBytes[0];
+                b_config_set[19] = wordBytes[1];
 
-                DataConverter.Convert16ToBytes(config.CurrentSysSettings.TemperatureUnit, ref RouterConfig);
-                b_config_set[20] = RouterConfig[0];
-                b_config_set[21] = RouterConfig[1];
+                DataConverter.Convert16ToBytes(config.CurrentSysSettings.TemperatureUnit, ref wordBytes);
+                b_config_set[20] = wordBytes[0];
+                b_config_set[21] = wordBytes[1];
 
-                DataConverter.Convert16ToBytes(config.CurrentSysSettings.FlowUnit, ref RouterConfig);
-                b_config_set[22] = RouterConfig[0];
-                b_config_set[23] = RouterConfig[1];
+                DataConverter.Convert16ToBytes(config.CurrentSysSettings.FlowUnit, ref wordBytes);
+                b_config_set[22] = wordBytes[0];
+                b_config_set[23] = wordBytes[1];
 
                 // DeviceID 40 uses the Lora layout at offsets 24-29, and every other device uses
                 // the XBee layout. These layouts overlap, so only one of them can be sent.
-                if (config.CurrentSysSettings.DeviceID == 40)
+                if (config.CurrentSysSettings.DeviceID == Configuration.DEVICEID_GATEWAYLORA)
                 {
                     b_config_set[24] = (byte)config.CurrentSysSettings.LoraRadioChannel;
                     b_config_set[25] = config.CurrentSysSettings.LoraMode;
 
-                    DataConverter.Convert16ToBytes(config.CurrentSysSettings.LoraSyncword, ref RouterConfig);
-                    b_config_set[26] = RouterConfig[0];
-                    b_config_set[27] = RouterConfig[1];
+                    DataConverter.Convert16ToBytes(config.CurrentSysSettings.LoraSyncword, ref wordBytes);
+                    b_config_set[26] = wordBytes[0];
+                    b_config_set[27] = wordBytes[1];
 
-                    DataConverter.Convert16ToBytes(config.CurrentSysSettings.LoraPowerLevel, ref RouterConfig);
-                    b_config_set[28] = RouterConfig[0];
-                    b_config_set[29] = RouterConfig[1];
+                    DataConverter.Convert16ToBytes(config.CurrentSysSettings.LoraPowerLevel, ref wordBytes);
+                    b_config_set[28] = wordBytes[0];
+                    b_config_set[29] = wordBytes[1];
                 }
                 else
                 {
-                    DataConverter.Convert16ToBytes(config.CurrentSysSettings.XBEEPreambleID, ref RouterConfig);
-                    b_config_set[24] = RouterConfig[0];
-                    b_config_set[25] = RouterConfig[1];
+                    DataConverter.Convert16ToBytes(config.CurrentSysSettings.XBEEPreambleID, ref wordBytes);
+                    b_config_set[24] = wordBytes[0];
+                    b_config_set[25] = wordBytes[1];
 
-                    DataConverter.Convert16ToBytes(config.CurrentSysSettings.XBEENetworkID, ref RouterConfig);
-                    b_config_set[26] = RouterConfig[0];
-                    b_config_set[27] = RouterConfig[1];
+                    DataConverter.Convert16ToBytes(config.CurrentSysSettings.XBEENetworkID, ref wordBytes);
+                    b_config_set[26] = wordBytes[0];
+                    b_config_set[27] = wordBytes[1];
 
-                    DataConverter.Convert16ToBytes(config.CurrentSysSettings.XBEEPowerLevel, ref RouterConfig);
-                    b_config_set[28] = RouterConfig[0];
-                    b_config_set[29] = RouterConfig[1];
+                    DataConverter.Convert16ToBytes(config.CurrentSysSettings.XBEEPowerLevel, ref wordBytes);
+                    b_config_set[28] = wordBytes[0];
+                    b_config_set[29] = wordBytes[1];
                 }
                
-                DataConverter.Convert16ToBytes(config.CurrentSysSettings.SDCardFileNumber, ref RouterConfig);
-                b_config_set[30] = RouterConfig[0];
-                b_config_set[31] = RouterConfig[1];
+                DataConverter.Convert16ToBytes(config.CurrentSysSettings.SDCardFileNumber, ref wordBytes);
+                b_config_set[30] = wordBytes[0];
+                b_config_set[31] = wordBytes[1];
 
 
                 // The LSDID occupies 18 bytes at offset 102. It is padded with spaces first, so a
@@ -225,15 +225,15 @@ namespace SolvaTo
                         b_config_set[38 + sensorIndex * 4 + j] = Convert.ToByte(config.nameondisplay[sensorIndex][j]);
 
                     comSetting = Convert.ToUInt16(config.CurrentSensorConfig[sensorIndex].sensorType);
-                    DataConverter.Convert16ToBytes(comSetting, ref RouterConfig);
-                    b_config_set[120 + sensorIndex] = RouterConfig[0];
+                    DataConverter.Convert16ToBytes(comSetting, ref wordBytes);
+                    b_config_set[120 + sensorIndex] = wordBytes[0];
 
-                    DataConverter.Convert32ToBytes(Convert.ToSingle(config.CurrentSensorConfig[sensorIndex].kFactor), ref FloatConfig);
+                    DataConverter.Convert32ToBytes(config.CurrentSensorConfig[sensorIndex].kFactor, ref floatBytes);
                     // The float bytes are written in reverse order of what Convert32ToBytes
                     // returns. The read path decodes offset 136 + 4*i with
                     // GetFloat32FromByteArray.
                     for (int j = 0; j < 4; j++)
-                        b_config_set[136 + sensorIndex * 4 + j] = FloatConfig[3 - j];
+                        b_config_set[136 + sensorIndex * 4 + j] = floatBytes[3 - j];
                 }
 
                 // Channels beyond the configured sensors still get a name, sensor type 0 and
@@ -248,12 +248,12 @@ namespace SolvaTo
                             b_config_set[38 + sensorIndex * 4 + j] = Convert.ToByte(config.nameondisplay[sensorIndex][j]);
 
                         comSetting = Convert.ToUInt16(0);
-                        DataConverter.Convert16ToBytes(comSetting, ref RouterConfig);
-                        b_config_set[120 + sensorIndex] = RouterConfig[0];
+                        DataConverter.Convert16ToBytes(comSetting, ref wordBytes);
+                        b_config_set[120 + sensorIndex] = wordBytes[0];
 
-                        DataConverter.Convert32ToBytes(Convert.ToSingle(1), ref FloatConfig);
+                        DataConverter.Convert32ToBytes(1.0f, ref floatBytes);
                         for (int j = 0; j < 4; j++)
-                            b_config_set[136 + sensorIndex * 4 + j] = FloatConfig[3 - j];
+                            b_config_set[136 + sensorIndex * 4 + j] = floatBytes[3 - j];
                     }
                 }
 
@@ -262,26 +262,26 @@ namespace SolvaTo
                 // these bytes.
                 if (b_config_set.Length >= ROUTER_CONFIG_SET_LENGTH)
                 {
-                    DataConverter.Convert16ToBytes(config.CurrentSysSettings.SamplingRate2, ref RouterConfig);
-                    b_config_set[200] = RouterConfig[0];
-                    b_config_set[201] = RouterConfig[1];
+                    DataConverter.Convert16ToBytes(config.CurrentSysSettings.SamplingRate2, ref wordBytes);
+                    b_config_set[200] = wordBytes[0];
+                    b_config_set[201] = wordBytes[1];
 
-                    DataConverter.Convert16ToBytes(config.CurrentSysSettings.SamplingDuration, ref RouterConfig);
-                    b_config_set[202] = RouterConfig[0];
-                    b_config_set[203] = RouterConfig[1];
+                    DataConverter.Convert16ToBytes(config.CurrentSysSettings.SamplingDuration, ref wordBytes);
+                    b_config_set[202] = wordBytes[0];
+                    b_config_set[203] = wordBytes[1];
 
-                    DataConverter.Convert16ToBytes(config.CurrentSysSettings.SamplingDuration2, ref RouterConfig);
-                    b_config_set[204] = RouterConfig[0];
-                    b_config_set[205] = RouterConfig[1];
+                    DataConverter.Convert16ToBytes(config.CurrentSysSettings.SamplingDuration2, ref wordBytes);
+                    b_config_set[204] = wordBytes[0];
+                    b_config_set[205] = wordBytes[1];
                 }
 
-                if (change_nochangeChannalFlag <= (byte)2)
+                if (requestedChannelChangeFlag <= 2)
                 {
-                    ChannelChangeFlag = change_nochangeChannalFlag;
+                    ChannelChangeFlag = requestedChannelChangeFlag;
                 }
                 else
                 {
-                    ChannelChangeFlag = (byte)2;
+                    ChannelChangeFlag = 2;
                 }
 
                 for (uint i = 0; i < maxChannelCount; i++)
@@ -383,7 +383,7 @@ namespace SolvaTo
 
                 if (b_readConfigOk)
                 {
-                    if (toolType == 1) // Gen4 Router
+                    if (toolType == TOOL_TYPE.SYSTEM) // Gen4 Router
                     {
                         configId = DataConverter.GetUInt16FromByteArray(RouterConfigSet, 2);
 
@@ -426,11 +426,11 @@ namespace SolvaTo
                                     config.RealTimeSensorConfig[j].channelName = config.nameondisplay[i];
                                     config.RealTimeSensorConfig[j].sensorType = RouterConfigSet[120 + i];
                                     config.RealTimeSensorConfig[j].kFactor = DataConverter.GetFloat32FromByteArray(RouterConfigSet, 136 + i * 4);
-                                    config.RealTimeSensorConfig[j].sensorSN = (uint)sList2[i];
+                                    config.RealTimeSensorConfig[j].sensorSN = sList2[i];
 
-                                    config.RealTimeSensorConfig[j].lowAlarm = -1e15f;
-                                    config.RealTimeSensorConfig[j].lowerHighAlarm = 1e15f;
-                                    config.RealTimeSensorConfig[j].highAlarm = 1e15f;
+                                    config.RealTimeSensorConfig[j].lowAlarm = Configuration.MIN_ALARM;
+                                    config.RealTimeSensorConfig[j].lowerHighAlarm = Configuration.MAX_ALARM;
+                                    config.RealTimeSensorConfig[j].highAlarm = Configuration.MAX_ALARM;
                                     config.RealTimeSensorConfig[j].groupNumber = 1;
                                     config.RealTimeSensorConfig[j].groupName = "Group01";
 
@@ -438,7 +438,7 @@ namespace SolvaTo
 
                                     // A sensor that follows a type 4 sensor takes over that
                                     // sensor's serial number.
-                                    if (j > 0 && config.RealTimeSensorConfig[j - 1].sensorType == 4)
+                                    if (j > 0 && config.RealTimeSensorConfig[j - 1].sensorType == Sensor.SENSOR_TYPE_PRESSURE_TEMPERATURE)
                                         config.RealTimeSensorConfig[j].sensorSN = config.RealTimeSensorConfig[j - 1].sensorSN;
                                     j++;
                                 }
@@ -466,7 +466,7 @@ namespace SolvaTo
                             config.RealTimeSysSettings.TemperatureUnit = DataConverter.GetUInt16FromByteArray(RouterConfigSet, 20);
                             config.RealTimeSysSettings.FlowUnit = DataConverter.GetUInt16FromByteArray(RouterConfigSet, 22);
 
-                            if (config.RealTimeSysSettings.DeviceID == 40)
+                            if (config.RealTimeSysSettings.DeviceID == Configuration.DEVICEID_GATEWAYLORA)
                             {
                                 config.RealTimeSysSettings.LoraRadioChannel = RouterConfigSet[24];
                                 config.RealTimeSysSettings.LoraMode = RouterConfigSet[25];
@@ -496,7 +496,7 @@ namespace SolvaTo
                             // fields. Older firmware uses 200 bytes and is treated as having the
                             // serial port enabled. LengthOfEE set here fixes the size of the next
                             // write.
-                            if (config.RealTimeSysSettings.FirmwareVersion >= 32)
+                            if (config.RealTimeSysSettings.FirmwareVersion >= Configuration.FIRMWARE_DUAL_RATES)
                             {
                                 config.LengthOfEE = ROUTER_CONFIG_SET_LENGTH;
                                 config.RealTimeSysSettings.SamplingRate2 = DataConverter.GetUInt16FromByteArray(RouterConfigSet, 200);
@@ -536,7 +536,7 @@ namespace SolvaTo
                             sensorconfig = config.RealTimeSensorConfig;
 
                             // 255 in offset 7 means the serial port is disabled.
-                            EnableSerialPortSettings(config.RealTimeSysSettings.SerialPortDisabled != 255);
+                            EnableSerialPortSettings(config.RealTimeSysSettings.SerialPortDisabled != Configuration.SERIAL_PORT_DISABLED);
                             buttonApplyConfigurationChange.Enabled = false;
                             buttonApplyConfigurationChange.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular,
                                     System.Drawing.GraphicsUnit.Point);
@@ -547,7 +547,7 @@ namespace SolvaTo
                             return false;
                         }
                     }
-                    else if (toolType == 0) // Gen3 Router
+                    else if (toolType == TOOL_TYPE.ROUTER) // Gen3 Router
                     {
                         // Gen3 takes its IDs and rates from RouterConfigData: index 0 is the radio
                         // channel, 4 the sampling rate, 6 the configuration ID and 7 the router
@@ -587,9 +587,9 @@ namespace SolvaTo
                                 config.RealTimeSensorConfig[j].sensorType = 0;
                                 config.RealTimeSensorConfig[j].unitID = 0;
                                 config.RealTimeSensorConfig[j].unitName = "psia";
-                                config.RealTimeSensorConfig[j].lowAlarm = -1e15f;
-                                config.RealTimeSensorConfig[j].lowerHighAlarm = 1e15f;
-                                config.RealTimeSensorConfig[j].highAlarm = 1e15f;
+                                config.RealTimeSensorConfig[j].lowAlarm = Configuration.MIN_ALARM;
+                                config.RealTimeSensorConfig[j].lowerHighAlarm = Configuration.MAX_ALARM;
+                                config.RealTimeSensorConfig[j].highAlarm = Configuration.MAX_ALARM;
                             }
 
                             config.RealTimeSysSettings.ConfigurationID = (ushort)routerconfigdata[6];
@@ -663,7 +663,7 @@ namespace SolvaTo
                     sensorList[i] = sensorconfig[i].sensorSN;
                 }
 
-                if (toolType == 0) // Gen3 Router
+                if (toolType == TOOL_TYPE.ROUTER) // Gen3 Router
                 {
                     // GetUnitId is 1-based, while the unit fields are 0-based table indexes, so 1
                     // is subtracted. For example, an id of 1 gives 0.
@@ -699,7 +699,7 @@ namespace SolvaTo
             bool ret = true;
             UInt32 valueReturned = 0;
 
-            if (toolType == 0) // Gen3 Router
+            if (toolType == TOOL_TYPE.ROUTER) // Gen3 Router
             {
                 // Gen3 frame: the length byte is 11, for 10 configuration bytes plus the channel
                 // change flag. The flag sits between configuration bytes 2 and 3. The checksum
@@ -753,7 +753,7 @@ namespace SolvaTo
                     return false;
                 }
             }
-            else if (toolType == 1) // Gen4 Router
+            else if (toolType == TOOL_TYPE.SYSTEM) // Gen4 Router
             {
                 byte[] writeCMDBuf = new byte[routerconfig.Length + 7];
                 writeCMDBuf[0] = 0xff;
@@ -848,7 +848,7 @@ namespace SolvaTo
             bool ret = true;
             UInt32 valueReturned = 0;
 
-            if (toolType == 0) // Gen3 Router
+            if (toolType == TOOL_TYPE.ROUTER) // Gen3 Router
             {
                 // Gen3 frame: 5-byte header, 120 data bytes for 60 serial numbers, and a checksum
                 // at index 125. maxChannelCount must not exceed 60.
@@ -889,7 +889,7 @@ namespace SolvaTo
                     return false;
                 }
             }
-            else if (toolType == 1) // Gen4 Router
+            else if (toolType == TOOL_TYPE.SYSTEM) // Gen4 Router
             {
                 // Gen4 frame: 32 data bytes for 16 serial numbers and a checksum at index 37.
                 // maxChannelCount must not exceed 16 here.

@@ -50,8 +50,7 @@ namespace SolvaTo
         private bool SendCommand(byte[] cmdData, out uint dataBytesSent)
         {
             dataBytesSent = 0;
-            bool retVal = datatranceiver.SendCommand(cmdData);
-            return retVal;
+            return datatranceiver.SendCommand(cmdData);
         }
         /// <summary>
         /// XOR checksum seeded with 0x37 over every byte from index 3 to the end of the array.
@@ -60,12 +59,12 @@ namespace SolvaTo
         /// </summary>
         public byte GetCheckSum(ref byte[] commandData)
         {
-            byte cmd = 0x37;
+            byte checkSum = 0x37;
             for (int i = 3; i < commandData.Length; i++)
             {
-                cmd ^= commandData[i];
+                checkSum ^= commandData[i];
             }
-            return cmd;
+            return checkSum;
         }
 
         /// <summary>
@@ -155,14 +154,14 @@ namespace SolvaTo
 
             if (dataReceived[4] >= 200)
             {
-                toolType = 1;// type 200 or 201
+                toolType = TOOL_TYPE.SYSTEM;// type 200 or 201
             }
             else
             {
-                toolType = 0;//BRIDEVEX
+                toolType = TOOL_TYPE.ROUTER;//BRIDEVEX
             }
 
-            if (toolType == 1) // PPS33LR Gateway
+            if (toolType == TOOL_TYPE.SYSTEM) // PPS33LR Gateway
             {
                 // Copies the raw configuration bytes from index 5. The count is capped by both
                 // ROUTER_CONFIG_SET_LENGTH and the bytes actually present, so a short frame leaves
@@ -237,15 +236,15 @@ namespace SolvaTo
             byte[] dataReceived = dataFrameInfo.dataFrame;
 
             //set tooltype
-            if (dataFrameInfo.dataFrame[4] == 32)//Newly added tool types for PPS33LR Gateway
+            if (dataFrameInfo.dataFrame[4] == 32)//PPS33LR Gateway
             {
                 maxChannelCount = 16;
-                toolType = 1;
+                toolType = TOOL_TYPE.SYSTEM;
             }
             else
             {
-                maxChannelCount = 60;
-                toolType = 0;
+                maxChannelCount = (int)Configuration.SystemCapacity;
+                toolType = TOOL_TYPE.ROUTER;
             }
             uint[] sensorList = new uint[maxChannelCount];
             ushort sensorSN = 0;
@@ -354,14 +353,14 @@ namespace SolvaTo
                     // select the channel.
                     DataConverter.Convert16(dataReceived[5], dataReceived[6], ref sensorSNInt16);
                     uint sensorSn = sensorSNInt16;
-                    uint sensortype = (UInt32)(dataReceived[7]);
+                    uint sensortype = dataReceived[7];
                     uint sensorChannelID = GetSensorChannelID(sensorSn, sensortype);
-                    bool invaliedsensorsn = false;
+                    bool invalidSensorSn = false;
                     // Channel IDs are 1-based, and 0 means no configured sensor matched both
                     // serial and type.
                     if (sensorChannelID == 0)
                     {
-                        invaliedsensorsn = true;
+                        invalidSensorSn = true;
                     }
                     else
                     {
@@ -371,13 +370,13 @@ namespace SolvaTo
                     // channel configured with this serial, whatever the type.
                     if (dataReceived.Length == 8 && dataReceived[3] == 0x85)//Empty package
                     {
-                        string srechannelID = GetSensorChannelIDs(sensorSn);
-                        string[] srechannelIDArray = srechannelID.Split(',');
+                        string channelIDList = GetSensorChannelIDs(sensorSn);
+                        string[] channelIDArray = channelIDList.Split(',');
                         // Stops one short because the ID list ends with a comma, leaving an empty
                         // last element that would not convert.
-                        for (int i = 0; i < srechannelIDArray.Length - 1; i++)
+                        for (int i = 0; i < channelIDArray.Length - 1; i++)
                         {
-                            sensorChannelID = Convert.ToUInt32(srechannelIDArray[i]) - 1;
+                            sensorChannelID = Convert.ToUInt32(channelIDArray[i]) - 1;
                             // Marks the channel as answered but without data, and counts
                             // consecutive empty packages. The counter is reset when real data
                             // arrives.
@@ -401,24 +400,24 @@ namespace SolvaTo
 
                         // Byte 16 maps to signal bars: below 50 → 90, 50–59 → 70, 60–69 → 50,
                         // 70–79 → 30, 80 and up → 10.
-                        UInt32 rfpw = (UInt32)(dataReceived[16]);
-                        UInt32 signalStrenth = 0;
+                        UInt32 rfpw = dataReceived[16];
+                        UInt32 signalStrength = 0;
                         if (rfpw < 50)	//Sig. Strength > -55dBm (Four bars), Good to very good signal
-                            signalStrenth = 90;
+                            signalStrength = 90;
                         else if (rfpw >= 50 && rfpw < 60)	//-55dBm > Sig. Strength > -60dBm (Three bars) 
-                            signalStrenth = 70;
+                            signalStrength = 70;
                         else if (rfpw >= 60 && rfpw < 70)	//-60dBm > Sig. Strength > -70dBm (Two bars)
-                            signalStrenth = 50;
+                            signalStrength = 50;
                         else if (rfpw >= 70 && rfpw < 80)	//-70dBm > Sig. Strength > -80dBm (One bar)
-                            signalStrenth = 30;
+                            signalStrength = 30;
                         else
-                            signalStrenth = 10;	//Sig. Strength < -80dBm (No bars), Weak signal at the fringe of network
+                            signalStrength = 10;	//Sig. Strength < -80dBm (No bars), Weak signal at the fringe of network
 
                         UInt32 noiseLevel = (UInt32)(100 - dataReceived[17]); //Noise Level - unused                    
                         // The sign is kept, so the internal temperature ranges from −128 to 127.
                         int innertemperature = (sbyte)(dataReceived[18]);
 
-                        if (!invaliedsensorsn)
+                        if (!invalidSensorSn)
                         {
 
                             // If scaling or storing fails, the channel's earlier values stay as
@@ -427,10 +426,9 @@ namespace SolvaTo
                             try
                             {
                                 this.numberofemptypackages[sensorChannelID] = 0; //Start another empty package couting.
-                                double temp = config.GetFinalValue(System.BitConverter.ToSingle(valueByteArray, 0), sensorSn, sensortype);
-                                this.measurements1[sensorChannelID] = (float)temp;
+                                this.measurements1[sensorChannelID] = config.GetFinalValue(System.BitConverter.ToSingle(valueByteArray, 0), sensorSn, sensortype);
                                 this.batteryLevel1[sensorChannelID] = batteryLevel;
-                                this.signalStrenth1[sensorChannelID] = signalStrenth;
+                                this.signalStrenth1[sensorChannelID] = signalStrength;
                                 this.innertemperature1[sensorChannelID] = innertemperature;
                                 sensorTypeReturned1[sensorChannelID] = sensortype;
                             }
@@ -454,16 +452,16 @@ namespace SolvaTo
                             // accepted only when the previous packet came from a different serial.
                             // Only the returned type is recorded; no measurement is stored.
                             sensorChannelID = GetSensorChannelIDWithoutType(sensorSn, previousPacketSensorSN, sensortype);
-                            invaliedsensorsn = false;
+                            invalidSensorSn = false;
                             if (sensorChannelID == 0)
                             {
-                                invaliedsensorsn = true;
+                                invalidSensorSn = true;
                             }
                             else
                             {
                                 sensorChannelID = sensorChannelID - 1; //array index = ChanneID-1
                             }
-                            if (!invaliedsensorsn)
+                            if (!invalidSensorSn)
                                 sensorTypeReturned1[sensorChannelID] = sensortype;
                         }
                     }
@@ -565,40 +563,40 @@ namespace SolvaTo
             string[] pressureUnitList = new string[] { "psi", "kPa", "MPa", "bar", "kPaa", "kPag", "psia", "psig", "barg", "bara" };
             string[] temperatureUnitList = new string[] { "degC", "degF" };
             string[] flowUnitList = new string[] { "GPH", "GPM", "GPS", "BPD", "BPH", "BPM", "BPS", "F3/D", "F3/H", "F3/M", "F3/S", "M3/D", "M3/H", "M3/M", "M3/S", "GPD", "Pulse", "GPM", "LPM", "M3M", "F3M", "BPM", "kg/s" };
-            uint retMethod = 3;
+            uint sensorType = Sensor.SENSOR_TYPE_FLOW;
 
             foreach (string UnitType in pressureUnitList)
             {
                 if (string.Compare(UnitType, unitName, true) == 0)
                 {
-                    retMethod = 1;
+                    sensorType = Sensor.SENSOR_TYPE_PRESSURE;
                     break;
                 }
             }
-            if (retMethod == 3)
+            if (sensorType == Sensor.SENSOR_TYPE_FLOW)
             {
                 foreach (string UnitType in temperatureUnitList)
                 {
                     if (string.Compare(UnitType, unitName, true) == 0)
                     {
-                        retMethod = 2;
+                        sensorType = Sensor.SENSOR_TYPE_TEMPERATURE;
                         break;
                     }
                 }
 
-                if (retMethod == 3)
+                if (sensorType == Sensor.SENSOR_TYPE_FLOW)
                 {
                     foreach (string UnitType in flowUnitList)
                     {
                         if (string.Compare(UnitType, unitName, true) == 0)
                         {
-                            retMethod = 3;
+                            sensorType = Sensor.SENSOR_TYPE_FLOW;
                             break;
                         }
                     }
                 }
             }
-            return retMethod;
+            return sensorType;
         }
 
         //1 pressure, 2 temperature, 3 flowrate, 4 P+T, 5 pressure(quartz)
@@ -607,24 +605,24 @@ namespace SolvaTo
             string unitName;
             switch (sensortype)
             {
-                case 1:
-                case 5:
+                case Sensor.SENSOR_TYPE_PRESSURE:
+                case Sensor.SENSOR_TYPE_PRESSURE_QUARTZ:
                     if (pressureoffset == 1)
-                        unitName = config.PressureUnits[(int)config.CurrentSysSettings.PressureUnit] + "g";
+                        unitName = config.PressureUnits[config.CurrentSysSettings.PressureUnit] + "g";
                     else
-                        unitName = config.PressureUnits[(int)config.CurrentSysSettings.PressureUnit] + "a";
+                        unitName = config.PressureUnits[config.CurrentSysSettings.PressureUnit] + "a";
                     break;
-                case 2:
-                    unitName = config.TemperatureUnits[(int)config.CurrentSysSettings.TemperatureUnit];
+                case Sensor.SENSOR_TYPE_TEMPERATURE:
+                    unitName = config.TemperatureUnits[config.CurrentSysSettings.TemperatureUnit];
                     break;
-                case 3:
-                    unitName = config.FlowrateUnits[(int)config.CurrentSysSettings.FlowUnit];
+                case Sensor.SENSOR_TYPE_FLOW:
+                    unitName = config.FlowrateUnits[config.CurrentSysSettings.FlowUnit];
                     break;
-                case 4:
+                case Sensor.SENSOR_TYPE_PRESSURE_TEMPERATURE:
                     if (pressureoffset == 1)
-                        unitName = config.PressureUnits[(int)config.CurrentSysSettings.PressureUnit] + "g";
+                        unitName = config.PressureUnits[config.CurrentSysSettings.PressureUnit] + "g";
                     else
-                        unitName = config.PressureUnits[(int)config.CurrentSysSettings.PressureUnit] + "a";
+                        unitName = config.PressureUnits[config.CurrentSysSettings.PressureUnit] + "a";
                     break;
                 default:
                     unitName = "unkown";
@@ -639,18 +637,18 @@ namespace SolvaTo
             string unitName;
             switch (sensortype)
             {
-                case 1:
-                case 5:
-                    unitName = config.PressureUnits[(int)config.CurrentSysSettings.PressureUnit];
+                case Sensor.SENSOR_TYPE_PRESSURE:
+                case Sensor.SENSOR_TYPE_PRESSURE_QUARTZ:
+                    unitName = config.PressureUnits[config.CurrentSysSettings.PressureUnit];
                     break;
-                case 2:
-                    unitName = config.TemperatureUnits[(int)config.CurrentSysSettings.TemperatureUnit];
+                case Sensor.SENSOR_TYPE_TEMPERATURE:
+                    unitName = config.TemperatureUnits[config.CurrentSysSettings.TemperatureUnit];
                     break;
-                case 3:
-                    unitName = config.FlowrateUnits[(int)config.CurrentSysSettings.FlowUnit];
+                case Sensor.SENSOR_TYPE_FLOW:
+                    unitName = config.FlowrateUnits[config.CurrentSysSettings.FlowUnit];
                     break;
-                case 4:
-                    unitName = config.PressureUnits[(int)config.CurrentSysSettings.PressureUnit];
+                case Sensor.SENSOR_TYPE_PRESSURE_TEMPERATURE:
+                    unitName = config.PressureUnits[config.CurrentSysSettings.PressureUnit];
                     break;
                 default:
                     unitName = "unkown";
@@ -669,17 +667,17 @@ namespace SolvaTo
             int unitId = 0;
             switch (sensortype)
             {
-                case 1:
-                case 5:
+                case Sensor.SENSOR_TYPE_PRESSURE:
+                case Sensor.SENSOR_TYPE_PRESSURE_QUARTZ:
                     unitId = comboBoxPressureUnit.SelectedIndex + 1;
                     break;
-                case 2:
+                case Sensor.SENSOR_TYPE_TEMPERATURE:
                     unitId = comboBoxTemperatureUnit.SelectedIndex + 1;
                     break;
-                case 3:
+                case Sensor.SENSOR_TYPE_FLOW:
                     unitId = comboBoxFlowrateUnit.SelectedIndex + 1;
                     break;
-                case 4:
+                case Sensor.SENSOR_TYPE_PRESSURE_TEMPERATURE:
                     unitId = comboBoxPressureUnit.SelectedIndex + 1;
                     break;
             }
@@ -732,7 +730,7 @@ namespace SolvaTo
             return (uint)unitId;
         }
 
-        private string[] GetUintSet(string[] unitList)
+        private string[] GetUnitSet(string[] unitList)
         {
             if (unitList[0].Length > 1)
             {
@@ -781,19 +779,19 @@ namespace SolvaTo
             string sensortypename = "";
             switch (sensortype)
             {
-                case 1:
+                case Sensor.SENSOR_TYPE_PRESSURE:
                     sensortypename = "Pressure";
                     break;
-                case 2:
+                case Sensor.SENSOR_TYPE_TEMPERATURE:
                     sensortypename = "Temperature";
                     break;
-                case 3:
+                case Sensor.SENSOR_TYPE_FLOW:
                     sensortypename = "Flowrate";
                     break;
-                case 4:
+                case Sensor.SENSOR_TYPE_PRESSURE_TEMPERATURE:
                     sensortypename = "P+T";
                     break;
-                case 5:
+                case Sensor.SENSOR_TYPE_PRESSURE_QUARTZ:
                     sensortypename = "Pressure(Quartz)";
                     break;
             }
@@ -808,22 +806,22 @@ namespace SolvaTo
         /// </summary>
         private uint GetTotalGroupNumber()
         {
-            uint layers = 0;
-            for (uint oi = 0; oi < (uint)maxChannelCount; oi++)
+            uint groupCount = 0;
+            for (uint groupNumber = 0; groupNumber < (uint)maxChannelCount; groupNumber++)
             {
                 for (int i = 0; i < Math.Max(config.CurrentSensorConfig.Length, config.CurrentEquationConfig.Length); i++)
                 {
-                    if ((i < config.CurrentSensorConfig.Length && config.CurrentSensorConfig[i].groupNumber == oi || i < config.CurrentEquationConfig.Length && config.CurrentEquationConfig[i].groupNumber == oi))
+                    if ((i < config.CurrentSensorConfig.Length && config.CurrentSensorConfig[i].groupNumber == groupNumber || i < config.CurrentEquationConfig.Length && config.CurrentEquationConfig[i].groupNumber == groupNumber))
                     {
-                        layers++;
+                        groupCount++;
                         break;
                     }
                 }
             }
 
-            if (layers == 0)
-                layers = 1;
-            return layers;
+            if (groupCount == 0)
+                groupCount = 1;
+            return groupCount;
         }
 
         /// <summary>
@@ -838,7 +836,7 @@ namespace SolvaTo
             {
                 if (config.CurrentSensorConfig[i].sensorSN == sensorSn)
                 {
-                    if (config.CurrentSensorConfig[i].sensorType == sensortype || (sensortype == 4 && config.CurrentSensorConfig[i].sensorType == 1))//Added for combined sensor data sent inside sensor calibration data.
+                    if (config.CurrentSensorConfig[i].sensorType == sensortype || (sensortype == Sensor.SENSOR_TYPE_PRESSURE_TEMPERATURE && config.CurrentSensorConfig[i].sensorType == Sensor.SENSOR_TYPE_PRESSURE))
                     {
                         sensorchannelID = config.CurrentSensorConfig[i].channelID;
                         break;
@@ -877,7 +875,7 @@ namespace SolvaTo
             {
                 if (config.CurrentSensorConfig[i].sensorSN == sensorSn)
                 {
-                    if (sensortype != 2 || (sensortype == 2 && config.CurrentSensorConfig[i].sensorType != 1) || (sensortype == 2 && config.CurrentSensorConfig[i].sensorType == 1 && previousPacketSensorSN != sensorSn))
+                    if (sensortype != Sensor.SENSOR_TYPE_TEMPERATURE || (sensortype == Sensor.SENSOR_TYPE_TEMPERATURE && config.CurrentSensorConfig[i].sensorType != Sensor.SENSOR_TYPE_PRESSURE) || (sensortype == Sensor.SENSOR_TYPE_TEMPERATURE && config.CurrentSensorConfig[i].sensorType == Sensor.SENSOR_TYPE_PRESSURE && previousPacketSensorSN != sensorSn))
                     {
                         sensorchannelID = config.CurrentSensorConfig[i].channelID;
                         break;
@@ -1000,7 +998,7 @@ namespace SolvaTo
                     }
 
                     // Display names are checked only for the gateway (toolType 1).
-                    if (toolType == 1)//need to check if there is any duplicated for <Name on Display>
+                    if (toolType == TOOL_TYPE.SYSTEM)//need to check if there is any duplicated for <Name on Display>
                     {
                         graphname = dataGridViewSensorSettings.Rows[i].Cells[5].Value.ToString();
                         if (graphname.Length == 0)//json doesn't check it
@@ -1034,7 +1032,7 @@ namespace SolvaTo
             }
 
             //check display section select rows
-            if (toolType == 1)//toolType == 1 means PPS33LR Gateway, no need to check this if above BRIDEVEX
+            if (toolType == TOOL_TYPE.SYSTEM)//toolType == 1 means PPS33LR Gateway, no need to check this if above BRIDEVEX
             {
                 for (int i = 0; i < dataGridViewSensorSettings.Rows.Count; i++)
                 {
@@ -1163,8 +1161,7 @@ namespace SolvaTo
                             return false;
                         }
                     }
-                    var eqSensorAlarmCheck = dataGridViewEquationSettings.Rows[i].Cells[7];
-                    if (eqSensorAlarmCheck.Value != null)
+                    if (dataGridViewEquationSettings.Rows[i].Cells[7].Value != null)
                     {
                         HighAlarmActive[dataGridViewSensorSettings.Rows.Count + i] = true;
                     }

@@ -31,7 +31,7 @@ namespace SolvaTo
                     this.config.CurrentSensorConfig[i].channelName = this.dataGridViewSensorSettings.Rows[i].Cells[4].Value.ToString().Replace(' ', '-');
                     // nameondisplay is written only for toolType 1, and is indexed by the same row
                     // number, so it must hold at least as many entries as the grid has rows.
-                    if (this.toolType == 1)
+                    if (this.toolType == TOOL_TYPE.SYSTEM)
                     {
                         this.config.nameondisplay[i] = this.dataGridViewSensorSettings.Rows[i].Cells[5].Value.ToString().Replace(' ', '-');
                         this.config.CurrentSensorConfig[i].channelNameDisplay = this.config.nameondisplay[i];
@@ -48,23 +48,23 @@ namespace SolvaTo
                     // and show as blank; any value of 1e15 or more round-trips as blank.
                     if (this.dataGridViewSensorSettings.Rows[i].Cells[7].Value == null)
                     {
-                        this.config.CurrentSensorConfig[i].lowerHighAlarm = 1e15f;
+                        this.config.CurrentSensorConfig[i].lowerHighAlarm = Configuration.MAX_ALARM;
                     }
                     else
                     {
-                        this.config.CurrentSensorConfig[i].lowerHighAlarm = float.TryParse(this.dataGridViewSensorSettings.Rows[i].Cells[7].Value.ToString(), out temp_f) ? temp_f : 1e15f;
+                        this.config.CurrentSensorConfig[i].lowerHighAlarm = float.TryParse(this.dataGridViewSensorSettings.Rows[i].Cells[7].Value.ToString(), out temp_f) ? temp_f : Configuration.MAX_ALARM;
                     }
                     if (this.dataGridViewSensorSettings.Rows[i].Cells[8].Value == null)
                     {
-                        this.config.CurrentSensorConfig[i].highAlarm = 1e15f;
+                        this.config.CurrentSensorConfig[i].highAlarm = Configuration.MAX_ALARM;
                     }
                     else
                     {
-                        this.config.CurrentSensorConfig[i].highAlarm = float.TryParse(this.dataGridViewSensorSettings.Rows[i].Cells[8].Value.ToString(), out temp_f) ? temp_f : 1e15f;
+                        this.config.CurrentSensorConfig[i].highAlarm = float.TryParse(this.dataGridViewSensorSettings.Rows[i].Cells[8].Value.ToString(), out temp_f) ? temp_f : Configuration.MAX_ALARM;
                     }
                     // The low alarm is not taken from the grid for sensors; it is always set to
                     // the -1e15 "no alarm" value.
-                    this.config.CurrentSensorConfig[i].lowAlarm = -1e15f;
+                    this.config.CurrentSensorConfig[i].lowAlarm = Configuration.MIN_ALARM;
                     // The unit depends on the pressure offset already in CurrentSysSettings, so
                     // that setting has to be current before this runs.
                     this.config.CurrentSensorConfig[i].unitName = GetUnitNamePressure(this.config.CurrentSensorConfig[i].sensorType, this.config.CurrentSysSettings.PressureOffset);
@@ -91,7 +91,7 @@ namespace SolvaTo
         {
             try
             {
-                if (this.toolType == 1)
+                if (this.toolType == TOOL_TYPE.SYSTEM)
                 {
                     // The Modbus, serial, sampling, push-rate and ID fields are read only for
                     // toolType 1; the shared fields below are read for every tool.
@@ -99,7 +99,7 @@ namespace SolvaTo
                     // The device flag is 0xFF for disabled and 0 for enabled, matching the test in
                     // the fill methods and EnableSerialPortSettings.
                     if (this.checkBoxSerialPortDisabled.Checked)
-                        this.config.CurrentSysSettings.SerialPortDisabled = (Byte)0xFF;
+                        this.config.CurrentSysSettings.SerialPortDisabled = Configuration.SERIAL_PORT_DISABLED;
                     else
                         this.config.CurrentSysSettings.SerialPortDisabled = 0;
                     this.config.CurrentSysSettings.CommunicationType = this.comboBoxCommunication.SelectedIndex;
@@ -111,7 +111,7 @@ namespace SolvaTo
 
                     // Secondary sampling fields are only read when FirmwareVersion is 32 or more;
                     // older firmware keeps whatever values were there.
-                    if (this.config.CurrentSysSettings.FirmwareVersion >= 32)
+                    if (this.config.CurrentSysSettings.FirmwareVersion >= Configuration.FIRMWARE_DUAL_RATES)
                     {
                         this.config.CurrentSysSettings.SamplingRate2 = UInt16.Parse(this.comboBoxSamplingRate2.Text);
                         if (this.checkBoxSampleSecondaryRate.Checked == true && this.textBoxSampleDuration.Text != "")
@@ -223,7 +223,7 @@ namespace SolvaTo
                     }
                     else
                     {
-                        this.config.CurrentEquationConfig[i].lowAlarm = -1e15f;
+                        this.config.CurrentEquationConfig[i].lowAlarm = Configuration.MIN_ALARM;
                     }
                     if (this.dataGridViewEquationSettings.Rows[i].Cells[7].Value != null && float.TryParse(this.dataGridViewEquationSettings.Rows[i].Cells[7].Value.ToString(), out temp_o))
                     {
@@ -231,7 +231,7 @@ namespace SolvaTo
                     }
                     else
                     {
-                        this.config.CurrentEquationConfig[i].highAlarm = 1e15f;
+                        this.config.CurrentEquationConfig[i].highAlarm = Configuration.MAX_ALARM;
                     }
 
                     // Units are copied from the sensor array, so CurrentSensorConfig must already
@@ -270,15 +270,15 @@ namespace SolvaTo
                 this.dataGridViewSensorSettings.RowCount = this.config.CurrentSensorConfig.Length;
                 for (int i = 0; i < this.dataGridViewSensorSettings.RowCount; ++i)
                 {
-                    DataGridViewComboBoxCell tempCell = (DataGridViewComboBoxCell)this.dataGridViewSensorSettings.Rows[i].Cells[2];
+                    DataGridViewComboBoxCell sensorTypeCell = (DataGridViewComboBoxCell)this.dataGridViewSensorSettings.Rows[i].Cells[2];
                     // For toolType 0 the fourth sensor type is removed from the cell once; the
                     // Count == 4 test keeps later calls from removing another item.
-                    if (this.toolType == 0 && tempCell.Items.Count == 4)
+                    if (this.toolType == TOOL_TYPE.ROUTER && sensorTypeCell.Items.Count == 4)
                     {
                         //the number of the items should decrease by one
-                        tempCell.ValueMember = "Type";
-                        tempCell.Items.RemoveAt(3);
-                        tempCell.MaxDropDownItems = 2;
+                        sensorTypeCell.ValueMember = "Type";
+                        sensorTypeCell.Items.RemoveAt(3);
+                        sensorTypeCell.MaxDropDownItems = 2;
 
                     }
                     // A serial number of 65535 marks an empty slot, and such rows are left
@@ -301,16 +301,16 @@ namespace SolvaTo
                                 this.dataGridViewSensorSettings.Rows[i].Cells[1].ReadOnly = true;
                                 this.dataGridViewSensorSettings.Rows[i].Cells[2].ReadOnly = true;
                             }
-                            if (this.toolType == 1)
+                            if (this.toolType == TOOL_TYPE.SYSTEM)
                                 this.dataGridViewSensorSettings.Rows[i].Cells[5].Value = this.config.nameondisplay[i];
                             else
                                 this.dataGridViewSensorSettings.Rows[i].Cells[5].Value = "";
                             this.dataGridViewSensorSettings.Rows[i].Cells[6].Value = this.config.CurrentSensorConfig[i].groupNumber.ToString();
-                            if (this.config.CurrentSensorConfig[i].lowerHighAlarm >= 1e15f)
+                            if (this.config.CurrentSensorConfig[i].lowerHighAlarm >= Configuration.MAX_ALARM)
                                 this.dataGridViewSensorSettings.Rows[i].Cells[7].Value = "";
                             else
                                 this.dataGridViewSensorSettings.Rows[i].Cells[7].Value = this.config.CurrentSensorConfig[i].lowerHighAlarm;
-                            if (this.config.CurrentSensorConfig[i].highAlarm >= 1e15f)
+                            if (this.config.CurrentSensorConfig[i].highAlarm >= Configuration.MAX_ALARM)
                                 this.dataGridViewSensorSettings.Rows[i].Cells[8].Value = "";
                             else
                                 this.dataGridViewSensorSettings.Rows[i].Cells[8].Value = this.config.CurrentSensorConfig[i].highAlarm;
@@ -345,8 +345,8 @@ namespace SolvaTo
                 this.comboBoxTemperatureUnit.SelectedItem = this.config.CurrentSysSettings.UnitSet[1];
                 this.comboBoxFlowrateUnit.SelectedItem = this.config.CurrentSysSettings.UnitSet[2];
                 this.textBoxAtmosphericPressure.Text = (this.config.CurrentSysSettings.AtmosphericPressure / 10.0).ToString();
-                this.comboBoxPressureOffset.SelectedIndex = (int)this.config.CurrentSysSettings.PressureOffset;
-                if (this.toolType == 1)
+                this.comboBoxPressureOffset.SelectedIndex = this.config.CurrentSysSettings.PressureOffset;
+                if (this.toolType == TOOL_TYPE.SYSTEM)
                 {
                     try
                     {
@@ -357,7 +357,7 @@ namespace SolvaTo
                         this.textBoxSampleDuration2.Text = this.config.CurrentSysSettings.SamplingDuration2 == 65535 ? "" : this.config.CurrentSysSettings.SamplingDuration2.ToString();
                         EnableSampleSecondaryRate(!(this.config.CurrentSysSettings.SamplingDuration == 65535));
                         this.textBoxModbusSlaveAddress.Text = this.config.CurrentSysSettings.ModbusSlaveAddress.ToString();
-                        this.checkBoxSerialPortDisabled.Checked = (this.config.CurrentSysSettings.SerialPortDisabled == 0xFF);
+                        this.checkBoxSerialPortDisabled.Checked = (this.config.CurrentSysSettings.SerialPortDisabled == Configuration.SERIAL_PORT_DISABLED);
                         this.comboBoxCommunication.SelectedIndex = this.config.CurrentSysSettings.CommunicationType;
                         this.comboBoxDataFormat.SelectedIndex = this.config.CurrentSysSettings.DataFormatType;
                         this.comboBoxParityMode.SelectedIndex = this.config.CurrentSysSettings.ParityModeType;
@@ -369,18 +369,18 @@ namespace SolvaTo
                         this.textBoxGSMID.Text = this.config.CurrentSysSettings.GSMID.ToString("D5");
                         // Selecting by index after selecting by name above means the stored
                         // indexes decide the final units for toolType 1.
-                        this.comboBoxPressureUnit.SelectedIndex = (int)this.config.CurrentSysSettings.PressureUnit;
-                        this.comboBoxTemperatureUnit.SelectedIndex = (int)this.config.CurrentSysSettings.TemperatureUnit;
-                        this.comboBoxFlowrateUnit.SelectedIndex = (int)this.config.CurrentSysSettings.FlowUnit;
+                        this.comboBoxPressureUnit.SelectedIndex = this.config.CurrentSysSettings.PressureUnit;
+                        this.comboBoxTemperatureUnit.SelectedIndex = this.config.CurrentSysSettings.TemperatureUnit;
+                        this.comboBoxFlowrateUnit.SelectedIndex = this.config.CurrentSysSettings.FlowUnit;
                         this.textBoxUserdefinedID.Text = this.config.CurrentSysSettings.LSDID;
 
                         // Device ID 40 takes its radio channel from LoraRadioChannel and its mode
                         // through a value-to-index mapping; other devices use XBEEPreambleID as
                         // the channel index.
-                        if (this.config.CurrentSysSettings.DeviceID == 40)
+                        if (this.config.CurrentSysSettings.DeviceID == Configuration.DEVICEID_GATEWAYLORA)
                         {
-                            this.comboBoxRadioChannel.SelectedIndex = (int)this.config.CurrentSysSettings.LoraRadioChannel;
-                            this.comboBoxPreviousRadioChannel.SelectedIndex = (int)this.config.CurrentSysSettings.LoraRadioChannel;
+                            this.comboBoxRadioChannel.SelectedIndex = this.config.CurrentSysSettings.LoraRadioChannel;
+                            this.comboBoxPreviousRadioChannel.SelectedIndex = this.config.CurrentSysSettings.LoraRadioChannel;
 
                             this.comboBoxLoraMode.SelectedIndex = LoraMode_ValueToComboBoxSelection(this.config.CurrentSysSettings.LoraMode);
                             // The "previous" boxes keep the values read from the device, so later
@@ -389,8 +389,8 @@ namespace SolvaTo
                         }
                         else
                         {
-                            this.comboBoxRadioChannel.SelectedIndex = (int)this.config.CurrentSysSettings.XBEEPreambleID;
-                            this.comboBoxPreviousRadioChannel.SelectedIndex = (int)this.config.CurrentSysSettings.XBEEPreambleID;
+                            this.comboBoxRadioChannel.SelectedIndex = this.config.CurrentSysSettings.XBEEPreambleID;
+                            this.comboBoxPreviousRadioChannel.SelectedIndex = this.config.CurrentSysSettings.XBEEPreambleID;
                         }
                     }
                     catch (Exception ex)
@@ -439,11 +439,11 @@ namespace SolvaTo
                     this.dataGridViewEquationSettings.Rows[i].Cells[3].Value = this.config.CurrentEquationConfig[i].windowLength;
                     this.dataGridViewEquationSettings.Rows[i].Cells[4].Value = this.config.CurrentEquationConfig[i].channelName;
                     this.dataGridViewEquationSettings.Rows[i].Cells[5].Value = this.config.CurrentEquationConfig[i].groupNumber.ToString();
-                    if (this.config.CurrentEquationConfig[i].lowAlarm <= -1e15f)
+                    if (this.config.CurrentEquationConfig[i].lowAlarm <= Configuration.MIN_ALARM)
                         this.dataGridViewEquationSettings.Rows[i].Cells[6].Value = "";
                     else
                         this.dataGridViewEquationSettings.Rows[i].Cells[6].Value = this.config.CurrentEquationConfig[i].lowAlarm;
-                    if (this.config.CurrentEquationConfig[i].highAlarm >= 1e15f)
+                    if (this.config.CurrentEquationConfig[i].highAlarm >= Configuration.MAX_ALARM)
                         this.dataGridViewEquationSettings.Rows[i].Cells[7].Value = "";
                     else
                         this.dataGridViewEquationSettings.Rows[i].Cells[7].Value = this.config.CurrentEquationConfig[i].highAlarm;
@@ -456,14 +456,14 @@ namespace SolvaTo
                 this.minimizeEquationSettings(false);
             }
 
-            if (this.toolType == 1)
+            if (this.toolType == TOOL_TYPE.SYSTEM)
             {
                 ReadRTC();
             }
 
             // The serial settings are enabled from the stored flag, which is current only when it
             // was read above for toolType 1.
-            this.EnableSerialPortSettings(!(this.config.CurrentSysSettings.SerialPortDisabled == 0xFF));
+            this.EnableSerialPortSettings(!(this.config.CurrentSysSettings.SerialPortDisabled == Configuration.SERIAL_PORT_DISABLED));
             // After a load nothing differs from the device yet, so Apply stays disabled in normal
             // weight.
             this.buttonApplyConfigurationChange.Enabled = false;
@@ -482,13 +482,13 @@ namespace SolvaTo
             this.dataGridViewSensorSettings.RowCount = sensorconfigtmp.Length;
             for (int i = 0; i < this.dataGridViewSensorSettings.RowCount; ++i)
             {
-                DataGridViewComboBoxCell tempCell = (DataGridViewComboBoxCell)this.dataGridViewSensorSettings.Rows[i].Cells[2];
-                if (this.toolType == 0 && tempCell.Items.Count == 4)
+                DataGridViewComboBoxCell sensorTypeCell = (DataGridViewComboBoxCell)this.dataGridViewSensorSettings.Rows[i].Cells[2];
+                if (this.toolType == TOOL_TYPE.ROUTER && sensorTypeCell.Items.Count == 4)
                 {
                     //the number of the items should decrease by one
-                    tempCell.ValueMember = "Type";
-                    tempCell.Items.RemoveAt(3);
-                    tempCell.MaxDropDownItems = 2;
+                    sensorTypeCell.ValueMember = "Type";
+                    sensorTypeCell.Items.RemoveAt(3);
+                    sensorTypeCell.MaxDropDownItems = 2;
 
                 }
                 if (sensorconfigtmp[i].sensorSN != 65535u)
@@ -501,16 +501,16 @@ namespace SolvaTo
                     this.dataGridViewSensorSettings.Rows[i].Cells[4].Value = sensorconfigtmp[i].channelName;
                     // nameondisplay is indexed by row, so for toolType 1 it must have an entry for
                     // each sensor row.
-                    if (this.toolType == 1)
+                    if (this.toolType == TOOL_TYPE.SYSTEM)
                         this.dataGridViewSensorSettings.Rows[i].Cells[5].Value = nameondisplay[i];
                     else
                         this.dataGridViewSensorSettings.Rows[i].Cells[5].Value = "";
                     this.dataGridViewSensorSettings.Rows[i].Cells[6].Value = sensorconfigtmp[i].groupNumber.ToString();
-                    if (sensorconfigtmp[i].lowerHighAlarm >= 1e15f)
+                    if (sensorconfigtmp[i].lowerHighAlarm >= Configuration.MAX_ALARM)
                         this.dataGridViewSensorSettings.Rows[i].Cells[7].Value = "";
                     else
                         this.dataGridViewSensorSettings.Rows[i].Cells[7].Value = sensorconfigtmp[i].lowerHighAlarm;
-                    if (sensorconfigtmp[i].highAlarm >= 1e15f)
+                    if (sensorconfigtmp[i].highAlarm >= Configuration.MAX_ALARM)
                         this.dataGridViewSensorSettings.Rows[i].Cells[8].Value = "";
                     else
                         this.dataGridViewSensorSettings.Rows[i].Cells[8].Value = sensorconfigtmp[i].highAlarm;
@@ -533,11 +533,11 @@ namespace SolvaTo
                 this.dataGridViewEquationSettings.Rows[i].Cells[3].Value = equationconfigtmp[i].windowLength;
                 this.dataGridViewEquationSettings.Rows[i].Cells[4].Value = equationconfigtmp[i].channelName;
                 this.dataGridViewEquationSettings.Rows[i].Cells[5].Value = equationconfigtmp[i].groupNumber.ToString();
-                if (equationconfigtmp[i].lowAlarm <= -1e15f)
+                if (equationconfigtmp[i].lowAlarm <= Configuration.MIN_ALARM)
                     this.dataGridViewEquationSettings.Rows[i].Cells[6].Value = "";
                 else
                     this.dataGridViewEquationSettings.Rows[i].Cells[6].Value = equationconfigtmp[i].lowAlarm;
-                if (equationconfigtmp[i].highAlarm >= 1e15f)
+                if (equationconfigtmp[i].highAlarm >= Configuration.MAX_ALARM)
                     this.dataGridViewEquationSettings.Rows[i].Cells[7].Value = "";
                 else
                     this.dataGridViewEquationSettings.Rows[i].Cells[7].Value = equationconfigtmp[i].highAlarm;
@@ -548,7 +548,7 @@ namespace SolvaTo
                 this.minimizeEquationSettings(false);
             }
 
-            if (this.toolType == 1)
+            if (this.toolType == TOOL_TYPE.SYSTEM)
             {
                 // Units are first selected by name and then overwritten by index inside the try
                 // block, so a bad index shows a message after the name selection has already taken
@@ -565,7 +565,7 @@ namespace SolvaTo
                     this.textBoxSampleDuration2.Text = sysconfigtmp.SamplingDuration2 == 65535 ? "" : sysconfigtmp.SamplingDuration2.ToString();
                     this.comboBoxRecordingRate.Text = sysconfigtmp.RecordingRate.ToString();
                     this.textBoxModbusSlaveAddress.Text = sysconfigtmp.ModbusSlaveAddress.ToString();
-                    this.checkBoxSerialPortDisabled.Checked = (sysconfigtmp.SerialPortDisabled == 0xFF);
+                    this.checkBoxSerialPortDisabled.Checked = (sysconfigtmp.SerialPortDisabled == Configuration.SERIAL_PORT_DISABLED);
                     this.comboBoxCommunication.SelectedIndex = sysconfigtmp.CommunicationType;
                     this.comboBoxDataFormat.SelectedIndex = sysconfigtmp.DataFormatType;
                     this.comboBoxParityMode.SelectedIndex = sysconfigtmp.ParityModeType;

@@ -20,7 +20,7 @@ namespace SolvaTo
                 if (configurationOK)
                 {
                     int perminute = 3600 / config.CurrentSysSettings.SamplingRate;
-                    sensorTypeReturned1 = new uint[Convert.ToUInt32((uint)config.CurrentSensorConfig.Length)];
+                    sensorTypeReturned1 = new uint[config.CurrentSensorConfig.Length];
                     // Readings are reallocated only when the channel count changes. Otherwise the
                     // last values are kept across re-initialisation.
                     if((uint)measurements1.Length!=config.CurrentSysSettings.TotalChannels)
@@ -32,14 +32,14 @@ namespace SolvaTo
                         }
                     }
 
-                    batteryLevel1 = new uint[Convert.ToUInt32((uint)config.CurrentSensorConfig.Length)];
-                    numberofemptypackages = new int[Convert.ToUInt32((uint)config.CurrentSensorConfig.Length)];
-                    signalStrenth1 = new uint[Convert.ToUInt32((uint)config.CurrentSensorConfig.Length)];
-                    innertemperature1 = new int[Convert.ToUInt32((uint)config.CurrentSensorConfig.Length)];
+                    batteryLevel1 = new uint[config.CurrentSensorConfig.Length];
+                    numberofemptypackages = new int[config.CurrentSensorConfig.Length];
+                    signalStrenth1 = new uint[config.CurrentSensorConfig.Length];
+                    innertemperature1 = new int[config.CurrentSensorConfig.Length];
                     // Two flags per sensor; all of them start false along with the empty-package
                     // counters.
-                    sensorResponseStatus1 = new Boolean[Convert.ToUInt32((uint)config.CurrentSensorConfig.Length), 2];
-                    sensorResponseStatus2 = new Boolean[Convert.ToUInt32((uint)config.CurrentSensorConfig.Length), 2];
+                    sensorResponseStatus1 = new Boolean[config.CurrentSensorConfig.Length, 2];
+                    sensorResponseStatus2 = new Boolean[config.CurrentSensorConfig.Length, 2];
 
                     for (int i = 0; i < config.CurrentSensorConfig.Length; i++)
                     {
@@ -137,7 +137,7 @@ namespace SolvaTo
             richTextBoxCOMData_AddText("ChangeRouterRadioAll " + radiochannel.ToString() + "*********************************\n");
             if (toolType == TOOL_TYPE.SYSTEM)
             {
-                byte[] routerconfigset = new byte[Convert.ToUInt32((uint)config.LengthOfEE)];
+                byte[] routerconfigset = new byte[config.LengthOfEE];
                 bool returnresult = ReadRouterConfigurationByte(out routerconfigset);
                 // A block shorter than 200 bytes is treated as a failed read, because bytes 24-25
                 // and the header are written into it below.
@@ -149,8 +149,8 @@ namespace SolvaTo
                 // Waits about 50 ms while still pumping window messages, so the UI stays
                 // responsive between device transactions. The int subtraction on TickCount keeps
                 // working across its wraparound.
-                int q = Environment.TickCount;
-                while (Environment.TickCount - q < 50)
+                int systemWaitStart = Environment.TickCount;
+                while (Environment.TickCount - systemWaitStart < 50)
                 {
                     Application.DoEvents();
                 }
@@ -158,12 +158,12 @@ namespace SolvaTo
                 // written back as it was read.
                 routerconfigset[24] = (byte)radiochannel;
                 routerconfigset[25] = (byte)LoRaMode;
-                byte ChannelChangeFlag = 0;
+                byte channelChangeFlag = 0;
                 // Flag 0 is sent here, while ChangeSystemRadioAll sends 1 together with a new
                 // configuration ID.
-                bool returnValue = WriteConfiguration(ChannelChangeFlag, routerconfigset);  //Ensure Flag is set to 0 here. Flag should always be 0 in this case;
-                q = Environment.TickCount;
-                while (Environment.TickCount - q < 50)
+                bool returnValue = WriteConfiguration(channelChangeFlag, routerconfigset);  //Ensure Flag is set to 0 here. Flag should always be 0 in this case;
+                systemWaitStart = Environment.TickCount;
+                while (Environment.TickCount - systemWaitStart < 50)
                 {
                     Application.DoEvents();
                 }
@@ -179,8 +179,8 @@ namespace SolvaTo
                 MessageBox.Show("Failed to read system configuration");
                 return false;
             }
-            int l = Environment.TickCount;
-            while (Environment.TickCount - l < 50)
+            int routerWaitStart = Environment.TickCount;
+            while (Environment.TickCount - routerWaitStart < 50)
             {
                 Application.DoEvents();
             }
@@ -208,33 +208,33 @@ namespace SolvaTo
                     return false;
                 }
                 routerconfigdata[0] = radiochannel;
-                int i = Environment.TickCount;
-                while (Environment.TickCount - i < 50)
+                int waitStart = Environment.TickCount;
+                while (Environment.TickCount - waitStart < 50)
                 {
                     Application.DoEvents();
                 }
-                byte ChannelChangeFlag = 1;
+                byte channelChangeFlag = 1;
                 // The change counter wraps with % 65535. 65534 + 1 becomes 0, so this path never
                 // produces 65535.
                 routerconfigdata[6] = (routerconfigdata[6] + 1) % UInt16.MaxValue;
-                returnValue = WriteRouterConfiguration(ChannelChangeFlag, routerconfigdata);
-                i = Environment.TickCount;
-                while (Environment.TickCount - i < 50)
+                returnValue = WriteRouterConfiguration(channelChangeFlag, routerconfigdata);
+                waitStart = Environment.TickCount;
+                while (Environment.TickCount - waitStart < 50)
                 {
                     Application.DoEvents();
                 }
             }
             else if (toolType == TOOL_TYPE.SYSTEM)
             {
-                byte[] routerconfigset = new byte[Convert.ToUInt32(config.LengthOfEE)];
+                byte[] routerconfigset = new byte[config.LengthOfEE];
                 bool returnresult2 = ReadRouterConfigurationByte(out routerconfigset);
                 if (routerconfigset.Length < 200 || !returnresult2)
                 {
                     MessageBox.Show("Failed to read system configuration");
                     return false;
                 }
-                int i = Environment.TickCount;
-                while (Environment.TickCount - i < 50)
+                int waitStart = Environment.TickCount;
+                while (Environment.TickCount - waitStart < 50)
                 {
                     Application.DoEvents();
                 }
@@ -251,10 +251,10 @@ namespace SolvaTo
                 }
                 routerconfigset[24] = (byte)radiochannel; //also update the LoRa channel;
                 routerconfigset[25] = (byte)LoRaMode; //also update the LoRa mode;
-                byte ChannelChangeFlag = 1;
-                returnValue = WriteConfiguration(ChannelChangeFlag, routerconfigset);
-                i = Environment.TickCount;
-                while (Environment.TickCount - i < 50)
+                byte channelChangeFlag = 1;
+                returnValue = WriteConfiguration(channelChangeFlag, routerconfigset);
+                waitStart = Environment.TickCount;
+                while (Environment.TickCount - waitStart < 50)
                 {
                     Application.DoEvents();
                 }
@@ -286,7 +286,7 @@ namespace SolvaTo
 
         private bool ReadRouterConfigurationByte(out byte[] routerconfigset)
         {
-            routerconfigset = new byte[Convert.ToUInt32(config.LengthOfEE)];
+            routerconfigset = new byte[config.LengthOfEE];
             int i = 0;
             bool returnresult;
             do
@@ -356,33 +356,33 @@ namespace SolvaTo
 
         private bool WriteRouterConfiguration(uint changeradioflag, uint[] routerconfigdata)
         {
-            byte[] ns;
-            ns = new byte[10];
+            byte[] configBytes;
+            configBytes = new byte[10];
 
-            ns[0] = (byte)routerconfigdata[0];
-            ns[1] = (byte)routerconfigdata[1];
-            ns[2] = (byte)routerconfigdata[4];
-            ns[3] = (byte)routerconfigdata[5];
-            // Word values go out high byte first. For example, 1000 becomes ns[4] = 3 and ns[5] =
-            // 232. Only the low byte of entries 0, 1, 4, 5, 8 and 9 is sent, and entries 2 and 3
+            configBytes[0] = (byte)routerconfigdata[0];
+            configBytes[1] = (byte)routerconfigdata[1];
+            configBytes[2] = (byte)routerconfigdata[4];
+            configBytes[3] = (byte)routerconfigdata[5];
+            // Word values go out high byte first. For example, 1000 becomes configBytes[4] = 3 and
+            // configBytes[5] = 232. Only the low byte of entries 0, 1, 4, 5, 8 and 9 is sent, and entries 2 and 3
             // are not sent at all.
-            ns[4] = (byte)(routerconfigdata[6] / 256);
-            ns[5] = (byte)(routerconfigdata[6] % 256);
-            ns[6] = (byte)(routerconfigdata[7] / 256);
-            ns[7] = (byte)(routerconfigdata[7] % 256);
-            ns[8] = (byte)(routerconfigdata[8]);
-            ns[9] = (byte)(routerconfigdata[9]);
+            configBytes[4] = (byte)(routerconfigdata[6] / 256);
+            configBytes[5] = (byte)(routerconfigdata[6] % 256);
+            configBytes[6] = (byte)(routerconfigdata[7] / 256);
+            configBytes[7] = (byte)(routerconfigdata[7] % 256);
+            configBytes[8] = (byte)(routerconfigdata[8]);
+            configBytes[9] = (byte)(routerconfigdata[9]);
             
             // Whatever the caller passes, the flag sent is clamped to 0, 1 or 2; any value of 3 or
             // more is sent as 2. It is also stored in the ChannelChangeFlag field.
             if (changeradioflag < 3)
                 ChannelChangeFlag = Convert.ToByte(changeradioflag);
             else
-                ChannelChangeFlag = Convert.ToByte(2);
+                ChannelChangeFlag = 2;
 
-            bool returnValue = WriteConfiguration(ChannelChangeFlag, ns);
-            int q = Environment.TickCount;
-            while (Environment.TickCount - q < 50)
+            bool returnValue = WriteConfiguration(ChannelChangeFlag, configBytes);
+            int waitStart = Environment.TickCount;
+            while (Environment.TickCount - waitStart < 50)
             {
                 Application.DoEvents();
             }
@@ -508,40 +508,40 @@ namespace SolvaTo
                                     // gives 13, 3 gives 9, 4-5 give 5, 6-30 give 1.6, and anything
                                     // above 30 gives 1.3. A faster rate (smaller value) gives a
                                     // larger divisor and so fewer estimated days.
-                                    double samplingrate = 23;
+                                    double rateDivisor = 23;
                                     if (config.CurrentSysSettings.SamplingRate == 1)
-                                        samplingrate = 23;
+                                        rateDivisor = 23;
                                     else if (config.CurrentSysSettings.SamplingRate == 2)
-                                        samplingrate = 13;
+                                        rateDivisor = 13;
                                     else if (config.CurrentSysSettings.SamplingRate == 3)
-                                        samplingrate = 9;
+                                        rateDivisor = 9;
                                     else if (config.CurrentSysSettings.SamplingRate <= 5)
-                                        samplingrate = 5;
+                                        rateDivisor = 5;
                                     else if (config.CurrentSysSettings.SamplingRate <= 30)
-                                        samplingrate = 1.6;
+                                        rateDivisor = 1.6;
                                     else
-                                        samplingrate = 1.3;
+                                        rateDivisor = 1.3;
                                     // Estimated days left on the battery. The first part is
                                     // integer arithmetic, so it truncates before the divisions by
                                     // the per-rate factor and by 24 hours, and the result is then
                                     // scaled by 0.85. For example, battery 50 at SamplingRate 1
                                     // (factor 23) gives 19000*50/100 = 9500, then 9500 / 23 / 24 *
                                     // 0.85 ≈ 14.6, which is shown as "15".
-                                    double ntime = (19000 * (int)batteryLevel1[i] / 100) / samplingrate / 24 * 0.85;
-                                    dataGridViewSensorStatus1.Rows[i].Cells[6].Value = Math.Round(ntime).ToString();
+                                    double estimatedDays = (19000 * (int)batteryLevel1[i] / 100) / rateDivisor / 24 * 0.85;
+                                    dataGridViewSensorStatus1.Rows[i].Cells[6].Value = Math.Round(estimatedDays).ToString();
 
-                                    dataGridViewSensorStatus1.Rows[i].Cells[7].Value = ((float)config.GetFinalValue(innertemperature1[i], 1, 2)).ToString("n0") + " " + GetUnitName(2);
+                                    dataGridViewSensorStatus1.Rows[i].Cells[7].Value = config.GetFinalValue(innertemperature1[i], 1, Sensor.SENSOR_TYPE_TEMPERATURE).ToString("n0") + " " + GetUnitName(Sensor.SENSOR_TYPE_TEMPERATURE);
                                     double tempRangeUp = 80;
                                     double tempRangeLow = -40;
                                     // The limits are -40..80 in degC, and -40..176 in degF, which
                                     // is the same range converted. The unit test is
                                     // case-insensitive.
-                                    if (String.Compare(GetUnitName(2), "degF", true) == 0)
+                                    if (String.Compare(GetUnitName(Sensor.SENSOR_TYPE_TEMPERATURE), "degF", true) == 0)
                                     {
                                         tempRangeUp = 176;
                                         tempRangeLow = -40;
                                     }
-                                    if ((config.GetFinalValue(innertemperature1[i], 1, 2) > tempRangeUp) || ((float)config.GetFinalValue(innertemperature1[i], 1, 2) < tempRangeLow))
+                                    if ((config.GetFinalValue(innertemperature1[i], 1, Sensor.SENSOR_TYPE_TEMPERATURE) > tempRangeUp) || (config.GetFinalValue(innertemperature1[i], 1, Sensor.SENSOR_TYPE_TEMPERATURE) < tempRangeLow))
                                     {
                                         dataGridViewSensorStatus1.Rows[i].Cells[7].Style.BackColor = Color.Red;
                                         raisewarning = true;
@@ -655,7 +655,7 @@ namespace SolvaTo
             String rateString = "hours";
             // Atmospheric pressure is stored in tenths of psi. For example, 147 is written as
             // "14.700 psi".
-            String pressuredata = ((float)config.CurrentSysSettings.AtmosphericPressure/10d).ToString("0.000") + " psi";
+            String pressuredata = (config.CurrentSysSettings.AtmosphericPressure/10d).ToString("0.000") + " psi";
             // With no channels configured, no header is built and the caller does not start
             // logging.
             if (config.CurrentSysSettings.TotalChannels > 0)
@@ -670,7 +670,7 @@ namespace SolvaTo
                 String groupid = "";
                 String datachannelname = "Elapsed Time  ";
                 String dataloalarm = "";
-                String dataloherating = "";
+                String datalowhighalarm = "";
                 String datahialarm = "";
                 for (uint i = 0; i < config.CurrentSensorConfig.Length; i++)
                 {
@@ -686,12 +686,11 @@ namespace SolvaTo
                     // underscores, so each name stays a single token.
                     datachannelname += config.CurrentSensorConfig[i].channelName.Replace(' ', '_') + " ";
                     dataloalarm += (config.CurrentSensorConfig[i].lowAlarm + (i < config.CurrentSensorConfig.Length - 1 ? "," : ""));
-                    dataloherating += (config.CurrentSensorConfig[i].lowerHighAlarm + (i < config.CurrentSensorConfig.Length - 1 ? "," : ""));
+                    datalowhighalarm += (config.CurrentSensorConfig[i].lowerHighAlarm + (i < config.CurrentSensorConfig.Length - 1 ? "," : ""));
                     datahialarm += (config.CurrentSensorConfig[i].highAlarm + (i < config.CurrentSensorConfig.Length - 1 ? "," : ""));
                 }
                 for (int i = 0; i < config.CurrentEquationConfig.Length; i++)
                 {
-                    String tempstringunit = "";
                     // sensorNumber is 1-based. Out-of-range numbers are written as the raw number
                     // with unit "NA".
                     if (config.CurrentEquationConfig[i].sensorNumber > 0 && config.CurrentEquationConfig[i].sensorNumber <= config.CurrentSensorConfig.Length)
@@ -709,9 +708,9 @@ namespace SolvaTo
 
                     groupname += ("," + config.CurrentEquationConfig[i].groupName);
                     groupid += ("," + config.CurrentEquationConfig[i].groupNumber.ToString());
-                    datachannelname += config.CurrentEquationConfig[i].channelName.Replace(' ', '_') + tempstringunit + " ";
+                    datachannelname += config.CurrentEquationConfig[i].channelName.Replace(' ', '_') + " ";
                     dataloalarm += ("," + config.CurrentEquationConfig[i].lowAlarm);
-                    dataloherating += ("," + config.CurrentEquationConfig[i].highAlarm);
+                    datalowhighalarm += ("," + config.CurrentEquationConfig[i].highAlarm);
                     datahialarm += ("," + config.CurrentEquationConfig[i].highAlarm);                    
                 }
 
@@ -724,7 +723,7 @@ namespace SolvaTo
                 headerList.Add("**Group IDs:       " + groupid);
 
                 headerList.Add("***Low Alarm:      " + dataloalarm);
-                headerList.Add("**Low High Alarm:  " + dataloherating);
+                headerList.Add("**Low High Alarm:  " + datalowhighalarm);
                 headerList.Add("**High Alarm:      " + datahialarm);
                 // Wireless info is the LoRa channel for the three-sensor LoRa gateway, the XBee
                 // preamble ID for other gateways, and channel plus spacer for the router.
@@ -751,13 +750,12 @@ namespace SolvaTo
         public void ChangeRadioChannel(byte originalchannel, byte newchannel)
         {
             // Always uses LoRa mode 0. The original channel argument is not used.
-            bool returnvalue = ChangeSystemRadioAll(newchannel, 0);
+            ChangeSystemRadioAll(newchannel, 0);
         }
 
-        private Bitmap GetPecentageImage(uint pecentage100, bool warning, bool battery)
+        private Bitmap GetPercentageImage(uint percentage100, bool warning, bool battery)
         {
-            Bitmap imageReturned = new Bitmap(1,1);
-            return imageReturned;
+            return new Bitmap(1,1);
         }
             
         private void RefreshSensorStatus(uint[] batteryLevel, uint[] signalStrength, uint[] innerTemperature,  uint sensorSn)
@@ -834,15 +832,15 @@ namespace SolvaTo
             // is appended, so only the final extension contains a dot.
             FileName = FileName + String.Format("@{0:MMMdd,yyyy,HHmm}", DateTime.Now);
 
-            char[] charsToTrim = FileName.ToCharArray();
+            char[] fileNameChars = FileName.ToCharArray();
             for (int i = 0; i < FileName.Length; i++)
             {
-                if (charsToTrim[i] == '/' || charsToTrim[i] == '\\' || charsToTrim[i] == '.' || charsToTrim[i] == '|' ||
-                    charsToTrim[i] == ':' || charsToTrim[i] == ' ')
-                    charsToTrim[i] = '_';
+                if (fileNameChars[i] == '/' || fileNameChars[i] == '\\' || fileNameChars[i] == '.' || fileNameChars[i] == '|' ||
+                    fileNameChars[i] == ':' || fileNameChars[i] == ' ')
+                    fileNameChars[i] = '_';
                     
             }
-            FileName = new string(charsToTrim);
+            FileName = new string(fileNameChars);
             FileName = FileName + ".log";
 
             this.saveFileDialogDataLogging.FileName = FileName;
@@ -857,8 +855,7 @@ namespace SolvaTo
                     // The header is built from the configuration at the moment of starting.
                     // Configuration panels are disabled right after, so the header stays in step
                     // with what is logged.
-                    Boolean returnvalue = GetRealTimeLogInfo(ref tempLoggingHeader);
-                    if (returnvalue)
+                    if (GetRealTimeLogInfo(ref tempLoggingHeader))
                     {
                         FileRW.WriteLogHeader(FileName, tempLoggingHeader);
                         LoggingStarted = true;

@@ -94,7 +94,7 @@ namespace SolvaTo
             // the equation list and that array.
             for (int i = 0; i < config.CurrentEquationConfig.Length && i < measurements1.Length; i++)
             {
-                float val1 = 0f;
+                float equationValue = 0f;
                 // sensorNumber is 1-based. 0 or any value above the channel count yields 0 instead
                 // of an out-of-range read.
                 if (config.CurrentEquationConfig[i].sensorNumber > 0 && config.CurrentEquationConfig[i].sensorNumber <= ChannelLoggingData.Length)
@@ -103,27 +103,27 @@ namespace SolvaTo
                     {
                         // Type 0 copies the source sensor's value. Type 1 and any unknown type
                         // give 0.
-                        case 0:
-                            val1 = measurements1[config.CurrentEquationConfig[i].sensorNumber - 1];
+                        case Configuration.EQUATION_TYPE_AVERAGE:
+                            equationValue = measurements1[config.CurrentEquationConfig[i].sensorNumber - 1];
                             break;
 
-                        case 1:
-                            val1 = 0;
+                        case Configuration.EQUATION_TYPE_AVG_DIFF:
+                            equationValue = 0;
                             break;
 
                         default:
                             // not defined
-                            val1 = 0;
+                            equationValue = 0;
                             break;
                     }
                 }
                 else
                 {
-                    val1 = 0;
+                    equationValue = 0;
                 }
                 // channelID is also 1-based. A channelID of 0 or one past the array end throws
                 // here.
-                measurements1[config.CurrentEquationConfig[i].channelID - 1] = val1;
+                measurements1[config.CurrentEquationConfig[i].channelID - 1] = equationValue;
             }
 
             // store the elasped time in the list and the logging data in the logging data list.
@@ -144,16 +144,16 @@ namespace SolvaTo
             // Update Channels
             for (int g = 0; g < group.Length; g++)
             {
-                ((Axis)((XYGraph)group[g].scatterGraphMain).YAxes[0]).Caption = "Pressure(" + GetUnitNamePressure(1, config.CurrentSysSettings.PressureOffset) + ")";
+                ((Axis)((XYGraph)group[g].scatterGraphMain).YAxes[0]).Caption = "Pressure(" + GetUnitNamePressure(Sensor.SENSOR_TYPE_PRESSURE, config.CurrentSysSettings.PressureOffset) + ")";
                 ((Axis)((XYGraph)group[g].scatterGraphMain).YAxes[1]).Caption = "Temperature(" + config.CurrentSysSettings.UnitSet[1] + ")";
                 ((Axis)((XYGraph)group[g].scatterGraphMain).YAxes[2]).Caption = "Flowrate(" + config.CurrentSysSettings.UnitSet[2] + ")";
 
 
-                ((Axis)((XYGraph)group[g].scatterGraphGeneral).YAxes[0]).Caption = "Pressure(" + GetUnitNamePressure(1, config.CurrentSysSettings.PressureOffset) + ")";
+                ((Axis)((XYGraph)group[g].scatterGraphGeneral).YAxes[0]).Caption = "Pressure(" + GetUnitNamePressure(Sensor.SENSOR_TYPE_PRESSURE, config.CurrentSysSettings.PressureOffset) + ")";
                 ((Axis)((XYGraph)group[g].scatterGraphGeneral).YAxes[1]).Caption = "Temperature(" + config.CurrentSysSettings.UnitSet[1] + ")";
                 ((Axis)((XYGraph)group[g].scatterGraphGeneral).YAxes[2]).Caption = "Flowrate(" + config.CurrentSysSettings.UnitSet[2] + ")";
 
-                ((Axis)((XYGraph)group[g].scatterGraphRealtime).YAxes[0]).Caption = "Pressure(" + GetUnitNamePressure(1, config.CurrentSysSettings.PressureOffset) + ")";
+                ((Axis)((XYGraph)group[g].scatterGraphRealtime).YAxes[0]).Caption = "Pressure(" + GetUnitNamePressure(Sensor.SENSOR_TYPE_PRESSURE, config.CurrentSysSettings.PressureOffset) + ")";
                 ((Axis)((XYGraph)group[g].scatterGraphRealtime).YAxes[1]).Caption = "Temperature(" + config.CurrentSysSettings.UnitSet[1] + ")";
                 ((Axis)((XYGraph)group[g].scatterGraphRealtime).YAxes[2]).Caption = "Flowrate(" + config.CurrentSysSettings.UnitSet[2] + ")";
 
@@ -219,7 +219,7 @@ namespace SolvaTo
                         int CID = 0;
                         // toolType 1 splits the configuration ID into two counters. Other tool
                         // types just increment the whole ID.
-                        if (toolType == 1)
+                        if (toolType == TOOL_TYPE.SYSTEM)
                         {
                             // A changed user-defined ID is treated the same as a changed sensor
                             // set.
@@ -231,12 +231,12 @@ namespace SolvaTo
                             else
                                 for (int i = 0; i < dataGridViewSensorSettings.Rows.Count; i++)
                                 {
-                                    UInt32 no;
+                                    UInt32 parsedSerial;
 
                                     // A serial that does not parse counts as 0 when it is compared
                                     // with the stored configuration.
-                                    UInt32 sensor = (UInt32.TryParse(dataGridViewSensorSettings.Rows[i].Cells[1].Value.ToString(), out no) ? no : (UInt32)0);
-                                    if (config.CurrentSensorConfig[i].sensorSN != sensor)
+                                    UInt32 serialNumber = (UInt32.TryParse(dataGridViewSensorSettings.Rows[i].Cells[1].Value.ToString(), out parsedSerial) ? parsedSerial : 0);
+                                    if (config.CurrentSensorConfig[i].sensorSN != serialNumber)
                                     {
                                         sensorTypeChanged = true;
                                         break;
@@ -287,7 +287,7 @@ namespace SolvaTo
                         }
 
                         // update configuration ID
-                        if (toolType == 1)
+                        if (toolType == TOOL_TYPE.SYSTEM)
                         {
                             // Repacks the two counters. The largest value, 255*256+199 = 65479,
                             // still fits a UInt16.
@@ -358,7 +358,7 @@ namespace SolvaTo
                 
                 // toolType 1 allows at most 8 sensors at 1 s sampling. The general maxChannelCount
                 // limit is checked next.
-                if (dataGridViewSensorSettings.RowCount >= 8 && comboBoxSamplingRate.Text == "1" && toolType == 1)
+                if (dataGridViewSensorSettings.RowCount >= 8 && comboBoxSamplingRate.Text == "1" && toolType == TOOL_TYPE.SYSTEM)
                     {
                         MessageBox.Show("Cannot have more than 8 sensors when Sampling Rate is 1 sec/sample.");
                         return;
@@ -372,7 +372,7 @@ namespace SolvaTo
                     DataGridViewComboBoxCell c = (DataGridViewComboBoxCell)dataGridViewSensorSettings.Rows[dataGridViewSensorSettings.Rows.Count - 1].Cells[2];
                     // For toolType 0 the fourth sensor type is dropped from the new row's choices.
                     // The Count check keeps it from being removed twice.
-                    if (toolType == 0 && c.Items.Count == 4)
+                    if (toolType == TOOL_TYPE.ROUTER && c.Items.Count == 4)
                     {
                         c.ValueMember = "Type";
                         c.Items.RemoveAt(3);
@@ -482,7 +482,7 @@ namespace SolvaTo
             {
                
                 
-                    if (dataGridViewSensorSettings.RowCount >= 8 && comboBoxSamplingRate.Text == "1" && toolType == 1)
+                    if (dataGridViewSensorSettings.RowCount >= 8 && comboBoxSamplingRate.Text == "1" && toolType == TOOL_TYPE.SYSTEM)
                     {
                         MessageBox.Show("Cannot have more than 8 sensors when Sampling Rate is 1 sec/sample.");
                         return;
@@ -500,7 +500,7 @@ namespace SolvaTo
                             rowIndex++;
                         dataGridViewSensorSettings.Rows.Insert(rowIndex, 1);
                         DataGridViewComboBoxCell c = (DataGridViewComboBoxCell)dataGridViewSensorSettings.Rows[rowIndex].Cells[2];
-                        if (toolType == 0 && c.Items.Count == 4)
+                        if (toolType == TOOL_TYPE.ROUTER && c.Items.Count == 4)
                         {
                             c.ValueMember = "Type";
                             c.Items.RemoveAt(3);
@@ -584,7 +584,7 @@ namespace SolvaTo
 
                 // Device 40 in LoRa mode 3 is limited to 10 to 60 s steps. Every other combination
                 // offers 1 to 60 s.
-                if (deviceIDValue == 40 && loraModeValue == 3)
+                if (deviceIDValue == Configuration.DEVICEID_GATEWAYLORA && loraModeValue == (int)GlobalConstants.LoraTransmissionModeEnum.Mode3_PowerSaving)
                 {
                     comboBoxSamplingRate.Items.Add("10");
                     comboBoxSamplingRate.Items.Add("20");
@@ -673,23 +673,23 @@ namespace SolvaTo
         {
            
 
-            DialogResult a = DialogResult.No;
+            DialogResult answer = DialogResult.No;
 
             // The prompt warns specially when logging is active. In both cases No is the default
             // button.
             if (!LoggingStarted)
             {
-                a = MessageBox.Show("Do you really want to exit the application?", "",
+                answer = MessageBox.Show("Do you really want to exit the application?", "",
                                             MessageBoxButtons.YesNo, MessageBoxIcon.Question,
                                             MessageBoxDefaultButton.Button2);
             }
             else
             {
-                a = MessageBox.Show("Logging data is still running! Do you still want to exit RemoteView?", "",
+                answer = MessageBox.Show("Logging data is still running! Do you still want to exit RemoteView?", "",
                                             MessageBoxButtons.YesNo, MessageBoxIcon.Question,
                                             MessageBoxDefaultButton.Button2);
             }
-            if (a != DialogResult.Yes)
+            if (answer != DialogResult.Yes)
             {
                 e.Cancel = true;
             }
@@ -720,8 +720,8 @@ namespace SolvaTo
             {
                 // Layout modes 1 to 5 are applied to every group, and the Y-axis visibility
                 // follows the same mode number.
-                group[g].SetLayoutMode(1);
-                group[g].SetupYAxesVisibleByLayoutMode(1);
+                group[g].SetLayoutMode((int)LayoutMode.W1200H537);
+                group[g].SetupYAxesVisibleByLayoutMode((int)LayoutMode.W1200H537);
             }
         }
 
@@ -729,8 +729,8 @@ namespace SolvaTo
         {
             for (int g = 0; g < group.Length; g++)
             {
-                group[g].SetLayoutMode(2);
-                group[g].SetupYAxesVisibleByLayoutMode(2);
+                group[g].SetLayoutMode((int)LayoutMode.MainFieldPanoram);
+                group[g].SetupYAxesVisibleByLayoutMode((int)LayoutMode.MainFieldPanoram);
             }
         }
 
@@ -738,8 +738,8 @@ namespace SolvaTo
         {
             for (int g = 0; g < group.Length; g++)
             {
-                group[g].SetLayoutMode(3);
-                group[g].SetupYAxesVisibleByLayoutMode(3);
+                group[g].SetLayoutMode((int)LayoutMode.MainDataTable);
+                group[g].SetupYAxesVisibleByLayoutMode((int)LayoutMode.MainDataTable);
             }
         }
 
@@ -747,8 +747,8 @@ namespace SolvaTo
         {
             for (int g = 0; g < group.Length; g++)
             {
-                group[g].SetLayoutMode(4);
-                group[g].SetupYAxesVisibleByLayoutMode(4);
+                group[g].SetLayoutMode((int)LayoutMode.W1470H537);
+                group[g].SetupYAxesVisibleByLayoutMode((int)LayoutMode.W1470H537);
             }
         }
 
@@ -756,8 +756,8 @@ namespace SolvaTo
         {
             for (int g = 0; g < group.Length; g++)
             {
-                group[g].SetLayoutMode(5);
-                group[g].SetupYAxesVisibleByLayoutMode(5);
+                group[g].SetLayoutMode((int)LayoutMode.W1470H1397);
+                group[g].SetupYAxesVisibleByLayoutMode((int)LayoutMode.W1470H1397);
             }
         }
 

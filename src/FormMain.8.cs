@@ -162,7 +162,7 @@ namespace SolvaTo
                         Graphics Gleg = Graphics.FromImage(imageleg);
                         Gleg.Clear(Color.White);
                         Gleg.Flush();
-                        Font I = new Font(new FontFamily("Arial"), 14);
+                        Font legendFont = new Font(new FontFamily("Arial"), 14);
 
                         for (int i = 0; i < legendReportGraph.Items.Count; i++)
                         {
@@ -181,13 +181,13 @@ namespace SolvaTo
                             // 120-pixel slot; a null label is drawn as the text "Null".
                             if (legendReportGraph.Items[i].Text != null)
                                 if (legendReportGraph.Items[i].Text.Length > 8)
-                                    Gleg.DrawString(legendReportGraph.Items[i].Text.Substring(0, 8), I, Brushes.Black,
+                                    Gleg.DrawString(legendReportGraph.Items[i].Text.Substring(0, 8), legendFont, Brushes.Black,
                                                         new PointF((i % 10) * 120 + 25 + 30, (i / 10) * 40 + 50));
                                 else
-                                    Gleg.DrawString(legendReportGraph.Items[i].Text, I, Brushes.Black,
+                                    Gleg.DrawString(legendReportGraph.Items[i].Text, legendFont, Brushes.Black,
                                                         new PointF((i % 10) * 120 + 25 + 30, (i / 10) * 40 + 50));
                             else
-                                Gleg.DrawString("Null", I, Brushes.Black,
+                                Gleg.DrawString("Null", legendFont, Brushes.Black,
                                                         new PointF((i % 10) * 120 + 25 + 30, (i / 10) * 40 + 50));
                         }
                     }
@@ -241,13 +241,13 @@ namespace SolvaTo
                     // With no channels collected the data table page is skipped entirely.
                     if (totalChannels > 0)
                     {
-                        string[] Column = new string[(int)totalChannels];
+                        string[] Column = new string[totalChannels];
                         string[] Units = new string[Column.Length];
 
                         for (int i = 0; i < Column.Length; i++)
                         {
                             Column[i] = TempChannelConfig[i].ChannelName;
-                            Units[i] = TempChannelConfig[i].ChannelUintName;
+                            Units[i] = TempChannelConfig[i].ChannelUnitName;
                         }
 
                         headerinfo.UpdateColumnHeadings(Column, Units);
@@ -335,29 +335,29 @@ namespace SolvaTo
 
         #region Delay function
 
-        public void Delay(int miliSeconds)
+        public void Delay(int milliseconds)
         {
-            // Pause for a duration of miliSeconds milliseconds in system time
-            int animStartTime = Environment.TickCount;
+            // Pause for a duration of milliseconds milliseconds in system time
+            int startTicks = Environment.TickCount;
             // Busy-waits while pumping the message queue so the UI keeps responding; TickCount is
             // in milliseconds.
             do
             {
                 //Allow other thread to execute and get CPU cycles in the meantime
                 Application.DoEvents();
-            } while ((Environment.TickCount - animStartTime) <= miliSeconds);
+            } while ((Environment.TickCount - startTicks) <= milliseconds);
         }
 
         public void HighPrecisionDelay(int microSeconds)
         {
             // Pause for a duration of microSeconds microseconds with in accuracy of 1 microsecond
-            long animStartTime;
-            animStartTime = DateTime.Now.Ticks;
+            long startTicks;
+            startTicks = DateTime.Now.Ticks;
             do
             {
                 // Allow other thread to execute and get CPU cycles in the meantime
                 Application.DoEvents();
-            } while ((DateTime.Now.Ticks - animStartTime) <= (microSeconds * 10));
+            } while ((DateTime.Now.Ticks - startTicks) <= (microSeconds * 10));
         }
         #endregion
 
@@ -420,7 +420,7 @@ namespace SolvaTo
                             // neighbours: height 600 and Value 3 gives (600 - 2*3) / 3 = 198 per
                             // control.
                             control.Height =
-                                     (int)(((decimal)panelHeight - ((decimal)numericUpDownPaging.Value - 1) * 3) / numericUpDownPaging.Value);
+                                     (int)((panelHeight - (numericUpDownPaging.Value - 1) * 3) / numericUpDownPaging.Value);
                             control.Width = panelWidth;
                         }
                     }
@@ -451,7 +451,7 @@ namespace SolvaTo
                     // Same layout rule as the paging handler: panel height minus 3 pixels per gap,
                     // divided by the page count, each control stretched to the full panel width.
                     control.Height =
-                             (int)(((decimal)panelHeight - ((decimal)numericUpDownPaging.Value - 1) * 3) / numericUpDownPaging.Value);
+                             (int)((panelHeight - (numericUpDownPaging.Value - 1) * 3) / numericUpDownPaging.Value);
                     control.Width = panelWidth;
                 }
             }
@@ -469,7 +469,7 @@ namespace SolvaTo
                     // Same split as ResizeDataTab but driven by panelFile and
                     // numericUpDownPagingf.
                     control.Height =
-                             (int)(((decimal)panelHeight - ((decimal)numericUpDownPagingf.Value - 1) * 3) / numericUpDownPagingf.Value);
+                             (int)((panelHeight - (numericUpDownPagingf.Value - 1) * 3) / numericUpDownPagingf.Value);
                     control.Width = panelWidth;
                 }
             }
@@ -500,7 +500,7 @@ namespace SolvaTo
 
         #region Treeview node selection related methods
 
-        private void InstantiatDataList(int channelCount)
+        private void InstantiateDataList(int channelCount)
         {
             DataChannels = new List<float>[channelCount];
             for (int i = 0; i < channelCount; i++)
@@ -561,12 +561,12 @@ namespace SolvaTo
                     // negative width and the columns stay aligned.
                     if (groupf[i].ChannelConfig[ii].ChannelName.Length > 20)
                         groupf[i].ChannelConfig[ii].ChannelName = groupf[i].ChannelConfig[ii].ChannelName.Substring(0, 20);
-                    string senorInfo = groupf[i].ChannelConfig[ii].ChannelName + " ".PadRight(20 - groupf[i].ChannelConfig[ii].ChannelName.Length) +
-                        GetSensorTypeName((uint)(ChannelGroup.getChannelType(groupf[i].ChannelConfig[ii].ChannelUintName) + 1)) + " ".PadRight(12 - GetSensorTypeName((uint)(ChannelGroup.getChannelType(groupf[i].ChannelConfig[ii].ChannelUintName) + 1)).Length) + "(#" +
+                    string sensorInfo = groupf[i].ChannelConfig[ii].ChannelName + " ".PadRight(20 - groupf[i].ChannelConfig[ii].ChannelName.Length) +
+                        GetSensorTypeName((uint)(ChannelGroup.getChannelType(groupf[i].ChannelConfig[ii].ChannelUnitName) + 1)) + " ".PadRight(12 - GetSensorTypeName((uint)(ChannelGroup.getChannelType(groupf[i].ChannelConfig[ii].ChannelUnitName) + 1)).Length) + "(#" +
                         groupf[i].ChannelConfig[ii].ChannelID.ToString("D2") + " " +
                         ((groupf[i].ChannelConfig[ii].SensorSn.CompareTo("99900") >= 0 && groupf[i].ChannelConfig[ii].SensorSn.CompareTo("99999") <= 0) ? ")" : groupf[i].ChannelConfig[ii].SensorSn + ")");
-                    parent.Nodes.Add(senorInfo);
-                    s += ChannelGroup.getChannelType(groupf[i].ChannelConfig[ii].ChannelUintName) + ":" + groupf[i].ChannelConfig[ii].ChannelUintName;
+                    parent.Nodes.Add(sensorInfo);
+                    s += ChannelGroup.getChannelType(groupf[i].ChannelConfig[ii].ChannelUnitName) + ":" + groupf[i].ChannelConfig[ii].ChannelUnitName;
                 }
             }
         }
@@ -578,7 +578,7 @@ namespace SolvaTo
 
             bool channelChecked = false;
             int i, j, chnlID;
-            int tempInt;
+            int sensorIndex;
             string tempString;
 
             foreach (TreeNode tn in treeViewChannelDataList.Nodes)
@@ -593,35 +593,35 @@ namespace SolvaTo
                         tempString = tn.Nodes[i].Text.Substring(tn.Nodes[i].Text.IndexOf("(SN ") + 4,
                             (tn.Nodes[i].Text.Length - tn.Nodes[i].Text.IndexOf("(SN ") - 5));
 
-                        tempInt = 0;
+                        sensorIndex = 0;
                         try
                         {
                             // The two digits after "(#" are the 1-based channel number; if parsing
-                            // fails tempInt stays 0, so the first configured sensor is used.
-                            tempInt = ((int.Parse(tn.Nodes[i].Text.Substring(tn.Nodes[i].Text.LastIndexOf("(#") + 2, 2))) - 1);
+                            // fails sensorIndex stays 0, so the first configured sensor is used.
+                            sensorIndex = ((int.Parse(tn.Nodes[i].Text.Substring(tn.Nodes[i].Text.LastIndexOf("(#") + 2, 2))) - 1);
                         }
                         catch (Exception ex)
                         {
                         }
 
-                        if (tempInt >= 0) 
+                        if (sensorIndex >= 0) 
                         {
-                            tempChannel.ChannelID = config.DataFileSensorConfig[tempInt].channelID;
-                            tempChannel.ChannelName = config.DataFileSensorConfig[tempInt].channelName;
+                            tempChannel.ChannelID = config.DataFileSensorConfig[sensorIndex].channelID;
+                            tempChannel.ChannelName = config.DataFileSensorConfig[sensorIndex].channelName;
                             // Sensor type 5 is reported with channel type 1.
-                            if (config.DataFileSensorConfig[tempInt].sensorType == 5)
-                                tempChannel.ChannelType = 1;
+                            if (config.DataFileSensorConfig[sensorIndex].sensorType == Sensor.SENSOR_TYPE_PRESSURE_QUARTZ)
+                                tempChannel.ChannelType = Sensor.SENSOR_TYPE_PRESSURE;
                             else
-                                tempChannel.ChannelType = config.DataFileSensorConfig[tempInt].sensorType;
-                            tempChannel.ChannelUintName = config.DataFileSensorConfig[tempInt].unitName;
-                            tempChannel.ChannelUnitId = config.DataFileSensorConfig[tempInt].unitID;
-                            tempChannel.GroupID = config.DataFileSensorConfig[tempInt].groupNumber;
-                            tempChannel.GroupName = config.DataFileSensorConfig[tempInt].groupName;
-                            tempChannel.HighAlarm = config.DataFileSensorConfig[tempInt].highAlarm;
-                            tempChannel.kFactor = config.DataFileSensorConfig[tempInt].kFactor;
-                            tempChannel.LowerHighAlarm = config.DataFileSensorConfig[tempInt].lowerHighAlarm;
-                            tempChannel.LowAlarm = config.DataFileSensorConfig[tempInt].lowAlarm;
-                            tempChannel.SensorSn = config.DataFileSensorConfig[tempInt].sensorSN.ToString();
+                                tempChannel.ChannelType = config.DataFileSensorConfig[sensorIndex].sensorType;
+                            tempChannel.ChannelUnitName = config.DataFileSensorConfig[sensorIndex].unitName;
+                            tempChannel.ChannelUnitId = config.DataFileSensorConfig[sensorIndex].unitID;
+                            tempChannel.GroupID = config.DataFileSensorConfig[sensorIndex].groupNumber;
+                            tempChannel.GroupName = config.DataFileSensorConfig[sensorIndex].groupName;
+                            tempChannel.HighAlarm = config.DataFileSensorConfig[sensorIndex].highAlarm;
+                            tempChannel.kFactor = config.DataFileSensorConfig[sensorIndex].kFactor;
+                            tempChannel.LowerHighAlarm = config.DataFileSensorConfig[sensorIndex].lowerHighAlarm;
+                            tempChannel.LowAlarm = config.DataFileSensorConfig[sensorIndex].lowAlarm;
+                            tempChannel.SensorSn = config.DataFileSensorConfig[sensorIndex].sensorSN.ToString();
 
                             // ChannelConfigurations is added after each field is filled in; if it
                             // is a struct each Add stores a copy, so reusing tempChannel is fine.
@@ -683,7 +683,7 @@ namespace SolvaTo
             }
         }
 
-        #region revised config
+        #region report config
 
         private void LoadReportConfig()
         {
@@ -713,8 +713,6 @@ namespace SolvaTo
 
                 textBoxLogoImage.Text = reportconfig[18];
                 textBoxGraphTitle.Text = reportconfig[19];
-
-                //new formats
 
                 if (reportconfig[20] != null)
                     textBoxReportSummaryLabel10.Text = reportconfig[20];

@@ -18,7 +18,7 @@ namespace SolvaTo
 
     public partial class FormMain : Form
     {
-        private void LoadReportFile(string FileName)
+        private void LoadReportFile(string fileName)
         {
             this.Cursor = Cursors.WaitCursor;
 
@@ -28,53 +28,52 @@ namespace SolvaTo
                 string eDataChannelsJobInfo;
                 // The file being logged is still being appended to. A temporary copy is read
                 // instead so reading and appending do not collide.
-                if (FileName == loggingFileName)
+                if (fileName == loggingFileName)
                 {
                     // File.Copy without overwrite throws if the target exists, so any leftover
                     // copy is removed first. Deleting a file that does not exist does not throw.
-                    System.IO.File.Delete(FileName + "tmp");
-                    System.IO.File.Copy(FileName, FileName + "tmp");
-                    // From here on FileName names the copy, so the summary below shows the "tmp"
+                    System.IO.File.Delete(fileName + "tmp");
+                    System.IO.File.Copy(fileName, fileName + "tmp");
+                    // From here on fileName names the copy, so the summary below shows the "tmp"
                     // name.
-                    FileName += "tmp";
-                    if (!FileRW.ReadFile(FileName, out eTime, out ChData, out eDataChannelNames,
+                    fileName += "tmp";
+                    if (!FileRW.ReadFile(fileName, out eTime, out ChData, out eDataChannelNames,
                         out eDataChannelsJobInfo))
                     {
-                        System.IO.File.Delete(FileName);
+                        System.IO.File.Delete(fileName);
                         this.Cursor = Cursors.Default;
                         return;
                     }
 
-                    System.IO.File.Delete(FileName);
+                    System.IO.File.Delete(fileName);
                 }
-                else if (!FileRW.ReadFile(FileName, out eTime, out ChData, out eDataChannelNames,
+                else if (!FileRW.ReadFile(fileName, out eTime, out ChData, out eDataChannelNames,
                     out eDataChannelsJobInfo))
                 {
                     this.Cursor = Cursors.Default;
                     return;
                 }
-                string[] tempEChannels;
+                string[] nullChannelIndices;
 
                 // This matches the channel names in the file against its configuration.
-                // tempEChannels feeds removeNullData, which drops the channels with no data.
-                bool checkResult = LoadDataFileConfigurations(eDataChannelNames, out tempEChannels, FileName);
+                // nullChannelIndices feeds removeNullData, which drops the channels with no data.
+                bool checkResult = LoadDataFileConfigurations(eDataChannelNames, out nullChannelIndices, fileName);
 
                 if (checkResult)
                 {
-                    removeNullData(ChData, out ChData, tempEChannels);
+                    removeNullData(ChData, out ChData, nullChannelIndices);
 
                     // The channel count is taken after the null channels are removed.
                     ChannelNumber = ChData.Length;
 
                     SetupChannelGroupsForFile(out groupf);
 
-                    int timeLength = eTime.Length;
                     // The last time stamp is the logging duration. An empty file makes this index
                     // throw, which the outer catch reports.
-                    double duration = eTime[timeLength - 1];
+                    double duration = eTime[eTime.Length - 1];
 
                     richTextBoxFileSummary.Clear();
-                    richTextBoxFileSummary.AppendText("  File Name:        " + FileName);
+                    richTextBoxFileSummary.AppendText("  File Name:        " + fileName);
                     richTextBoxFileSummary.AppendText("\n  Total Groups:     " + config.DataFileSysSettings.TotalGroups.ToString());
                     richTextBoxFileSummary.AppendText("\n  Total Channels:   " + config.DataFileSysSettings.TotalChannels.ToString());
                     richTextBoxFileSummary.AppendText("\n  Start Time:       " + config.DataFileSysSettings.JobStartTime);
@@ -176,9 +175,7 @@ namespace SolvaTo
 
                 if (result == DialogResult.OK)
                 {
-                    string FileName = openFileDialogDataFile.FileName;
-
-                    LoadReportFile(FileName);
+                    LoadReportFile(openFileDialogDataFile.FileName);
                 }
             }
             catch (Exception)
@@ -201,17 +198,17 @@ namespace SolvaTo
 
                 if (result == DialogResult.OK)
                 {
-                    string FileName = file.FileName;
+                    string fileName = file.FileName;
 
-                    bool isSaveInfoOK = WriteAllConfigurationsToFileAs(FileName);
+                    bool isSaveInfoOK = WriteAllConfigurationsToFileAs(fileName);
 
                     if (isSaveInfoOK)
                     {
-                        System.Windows.Forms.MessageBox.Show("The configuration information has been saved to the file " + FileName);
+                        System.Windows.Forms.MessageBox.Show("The configuration information has been saved to the file " + fileName);
                     }
                     else
                     {
-                        System.Windows.Forms.MessageBox.Show("Failed to save the configuration information to the file " + FileName + ". Please try again.");
+                        System.Windows.Forms.MessageBox.Show("Failed to save the configuration information to the file " + fileName + ". Please try again.");
                     }
                 }
             }
@@ -233,7 +230,7 @@ namespace SolvaTo
 
                 // When toolType is 1, a rate of 1 sec/sample is allowed only with up to 8 sensor
                 // rows.
-                if (dataGridViewSensorSettings.RowCount > 8 && comboBoxSamplingRate.Text == "1" && toolType == 1)
+                if (dataGridViewSensorSettings.RowCount > 8 && comboBoxSamplingRate.Text == "1" && toolType == TOOL_TYPE.SYSTEM)
                 {
                     MessageBox.Show("Sampling Rate cannot be 1 sec/sample when there are more than 8 sensors.");
                     comboBoxSamplingRate.Text = "2";
@@ -241,8 +238,7 @@ namespace SolvaTo
 
                 // A non-numeric entry throws here, and the catch resets both the recording rate
                 // and the push rate to 2.
-                uint SamplingRate = uint.Parse(comboBoxSamplingRate.Text);
-                GenerateRecordingRate(SamplingRate);
+                GenerateRecordingRate(uint.Parse(comboBoxSamplingRate.Text));
             }
             catch
             {
@@ -255,28 +251,28 @@ namespace SolvaTo
 
         private void comboBoxSamplingRate2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string comboc;
+            string fallbackRate;
             // The fallback value is taken from the first sampling-rate box. If that box is blank
             // or 0, the fallback is 2.
             if (comboBoxSamplingRate.Text == "0" || comboBoxSamplingRate.Text == "")
             {
-                comboc = "2";
+                fallbackRate = "2";
             }
             else
             {
-                comboc = comboBoxSamplingRate.Text;
+                fallbackRate = comboBoxSamplingRate.Text;
             }
             try
             {
                 if (comboBoxSamplingRate2.Text == "0" || comboBoxSamplingRate2.Text == "")
                 {
-                    comboBoxSamplingRate2.Text = comboc;
+                    comboBoxSamplingRate2.Text = fallbackRate;
                 }
 
-                if (dataGridViewSensorSettings.RowCount > 8 && comboBoxSamplingRate2.Text == "1" && toolType == 1)
+                if (dataGridViewSensorSettings.RowCount > 8 && comboBoxSamplingRate2.Text == "1" && toolType == TOOL_TYPE.SYSTEM)
                 {
                     MessageBox.Show("Sampling Rate cannot be 1 sec/sample when there are more than 8 sensors.");
-                    comboBoxSamplingRate2.Text = comboc;
+                    comboBoxSamplingRate2.Text = fallbackRate;
                 }
             }
             catch
@@ -344,7 +340,7 @@ namespace SolvaTo
                                 {
                                     // The check uses >= because a P+T row adds one more row. With
                                     // 8 rows already present, the insert would make 9.
-                                    if (dataGridViewSensorSettings.RowCount >= 8 && comboBoxSamplingRate.Text == "1" && toolType == 1)
+                                    if (dataGridViewSensorSettings.RowCount >= 8 && comboBoxSamplingRate.Text == "1" && toolType == TOOL_TYPE.SYSTEM)
                                     {
                                         MessageBox.Show("Cannot have more than 8 sensors when Sampling Rate is 1 sec/sample.");
                                         return;
@@ -500,11 +496,11 @@ namespace SolvaTo
                 {
                     if (ChannelLoggingData[j][ChannelLoggingData[j].Count - 1] > 0)
                     {
-                        float temp1 = ChannelLoggingData[j][ChannelLoggingData[j].Count - 1];
+                        float latestSample = ChannelLoggingData[j][ChannelLoggingData[j].Count - 1];
                         if (NewLoggingData[j].Count > 1)
                         {
-                            float temp2 = NewLoggingData[j][NewLoggingData[j].Count - 1];
-                            float temp3 = NewLoggingData[j][NewLoggingData[j].Count - 2];
+                            float latestResampled = NewLoggingData[j][NewLoggingData[j].Count - 1];
+                            float previousResampled = NewLoggingData[j][NewLoggingData[j].Count - 2];
                         }
                     }
                 }
@@ -563,8 +559,7 @@ namespace SolvaTo
             // Environment.TickCount counts milliseconds, so dividing by 3,600,000 gives elapsed
             // time in hours. For example, 5,400,000 ms gives 1.5 h. ElapsedTimeData therefore
             // holds hours too.
-            int startLoggingTime = Environment.TickCount;
-            float elapsed = (float)(((startLoggingTime - StartTime)) / 3600000.0f);
+            float elapsed = (Environment.TickCount - StartTime) / 3600000.0f;
 
             // Each equation reads its source sensor's current value plus the stored history, then
             // writes its result into its own channel slot of RealTimeDataFrames. An equation whose
@@ -744,9 +739,9 @@ namespace SolvaTo
                         Array.Clear(ChData, 0, ChData.Length);
                     }
 
-                    string FileName = openFileDialogDataFile.FileName;
+                    string fileName = openFileDialogDataFile.FileName;
 
-                    currentFileName = FileName;
+                    currentFileName = fileName;
 
                     this.Cursor = Cursors.WaitCursor;
 
@@ -754,22 +749,22 @@ namespace SolvaTo
                     {
                         string[] eDataChannelNames;
                         string eDataChannelsJobInfo;
-                        if (FileName == loggingFileName)
+                        if (fileName == loggingFileName)
                         {
-                            System.IO.File.Delete(FileName + "tmp");
-                            System.IO.File.Copy(FileName, FileName + "tmp");
-                            FileName += "tmp";
-                            if (!FileRW.ReadFile(FileName, out eTime, out ChData, out eDataChannelNames,
+                            System.IO.File.Delete(fileName + "tmp");
+                            System.IO.File.Copy(fileName, fileName + "tmp");
+                            fileName += "tmp";
+                            if (!FileRW.ReadFile(fileName, out eTime, out ChData, out eDataChannelNames,
                                 out eDataChannelsJobInfo))
                             {
-                                System.IO.File.Delete(FileName);
+                                System.IO.File.Delete(fileName);
                                 this.Cursor = Cursors.Default;
                                 return;
                             }
 
-                            System.IO.File.Delete(FileName);
+                            System.IO.File.Delete(fileName);
                         }
-                        else if (!FileRW.ReadFile(FileName, out eTime, out ChData, out eDataChannelNames,
+                        else if (!FileRW.ReadFile(fileName, out eTime, out ChData, out eDataChannelNames,
                             out eDataChannelsJobInfo))
                         {
                             this.Cursor = Cursors.Default;
@@ -788,13 +783,13 @@ namespace SolvaTo
                         }
                         else
                         {
-                            string[] tempEChannels;
+                            string[] nullChannelIndices;
 
-                            bool checkResult = LoadDataFileConfigurations(eDataChannelNames, out tempEChannels, FileName);
+                            bool checkResult = LoadDataFileConfigurations(eDataChannelNames, out nullChannelIndices, fileName);
 
                             if (checkResult == true)
                             {
-                                removeNullData(ChData, out ChData, tempEChannels);
+                                removeNullData(ChData, out ChData, nullChannelIndices);
 
                                 ChannelNumber = ChData.Length;
                             }
@@ -848,7 +843,7 @@ namespace SolvaTo
 
                         for (int i = 0; i < groupf.Length; i++)
                         {
-                            groupf[i].SetLayoutMode(5);
+                            groupf[i].SetLayoutMode((int)LayoutMode.W1470H1397);
                         }
 
                         // Paging restarts at the first group, and the page count equals the group

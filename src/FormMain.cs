@@ -204,12 +204,12 @@ namespace SolvaTo
                 // its file entry holds only the recording rate and the sensors, so only the sensor
                 // lists are compared for it.
                 SetupCurrentConfigurations(1);
-                readFileOK = readFileOK && ValidateConfigurations(sensorListFile, sensorListRouter, toolType == 1 ? routerConfigRouter : routerConfigFile, routerConfigRouter);
+                readFileOK = readFileOK && ValidateConfigurations(sensorListFile, sensorListRouter, toolType == TOOL_TYPE.SYSTEM ? routerConfigRouter : routerConfigFile, routerConfigRouter);
                 if (readFileOK)
                 {
                     config.CurrentSensorConfig = sensorConfigFile;
                     config.CurrentEquationConfig = equationConfigFile;
-                    if (toolType == 0)
+                    if (toolType == TOOL_TYPE.ROUTER)
                         config.CurrentSysSettings = sysConfigFile;
                     else
                         config.CurrentSysSettings.RecordingRate = sysConfigFile.RecordingRate;
@@ -224,7 +224,7 @@ namespace SolvaTo
                 UpdateSampleRateOptions(config.CurrentSysSettings.DeviceID, config.CurrentSysSettings.LoraMode);
                 // The gateway holds its sensors' types, k-factors and names itself, so its grid is
                 // filled in full even without a matching file.
-                InitializeConfigurationTab(readRouterOK, readFileOK || toolType == 1);
+                InitializeConfigurationTab(readRouterOK, readFileOK || toolType == TOOL_TYPE.SYSTEM);
                 SetupChannelGroups();
                 InitializeDataTab(true);
                 InitializeSensorStatusDataGridView();
@@ -361,10 +361,10 @@ namespace SolvaTo
             }
         }
 
-        private bool LoadDataFileConfigurations(string[] fileheaderInfo, out string[] outstr, string FileName)
+        private bool LoadDataFileConfigurations(string[] fileheaderInfo, out string[] naColumnIndexes, string FileName)
         {
-            outstr = new string[0];
-            string ver = string.Empty, rid = string.Empty;
+            naColumnIndexes = new string[0];
+            string jobStartTime = string.Empty, rid = string.Empty;
             string[] ss;
            
 
@@ -381,8 +381,7 @@ namespace SolvaTo
                 {
                     int i = 0;
                     ss = fileheaderInfo[i].Split(new Char[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
-                    string ss1 = ss[0];
-                    ver = fileheaderInfo[i].Substring(ss1.Length + 1).Trim(); // job start time
+                    jobStartTime = fileheaderInfo[i].Substring(ss[0].Length + 1).Trim(); // job start time
 
                     i++; ss = fileheaderInfo[i].Split(new Char[] { ':' }, StringSplitOptions.RemoveEmptyEntries); rid = ss[1].Trim(); // router id
 
@@ -436,57 +435,57 @@ namespace SolvaTo
                     //********************************************************
 
                     //if the  list does not content CAL section, copy the NAs
-                    string[] wapallcaalact;
+                    string[] rawSerials;
                     // When the calibration row does not contain "Calibration", its last field is
                     // split on spaces or tabs to give the serial numbers. Otherwise placeholder
                     // serials 99900, 99901, ... are made, one per raw sensor entry including N/A
                     // ones, so the N/A filter below still lines up by index.
                     if ((wapcal[0].Contains("Calibration")) == false)
                     {
-                        wapallcaalact = new string[wapcal.Length - 1];
-                        Array.Copy(wapcal, 1, wapallcaalact, 0, wapcal.Length - 1);
+                        rawSerials = new string[wapcal.Length - 1];
+                        Array.Copy(wapcal, 1, rawSerials, 0, wapcal.Length - 1);
 
-                        string[] wapallcaalsplit = wapallcaalact.Last().Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] serialTokens = rawSerials.Last().Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                         List<string> lstWAPCAL = new List<string>();
-                        lstWAPCAL.AddRange(wapallcaalsplit);
-                        wapallcaalact = lstWAPCAL.ToArray();
+                        lstWAPCAL.AddRange(serialTokens);
+                        rawSerials = lstWAPCAL.ToArray();
                     }
                     else
                     {
-                        wapallcaalact = new string[sslistutn.Length];
+                        rawSerials = new string[sslistutn.Length];
                         for (int o = 0; o < sslistutn.Length; o++)
                         {
-                            wapallcaalact[o] = (99900 +o).ToString();
+                            rawSerials[o] = (99900 +o).ToString();
                         }
                     }
 
                     //remove all the "NA" in the sensor cal number list
                     string[] sslist;
                     // Only the serials are filtered here. The index list itself is returned
-                    // through outstr so the caller can skip the same columns in the data rows.
+                    // through naColumnIndexes so the caller can skip the same columns in the data rows.
                     if (NAfileindex.Count > 0)
                     {
-                        List<string> wapallcaalN_Afiltered = new List<string>();
-                        for (int n = 0; n < wapallcaalact.Length; n++)
+                        List<string> serialsNAFiltered = new List<string>();
+                        for (int n = 0; n < rawSerials.Length; n++)
                         {
                             if (!NAfileindex.Contains(n.ToString()))
                             {
-                                wapallcaalN_Afiltered.Add(wapallcaalact[n]);
+                                serialsNAFiltered.Add(rawSerials[n]);
                             }
                         }
-                        sslist = wapallcaalN_Afiltered.ToArray();
+                        sslist = serialsNAFiltered.ToArray();
                     }
                     else
                     {
-                        sslist = wapallcaalact;
+                        sslist = rawSerials;
                     }//end remove all the "NA"
 
 
 
-                    // outstr holds the positions, as strings, of the N/A columns in the raw sensor
+                    // naColumnIndexes holds the positions, as strings, of the N/A columns in the raw sensor
                     // list. It stays empty when no N/A entry exists or when the header does not
                     // match either layout.
-                    outstr = NAfileindex.ToArray();//send out the NA index list 
+                    naColumnIndexes = NAfileindex.ToArray();//send out the NA index list 
 
 
 
@@ -506,12 +505,12 @@ namespace SolvaTo
                     ushort sr = 0, rr = 0;
                     string[] scal = new string[0];
                     
-                    List<string> llllst = new List<string>();
+                    List<string> lscal = new List<string>();
                     for (int pp = 0; pp < sslist.Count(); pp++)
                     {
-                        llllst.Add("1");
+                        lscal.Add("1");
                     }
-                    scal = llllst.ToArray();
+                    scal = lscal.ToArray();
                     
                     //sensor group
                     string[] sgroup = new string[0];
@@ -584,19 +583,19 @@ namespace SolvaTo
                         Array.Copy(temp, 2, sensornames, 0, temp.Length - 2);
                     }//end sensor names and wireless channel
                     //****************************
-                    List<string> lt = new List<string>();
+                    List<string> filteredNames = new List<string>();
                     for (int ccc = 0; ccc < sensornames.Length; ccc++)
                     {
                         if (!NAfileindex.Contains(ccc.ToString()))
                         {
-                            lt.Add(sensornames[ccc]);
+                            filteredNames.Add(sensornames[ccc]);
                         }
                     }
-                    string[] sensornamesf = lt.ToArray();
+                    string[] sensornamesf = filteredNames.ToArray();
                     //****************************
                     if (sslist.Length == sensornamesf.Length && sslist.Length != 0)
                     {
-                        uint num = uint.Parse((sslist.Length).ToString());
+                        uint num = (uint)sslist.Length;
                         config.DataFileSensorConfig = new Configuration.SensorConfiguration[num];
                         for (uint j = 0; j < num; j++)
                         {
@@ -609,7 +608,7 @@ namespace SolvaTo
                                 config.DataFileSensorConfig[j].groupName = sgroup[j].Trim();
                                 config.DataFileSensorConfig[j].unitID = GetUnitId(sensortype[j]);
                                 config.DataFileSensorConfig[j].unitName = sensortype[j];
-                                config.DataFileSensorConfig[j].lowAlarm = -1e+15F;
+                                config.DataFileSensorConfig[j].lowAlarm = Configuration.MIN_ALARM;
                                 config.DataFileSensorConfig[j].lowerHighAlarm = float.Parse(salarm[j]);
                                 config.DataFileSensorConfig[j].highAlarm = float.Parse(shalarm[j]);
                             
@@ -619,11 +618,11 @@ namespace SolvaTo
                         uint groups = 0;
                         // This counts the distinct group numbers in the range 1..10. Group numbers
                         // outside that range are not counted in TotalGroups.
-                        for (uint group = 1; group <= 10; group++)
+                        for (uint groupId = 1; groupId <= 10; groupId++)
                         {
                             for (int j = 0; j < num; j++)
                             {
-                                if (config.DataFileSensorConfig[j].groupNumber == group)
+                                if (config.DataFileSensorConfig[j].groupNumber == groupId)
                                 {
                                     groups++;
                                     break;
@@ -650,7 +649,7 @@ namespace SolvaTo
                         config.DataFileSysSettings.RecordingRate = rr;
                         // The unit set is derived from the full sensor list row after the label,
                         // with N/A entries still included.
-                        config.DataFileSysSettings.UnitSet = GetUintSet(sslist1);
+                        config.DataFileSysSettings.UnitSet = GetUnitSet(sslist1);
                         // The short layout always gets radio channel 0 and spacer 0, because schan
                         // holds only "0" entries.
                         config.DataFileSysSettings.RadioChannel = uint.Parse(schan[0]);
@@ -665,7 +664,7 @@ namespace SolvaTo
                         }
                         config.DataFileSysSettings.TotalChannels = num;
                         config.DataFileSysSettings.TotalGroups = groups;
-                        config.DataFileSysSettings.JobStartTime = ver.Trim();
+                        config.DataFileSysSettings.JobStartTime = jobStartTime.Trim();
                         config.DataFileSysSettings.LSDID = "";
 
                         configurationOK = true;
@@ -681,8 +680,7 @@ namespace SolvaTo
                 {
                     int i = 0;
                     ss = fileheaderInfo[i].Split(new Char[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
-                    string ss1 = ss[0];
-                    ver = fileheaderInfo[i].Substring(ss1.Length + 1).Trim(); // job start time
+                    jobStartTime = fileheaderInfo[i].Substring(ss[0].Length + 1).Trim(); // job start time
 
                     i++; ss = fileheaderInfo[i].Split(new Char[] { ':' }, StringSplitOptions.RemoveEmptyEntries); rid = ss[1].Trim(); // router id
                                                                                                                                       //SENSOR LIST
@@ -744,10 +742,10 @@ namespace SolvaTo
                         i++;
                     }
                     //SENSOR lower HIGH ALARM
-                    string[] USSALM = new string[0];
+                    string[] slhalarm = new string[0];
                     if (fileheaderInfo[i].Substring(0, 2) == "**")
                     {
-                        USSALM = (fileheaderInfo[i].Split(new Char[] { ':' }, StringSplitOptions.RemoveEmptyEntries)[1]).Split(new Char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                        slhalarm = (fileheaderInfo[i].Split(new Char[] { ':' }, StringSplitOptions.RemoveEmptyEntries)[1]).Split(new Char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                     }
                     //SENSOR HIGH ALARM
                     i++; string[] shalarm = new string[0];
@@ -778,7 +776,7 @@ namespace SolvaTo
 
                     if (sslist.Length == sensornames.Length && sslist.Length != 0)
                     {
-                        uint num = uint.Parse((sslist.Length).ToString());
+                        uint num = (uint)sslist.Length;
                         config.DataFileSensorConfig = new Configuration.SensorConfiguration[num];
                         for (uint j = 0; j < num; j++)
                         {
@@ -793,18 +791,18 @@ namespace SolvaTo
                             config.DataFileSensorConfig[j].unitName = calact1[j];
                             // A missing or short low alarm list falls back to -1e15 per sensor.
                             // The other alarm lists have no such fallback.
-                            config.DataFileSensorConfig[j].lowAlarm = j < salarm.Length ? float.Parse(salarm[j]) : -1e15F;
-                            config.DataFileSensorConfig[j].lowerHighAlarm = float.Parse(USSALM[j]);
+                            config.DataFileSensorConfig[j].lowAlarm = j < salarm.Length ? float.Parse(salarm[j]) : Configuration.MIN_ALARM;
+                            config.DataFileSensorConfig[j].lowerHighAlarm = float.Parse(slhalarm[j]);
                             config.DataFileSensorConfig[j].highAlarm = float.Parse(shalarm[j]);
                         }
 
                         // get the number of groups
                         uint groups = 0;
-                        for (uint group = 1; group <= 10; group++)
+                        for (uint groupId = 1; groupId <= 10; groupId++)
                         {
                             for (int j = 0; j < num; j++)
                             {
-                                if (config.DataFileSensorConfig[j].groupNumber == group)
+                                if (config.DataFileSensorConfig[j].groupNumber == groupId)
                                 {
                                     groups++;
                                     break;
@@ -831,7 +829,7 @@ namespace SolvaTo
                         config.DataFileSysSettings.RecordingRate = rr;
                         // Here the unit set is derived from the calibration row after its label,
                         // which includes the leading calny field.
-                        config.DataFileSysSettings.UnitSet = GetUintSet(calact);
+                        config.DataFileSysSettings.UnitSet = GetUnitSet(calact);
                         config.DataFileSysSettings.RadioChannel = uint.Parse(ws[0]);
                         // 003i
                         if (ws.Length > 1)
@@ -844,7 +842,7 @@ namespace SolvaTo
                         }
                         config.DataFileSysSettings.TotalChannels = num;
                         config.DataFileSysSettings.TotalGroups = groups;
-                        config.DataFileSysSettings.JobStartTime = ver.Trim();
+                        config.DataFileSysSettings.JobStartTime = jobStartTime.Trim();
                         // added for version 2012, job id from header row
                         if (job_id.Length > 0)
                         {

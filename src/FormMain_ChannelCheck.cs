@@ -15,13 +15,13 @@ namespace SolvaTo
             // Snapshot of both status columns taken before anything changes. The wait loop and the
             // recovered-sensor report compare against it, so it must be copied before the router
             // is switched.
-            bool[,] tmpSensorResponseStatus1 = new bool[sensorResponseStatus1.GetLength(0), sensorResponseStatus1.GetLength(1)];
+            bool[,] sensorResponseStatus1Snapshot = new bool[sensorResponseStatus1.GetLength(0), sensorResponseStatus1.GetLength(1)];
 
             for (int i = 0; i < sensorResponseStatus1.GetLength(0); i++)
             {
                 // Save previous sensors' detection status
-                tmpSensorResponseStatus1[i, 0] = sensorResponseStatus1[i, 0];
-                tmpSensorResponseStatus1[i, 1] = sensorResponseStatus1[i, 1];
+                sensorResponseStatus1Snapshot[i, 0] = sensorResponseStatus1[i, 0];
+                sensorResponseStatus1Snapshot[i, 1] = sensorResponseStatus1[i, 1];
             }
 
             // Create a progress bar on a new thread if the sensor is not found
@@ -45,8 +45,6 @@ namespace SolvaTo
                 // delegate.
                 this.isProcessRunning = true;
 
-                // if all channels switches successfully
-                
                     progressDialog.UpdateLabel("Searching for lost sensors. Please wait...");
                     progressDialog.UpdateProgress(5);
 
@@ -62,8 +60,8 @@ namespace SolvaTo
                         // during the search.
                         for (int i = 0; i < sensorResponseStatus1.GetLength(0); i++)
                         {
-                            sensorResponseStatus1[i, 0] = tmpSensorResponseStatus1[i, 0];
-                            sensorResponseStatus1[i, 1] = tmpSensorResponseStatus1[i, 1];
+                            sensorResponseStatus1[i, 0] = sensorResponseStatus1Snapshot[i, 0];
+                            sensorResponseStatus1[i, 1] = sensorResponseStatus1Snapshot[i, 1];
                         }
 
                         // Initialize checksum status
@@ -77,10 +75,10 @@ namespace SolvaTo
                         int startTime = System.Environment.TickCount;
 
                         // Set Elapsed time to zero
-                        long elapledtime = System.Environment.TickCount - startTime;
+                        long elapsedTime = System.Environment.TickCount - startTime;
                         // The offset marks where the current 60 s prompt window starts. It moves
                         // forward each time the operator chooses to keep waiting.
-                        long elapsedTimeOffset = elapledtime;
+                        long elapsedTimeOffset = elapsedTime;
                         // There are 12 blocks of 5000 ms, one per 60 s window. Each block raises
                         // progress by 4, from 9 up to 53.
                         bool[] reachTimeblock = new bool[12];
@@ -91,12 +89,12 @@ namespace SolvaTo
                         do
                         {
                             Application.DoEvents();
-                            elapledtime = System.Environment.TickCount - startTime;
+                            elapsedTime = System.Environment.TickCount - startTime;
                             for (int i = 0; i < reachTimeblock.Length; i++)
                             {
                                 // The timing is measured from elapsedTimeOffset rather than from
                                 // startTime, so the blocks restart after each Yes.
-                                if ((!reachTimeblock[i]) && (elapledtime - elapsedTimeOffset >= (i + 1) * 5000))
+                                if ((!reachTimeblock[i]) && (elapsedTime - elapsedTimeOffset >= (i + 1) * 5000))
                                 {
                                     reachTimeblock[i] = true;
 
@@ -109,25 +107,25 @@ namespace SolvaTo
                             // to false during the search.
                             for (int i = 0; i < sensorResponseStatus1.GetLength(0); i++)
                             {
-                                if (tmpSensorResponseStatus1[i, 0])
+                                if (sensorResponseStatus1Snapshot[i, 0])
                                 {
-                                    sensorResponseStatus1[i, 0] = tmpSensorResponseStatus1[i, 0];
+                                    sensorResponseStatus1[i, 0] = sensorResponseStatus1Snapshot[i, 0];
                                 }
                             }
 
                             // The operator is asked only after a full 60 s window with some sensor
                             // still not communicating, and only within the first 600000 ms. The
                             // loop itself also gives up at 600000 ms.
-                            if ((elapledtime - elapsedTimeOffset >= 60000) && (!IsAlltrue(sensorResponseStatus1, 1)) && (elapledtime <= 600000))
+                            if ((elapsedTime - elapsedTimeOffset >= 60000) && (!IsAlltrue(sensorResponseStatus1, 1)) && (elapsedTime <= 600000))
                             {
-                                DialogResult dialogResult1 = MessageBox.Show(
+                                DialogResult dialogResult = MessageBox.Show(
                                     "Some sensors not found.\n\nContinue waiting?",
                                     "", MessageBoxButtons.YesNo, MessageBoxIcon.Question,
                                     MessageBoxDefaultButton.Button2
                                     );
                                 // Any answer other than Yes, including closing the box, ends the
                                 // wait early. The default button is No.
-                                if (dialogResult1 != DialogResult.Yes)
+                                if (dialogResult != DialogResult.Yes)
                                 {
                                     break;
                                 }
@@ -144,7 +142,7 @@ namespace SolvaTo
                                     progressDialog.UpdateProgress(5);
                                 }
                             }
-                        } while ((!IsAlltrue(sensorResponseStatus1, 1)) && (elapledtime <= 600000));
+                        } while ((!IsAlltrue(sensorResponseStatus1, 1)) && (elapsedTime <= 600000));
 
 
                         // A sensor counts as recovered when its checksum column was set during the
@@ -158,7 +156,7 @@ namespace SolvaTo
                                 // Only sensors that were not communicating in the snapshot are
                                 // listed. The index is also bounded by the sensor configuration
                                 // length.
-                                if ((sensorResponseStatus2[i, 1]) && (i < this.config.CurrentSensorConfig.Length) && (!tmpSensorResponseStatus1[i, 1]))
+                                if ((sensorResponseStatus2[i, 1]) && (i < this.config.CurrentSensorConfig.Length) && (!sensorResponseStatus1Snapshot[i, 1]))
                                 {
                                     foundsensors = foundsensors + this.config.CurrentSensorConfig[i].sensorSN.ToString() + ",";
                                 }
@@ -172,8 +170,8 @@ namespace SolvaTo
 
                             // This is a fixed 10 s pause that keeps the message loop running while
                             // the system radios settle.
-                            int tmpTickcountB4 = Environment.TickCount;
-                            while (Environment.TickCount - tmpTickcountB4 < 10000)
+                            int pauseStartTick = Environment.TickCount;
+                            while (Environment.TickCount - pauseStartTick < 10000)
                             {
                                 Application.DoEvents();
                             }
@@ -222,17 +220,17 @@ namespace SolvaTo
                             do
                             {
                                 Application.DoEvents();
-                                elapledtime = System.Environment.TickCount - startTime;
+                                elapsedTime = System.Environment.TickCount - startTime;
                                 for (int i = 0; i < reachTimeblock.Length; i++)
                                 {
-                                    if ((!reachTimeblock[i]) && (elapledtime >= (i + 1) * (timeToWaitForSensor / 12)))
+                                    if ((!reachTimeblock[i]) && (elapsedTime >= (i + 1) * (timeToWaitForSensor / 12)))
                                     {
                                         reachTimeblock[i] = true;
 
                                         progressDialog.UpdateProgress(60 + (i + 1) * 3);
                                     }
                                 }
-                            } while ((!IsAlltrue(sensorResponseStatus2, 1)) && (elapledtime < timeToWaitForSensor));
+                            } while ((!IsAlltrue(sensorResponseStatus2, 1)) && (elapsedTime < timeToWaitForSensor));
                             // In this branch at least one checksum flag is false, so the list has
                             // a trailing comma for Substring to drop. This holds provided every
                             // index has a sensor configuration.
@@ -345,21 +343,21 @@ namespace SolvaTo
                 {
                     reachTimeblock[i] = false;
                 }
-                long elapledtime;
+                long elapsedTime;
 
                 do
                 {
                     Application.DoEvents();
-                    elapledtime = System.Environment.TickCount - startTime;
+                    elapsedTime = System.Environment.TickCount - startTime;
                     for (int i = 0; i < reachTimeblock.Length; i++)
                     {
-                        if ((!reachTimeblock[i]) && (elapledtime >= (i + 1) * 10000))
+                        if ((!reachTimeblock[i]) && (elapsedTime >= (i + 1) * 10000))
                         {
                             reachTimeblock[i] = true;
                             progressDialog.UpdateProgress(10 + (i + 1) * 4);
                         }
                     }
-                } while ((!this.IsAlltrue(sensorResponseStatus2, 1)) && (elapledtime <= 60000));
+                } while ((!this.IsAlltrue(sensorResponseStatus2, 1)) && (elapsedTime <= 60000));
 
                 // Every sensor communicated on the current channel, so the channel is changed
                 // without asking.
@@ -412,18 +410,18 @@ namespace SolvaTo
                     do
                     {
                         Application.DoEvents();
-                        elapledtime = System.Environment.TickCount - startTime;
+                        elapsedTime = System.Environment.TickCount - startTime;
                         for (int i = 0; i < reachTimeblock.Length; i++)
                         {
                             // The steps use the rate-dependent wait. Progress rises by 4 per step,
                             // from 44 up to 88.
-                            if ((!reachTimeblock[i]) && (elapledtime >= (i + 1) * (timeToWaitForSensor / 12)))
+                            if ((!reachTimeblock[i]) && (elapsedTime >= (i + 1) * (timeToWaitForSensor / 12)))
                             {
                                 reachTimeblock[i] = true;
                                 progressDialog.UpdateProgress(40 + (i + 1) * 4);
                             }
                         }
-                    } while ((!this.IsAlltrue(sensorResponseStatus2, 1)) && (elapledtime <= timeToWaitForSensor));
+                    } while ((!this.IsAlltrue(sensorResponseStatus2, 1)) && (elapsedTime <= timeToWaitForSensor));
 
                     if (!this.IsAlltrue(sensorResponseStatus2, 1))
                     {
@@ -517,7 +515,7 @@ namespace SolvaTo
                                     // For toolType 1, the previous combo box index itself is used
                                     // as the channel number. For example, index 3 gives preamble 3
                                     // and LoRa channel 3.
-                                    if (this.toolType == 1)
+                                    if (this.toolType == TOOL_TYPE.SYSTEM)
                                     {
                                         this.config.CurrentSysSettings.XBEEPreambleID = (ushort)this.comboBoxPreviousRadioChannel.SelectedIndex;
                                         this.comboBoxRadioChannel.SelectedIndex = this.comboBoxPreviousRadioChannel.SelectedIndex;
@@ -534,15 +532,14 @@ namespace SolvaTo
                                         // Items are matched by the channel number followed by "&".
                                         // If no item matches, FindString returns -1, and assigning
                                         // -1 clears the selection.
-                                        int systemRadioChannel = this.comboBoxRadioChannel.FindString(this.config.CurrentSysSettings.RadioChannel.ToString() + "&");
-                                        this.comboBoxRadioChannel.SelectedIndex = systemRadioChannel;
+                                        this.comboBoxRadioChannel.SelectedIndex = this.comboBoxRadioChannel.FindString(this.config.CurrentSysSettings.RadioChannel.ToString() + "&");
                                     }
                                 }
                                 ));
                             }
                             else
                             {
-                                if (this.toolType == 1)
+                                if (this.toolType == TOOL_TYPE.SYSTEM)
                                 {
                                     this.config.CurrentSysSettings.XBEEPreambleID = (ushort)this.comboBoxPreviousRadioChannel.SelectedIndex;
                                     this.comboBoxRadioChannel.SelectedIndex = this.comboBoxPreviousRadioChannel.SelectedIndex;
@@ -554,8 +551,7 @@ namespace SolvaTo
                                 else
                                 {
                                     this.config.CurrentSysSettings.RadioChannel = originalchannel;
-                                    int systemRadioChannel = this.comboBoxRadioChannel.FindString(this.config.CurrentSysSettings.RadioChannel.ToString() + "&");
-                                    this.comboBoxRadioChannel.SelectedIndex = systemRadioChannel;
+                                    this.comboBoxRadioChannel.SelectedIndex = this.comboBoxRadioChannel.FindString(this.config.CurrentSysSettings.RadioChannel.ToString() + "&");
                                 }
                             }
                         }
@@ -606,16 +602,16 @@ namespace SolvaTo
                             do
                             {
                                 Application.DoEvents();
-                                elapledtime = System.Environment.TickCount - startTime;
+                                elapsedTime = System.Environment.TickCount - startTime;
                                 for (int i = 0; i < reachTimeblock.Length; i++)
                                 {
-                                    if ((!reachTimeblock[i]) && (elapledtime >= (i + 1) * (timeToWaitForSensor / 12)))
+                                    if ((!reachTimeblock[i]) && (elapsedTime >= (i + 1) * (timeToWaitForSensor / 12)))
                                     {
                                         reachTimeblock[i] = true;
                                         progressDialog.UpdateProgress(40 + (i + 1) * 4);
                                     }
                                 }
-                            } while ((!this.IsAlltrue(sensorResponseStatus2, 1)) && (elapledtime <= timeToWaitForSensor));
+                            } while ((!this.IsAlltrue(sensorResponseStatus2, 1)) && (elapsedTime <= timeToWaitForSensor));
 
                             if (!this.IsAlltrue(sensorResponseStatus2, 1))
                             {
@@ -707,16 +703,16 @@ namespace SolvaTo
                         do
                         {
                             Application.DoEvents();
-                            elapledtime = System.Environment.TickCount - startTime;
+                            elapsedTime = System.Environment.TickCount - startTime;
                             for (int i = 0; i < reachTimeblock.Length; i++)
                             {
-                                if ((!reachTimeblock[i]) && (elapledtime >= (i + 1) * (timeToWaitForSensor / 12)))
+                                if ((!reachTimeblock[i]) && (elapsedTime >= (i + 1) * (timeToWaitForSensor / 12)))
                                 {
                                     reachTimeblock[i] = true;
                                     progressDialog.UpdateProgress(40 + (i + 1) * 4);
                                 }
                             }
-                        } while ((!this.IsAlltrue(sensorResponseStatus2, 1)) && (elapledtime <= timeToWaitForSensor));
+                        } while ((!this.IsAlltrue(sensorResponseStatus2, 1)) && (elapsedTime <= timeToWaitForSensor));
 
                         if (!this.IsAlltrue(sensorResponseStatus2, 1))
                         {
