@@ -1948,7 +1948,8 @@ namespace SolvaTo
         }
 
         /// <summary>
-        /// Appends one row (elapsed time, then the channel values) in the text layout that WriteFile and ReadFile use.
+        /// Appends one row (elapsed time, then the channel values) in the text layout that
+        /// WriteFile and ReadFile use.
         /// </summary>
         /// <param name="fileName"></param>
         /// <param name="elapsedtime"></param>

@@ -364,8 +364,8 @@ namespace SolvaTo
             configBytes[2] = (byte)routerconfigdata[4];
             configBytes[3] = (byte)routerconfigdata[5];
             // Word values go out high byte first. For example, 1000 becomes configBytes[4] = 3 and
-            // configBytes[5] = 232. Only the low byte of entries 0, 1, 4, 5, 8 and 9 is sent, and entries 2 and 3
-            // are not sent at all.
+            // configBytes[5] = 232. Only the low byte of entries 0, 1, 4, 5, 8 and 9 is sent, and
+            // entries 2 and 3 are not sent at all.
             configBytes[4] = (byte)(routerconfigdata[6] / 256);
             configBytes[5] = (byte)(routerconfigdata[6] % 256);
             configBytes[6] = (byte)(routerconfigdata[7] / 256);

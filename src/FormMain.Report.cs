@@ -337,7 +337,7 @@ namespace SolvaTo
 
         public void Delay(int milliseconds)
         {
-            // Pause for a duration of milliseconds milliseconds in system time
+            // Pause for the given number of milliseconds in system time
             int startTicks = Environment.TickCount;
             // Busy-waits while pumping the message queue so the UI keeps responding; TickCount is
             // in milliseconds.
